@@ -1,0 +1,36 @@
+using Syvaza.Contract.Enumerations;
+using Syvaza.Core.Enumerations;
+using Syvaza.Core.Models;
+
+namespace Syvaza.Contract.Models.Dto
+{
+    public class ImisyonOlcumYeriParametresiDto : BaseDto
+    {
+        public string ImisyonUid { get; set; }
+
+        public string OlcumYeriUid { get; set; }
+
+        public int BirimId { get; set; }
+
+        public string Birim => BirimId > 0 ? Enumeration.FromValue<LimitBirimi>(BirimId).DisplayName : string.Empty;
+
+        public string ParametreUid { get; set; }
+
+        public string Parametre { get; set; }
+
+        public string MKPMUid { get; set; }
+
+        public string MevzuatUid { get; set; }
+
+        public string Mevzuat { get; set; }
+
+        public string KapsamUid { get; set; }
+
+        public string Kapsam { get; set; }
+
+        public string MetotUid { get; set; }
+
+        public string Metot { get; set; }
+        public string MetotAciklama { get; set; }
+    }
+}

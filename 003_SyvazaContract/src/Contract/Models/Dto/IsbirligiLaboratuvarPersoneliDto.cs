@@ -1,0 +1,21 @@
+using Syvaza.Core.Models;
+
+namespace Syvaza.Contract.Models.Dto
+{
+    public class IsbirligiLaboratuvarPersoneliDto : BaseDto
+    {
+        public string ReferansUid { get; set; }
+
+        public int LaboratuvarPersoneliId { get; set; }
+
+        public string LaboratuvarPersoneliUid { get; set; }
+
+        public string LaboratuvarPersoneli { get; set; }
+
+        public int LaboratuvarId { get; set; }
+
+        public string LaboratuvarUid { get; set; }
+
+        public string Laboratuvar { get; set; }
+    }
+}

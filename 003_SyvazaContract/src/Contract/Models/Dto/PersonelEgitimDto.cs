@@ -1,0 +1,21 @@
+using Syvaza.Core.Models;
+
+namespace Syvaza.Contract.Models.Dto
+{
+    public class PersonelEgitimDto : BaseDto
+    {
+        public string DosyaUid { get; set; }
+
+        public string DosyaAdi { get; set; }
+
+        public int PersonelId { get; set; }
+
+        public string PersonelUid { get; set; }
+
+        public string Personel { get; set; }
+
+        public string ReferansTablo { get; set; }
+        
+        public bool IsDeleted { get; set; }
+    }
+}

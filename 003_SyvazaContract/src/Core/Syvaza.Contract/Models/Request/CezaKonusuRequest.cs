@@ -1,0 +1,17 @@
+using Syvaza.Core.Models;
+using Syvaza.Core.Helpers;
+
+namespace Syvaza.Contract.Models.Request
+{
+    public class CezaKonusuRequest : BaseRequest
+    {
+        public string Ad { get; set; }
+
+        public string Aciklama { get; set; }
+
+        public bool IsNotValid()
+        {
+            return (StringHelper.IsNotUid(Uid) || StringHelper.IsEmpty(Ad)) || 0 >= Guncelleyen;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Syvaza.Core.Models;
+
+namespace Syvaza.Contract.Models.Request
+{
+    public class IlRequest 
+    {
+    }
+
+}

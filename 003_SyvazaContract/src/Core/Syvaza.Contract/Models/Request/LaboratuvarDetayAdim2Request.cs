@@ -1,0 +1,27 @@
+namespace Syvaza.Contract.Models.Request
+{
+    public class LaboratuvarDetayAdim2Request : LaboratuvarRequest
+    {
+        public int IlId { get; set; }
+
+        public int IlceId { get; set; }
+
+        public string Adres { get; set; }
+
+        public string PostaKodu { get; set; }
+
+        public string Telefon { get; set; }
+
+        public string Faks { get; set; }
+
+        public string DahiliNumara { get; set; }
+
+        public string Eposta { get; set; }
+
+        public string WebAdresi { get; set; }
+
+        public string Enlem { get; set; }
+
+        public string Boylam { get; set; }
+    }
+}

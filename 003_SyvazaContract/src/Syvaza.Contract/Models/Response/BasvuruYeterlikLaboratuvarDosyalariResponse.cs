@@ -1,0 +1,9 @@
+using Syvaza.Contract.Models.Dto;
+using Syvaza.Core.Models;
+
+namespace Syvaza.Contract.Models.Response
+{
+    public class BasvuruYeterlikLaboratuvarDosyalariResponse : BaseResponse<BasvuruLaboratuvarDosyasiDto>
+    {
+    }
+}

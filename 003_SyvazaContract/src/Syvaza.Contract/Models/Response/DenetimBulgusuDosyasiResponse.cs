@@ -1,0 +1,8 @@
+using Syvaza.Contract.Models.Dto;
+using Syvaza.Core.Models;
+namespace Syvaza.Contract.Models.Response
+{
+    public class DenetimBulgusuDosyasiResponse : BaseResponse<DenetimBulgusuDosyasiDto>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Syvaza.Core.Models;
+using Syvaza.Contract.Models.Dto;
+
+namespace Syvaza.Contract.Models.Response
+{
+    public class MetotResponse : BaseResponse<MetotDto>
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using Syvaza.Contract.Models.Dto;
+using Syvaza.Core.Models;
+
+namespace Syvaza.Contract.Models.Response
+{
+    public class NumuneYerindeBakilanParametreResponse : BaseResponse<NumuneYerindeBakilanParametreDto>
+    {
+
+    }
+}

@@ -1,0 +1,12 @@
+namespace Syvaza.Data.Entity
+{
+    public class BelgeParamOlcumBelirsizligi : BaseEntity
+    {
+        public string DosyaUid { get; set; }
+        public string DosyaAdi { get; set; }
+        public string BelgeParametresiUid { get; set; }
+        public string BasvuruUid { get; set; }
+        public string ReferansTablo { get; set; }
+        public bool IsDeleted { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Syvaza.Data.Entity
+{
+    public class LaboratuvarDuyuru : BaseEntity
+    {
+        public string Duyuru { get; set; }
+        public string Link { get; set; }
+    }
+
+}

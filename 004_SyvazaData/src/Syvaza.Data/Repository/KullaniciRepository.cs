@@ -1,0 +1,13 @@
+using Syvaza.Data.Entity;
+
+namespace Syvaza.Data.Repository
+{
+    //Kullanıcı Repository
+    public class KullaniciRepository : Repository<Kullanici>
+    {
+        //Kullanıcı Repository Yap
+        public KullaniciRepository(SyvazaDbContext context) : base(context)
+        {
+        }
+    }
+}

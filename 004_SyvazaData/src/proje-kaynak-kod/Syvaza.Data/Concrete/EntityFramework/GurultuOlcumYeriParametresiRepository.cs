@@ -1,0 +1,11 @@
+using Syvaza.Data.Entity;
+
+namespace Syvaza.Data.Repository
+{
+    public class GurultuOlcumYeriParametresiRepository : Repository<GurultuOlcumYeriParametresi>
+    {
+        public GurultuOlcumYeriParametresiRepository(SyvazaDbContext context)
+            : base(context)
+        { }
+    }
+}

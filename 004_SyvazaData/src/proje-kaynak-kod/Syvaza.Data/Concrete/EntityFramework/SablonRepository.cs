@@ -1,0 +1,11 @@
+using Syvaza.Data.Entity;
+
+namespace Syvaza.Data.Repository
+{
+    public class SablonRepository : Repository<Sablon>
+    {
+        public SablonRepository(SyvazaDbContext context)
+            : base(context)
+        { }
+    }
+}

@@ -1,0 +1,14 @@
+using Argeset.Common.Enumerations;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Request
+{
+    [DataContract]
+    public class RecordHistoryRequest : PagedRequest
+    {
+        public RecordHistoryRequest()
+        {
+            Type = PermissionTypeCustomObject.RecordHistory;
+        }
+    }
+}

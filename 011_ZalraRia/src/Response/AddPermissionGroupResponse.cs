@@ -1,0 +1,11 @@
+using zalraria.business.contract.Enum;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Response
+{
+
+    [DataContract]
+    public class AddPermissionGroupResponse : BaseResponse<AddPermissionGroupResponseStatus>
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using zalraria.business.contract.Enum;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Response
+{
+    [DataContract]
+    public class AuthenticateFieldValueResponse : BaseResponse<AuthenticateStatus>
+    {
+        [DataMember]
+        public string RecordPublicId { get; set; }
+    }
+}

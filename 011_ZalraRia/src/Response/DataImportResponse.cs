@@ -1,0 +1,10 @@
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Response
+{
+    [DataContract]
+    public class DataImportResponse : RecordResponse
+    {
+
+    }
+}

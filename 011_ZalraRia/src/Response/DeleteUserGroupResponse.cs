@@ -1,0 +1,10 @@
+using zalraria.business.contract.Enum;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Response
+{
+    [DataContract]
+    public class DeleteUserGroupResponse : BaseResponse<DeleteUserGroupResponseStatus>
+    {
+    }
+}

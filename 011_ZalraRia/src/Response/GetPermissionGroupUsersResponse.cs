@@ -1,0 +1,14 @@
+using Zalbeno.Common.Models;
+using zalraria.business.contract.Dto;
+using zalraria.business.contract.Enum;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Response
+{
+    [DataContract]
+    public class GetPermissionGroupUsersResponse : BaseResponse<GetPermissionGroupUsersResponseStatus>
+    {
+        [DataMember]
+        public PagedDto<UserDto> Users { get; set; }
+    }
+}

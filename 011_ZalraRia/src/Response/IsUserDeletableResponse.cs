@@ -1,0 +1,12 @@
+using zalraria.business.contract.Enum;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Response
+{
+    [DataContract]
+    public class IsUserDeletableResponse : BaseResponse<IsUserDeletableResponseStatus>
+    {
+        [DataMember]
+        public bool IsDeletable { get; set; }
+    }
+}

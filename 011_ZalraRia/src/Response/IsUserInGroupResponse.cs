@@ -1,0 +1,12 @@
+using zalraria.business.contract.Enum;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Response
+{
+    [DataContract]
+    public class IsUserInGroupResponse : BaseResponse<IsUserInGroupResponseStatus>
+    {
+        [DataMember]
+        public bool Result { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Response
+{
+    [DataContract]
+    public class UpdateCompanyResponse : BaseResponse<Enum.UpdateCompanyResponseStatus>
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Argeset.Common.Models;
+using zalraria.business.contract.Dto;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Response
+{
+    [DataContract]
+    public class UserLogResponse : ArgesetResponse
+    {
+        [DataMember]
+        public PagedDto<UserLogDto> Logs { get; set; }
+    }
+}

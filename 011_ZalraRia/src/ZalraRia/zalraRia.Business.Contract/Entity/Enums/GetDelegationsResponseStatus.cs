@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    [DataContract]
+    public enum GetDelegationsResponseStatus
+    {
+        [EnumMember] Success = 1,
+        [EnumMember] Unknown = 2,
+        [EnumMember] RequestNotValid = 3
+    }
+}

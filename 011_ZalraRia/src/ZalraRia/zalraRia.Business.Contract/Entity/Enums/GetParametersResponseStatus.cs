@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    [DataContract]
+    public enum GetParametersResponseStatus
+    {
+        [EnumMember] Success = 1,
+        [EnumMember] Unknown = 2
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    [DataContract]
+    public enum GetUsersPermissionGroupsResponseStatus
+    {
+        [EnumMember] Success = 1,
+        [EnumMember] Unknown = 2,
+        [EnumMember] GroupsNotFound = 3
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    [DataContract]
+    public enum ImportCompanyResponseStatus
+    {
+        [EnumMember] Success = 1,
+        [EnumMember] Unknown = 2,
+        [EnumMember] CompanyNotFound = 3
+    }
+
+
+}

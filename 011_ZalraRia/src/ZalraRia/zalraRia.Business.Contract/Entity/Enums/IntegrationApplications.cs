@@ -1,0 +1,8 @@
+namespace zalraria.business.contract.Enum
+{
+    public enum IntegrationApplications
+    {
+        LogoGo = 1,
+        LogoTiger = 2
+    }
+}

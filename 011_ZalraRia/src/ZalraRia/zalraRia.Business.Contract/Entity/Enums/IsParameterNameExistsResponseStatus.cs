@@ -1,0 +1,12 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    [DataContract]
+    public enum IsParameterNameExistsResponseStatus
+    {
+        [EnumMember] Success = 1,
+        [EnumMember] Unknown = 2
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    [DataContract]
+    public enum IsUserGroupNameExistsResponseStatus
+    {
+        [EnumMember] Success = 1,
+        [EnumMember] Unknown = 2,
+        [EnumMember] RequestNotValid = 3
+    }
+}

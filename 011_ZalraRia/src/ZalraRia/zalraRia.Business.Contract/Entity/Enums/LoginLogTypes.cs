@@ -1,0 +1,13 @@
+using System;
+using System.Xml.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    public enum LoginLogTypes
+    {
+        [XmlEnum("LoginLogUserIn")]
+        LoginLogUserIn = 1,
+        [XmlEnum("LoginLogUserOut")]
+        LoginLogUserOut = 2
+    }
+}

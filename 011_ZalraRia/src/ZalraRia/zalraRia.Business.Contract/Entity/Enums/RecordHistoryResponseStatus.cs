@@ -1,0 +1,10 @@
+using System;
+
+namespace zalraria.business.contract.Enum
+{
+    public enum RecordHistoryResponseStatus
+    {
+        Success = 1,
+        Unknown = 2
+    }
+}

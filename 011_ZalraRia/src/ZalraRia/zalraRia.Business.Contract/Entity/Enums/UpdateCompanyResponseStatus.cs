@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    [DataContract]
+    public enum UpdateCompanyResponseStatus
+    {
+        [EnumMember] Success = 1,
+        [EnumMember] Uknown = 2,
+        [EnumMember] RequestNotValid = 3,
+        [EnumMember] CompanyNotFound = 4
+    }
+}

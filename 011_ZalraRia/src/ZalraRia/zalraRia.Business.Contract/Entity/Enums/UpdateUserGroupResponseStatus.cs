@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    [DataContract]
+    public enum UpdateUserGroupResponseStatus
+    {
+        [EnumMember] Success = 1,
+        [EnumMember] Unknown = 2,
+        [EnumMember] UserGroupNotExists = 3,
+        [EnumMember] UserGroupExists = 4
+    }
+}

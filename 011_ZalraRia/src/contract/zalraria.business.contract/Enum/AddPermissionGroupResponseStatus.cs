@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    [DataContract]
+    public enum AddPermissionGroupResponseStatus
+    {
+        [EnumMember]
+        Success = 1,
+        [EnumMember]
+        Unknown = 2
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Enum
+{
+    [DataContract]
+    public enum DeleteUserResponseStatus
+    {
+        [EnumMember]
+        Success = 1,
+        [EnumMember]
+        Uknown = 2,
+        [EnumMember]
+        UserNotFound = 3,
+        [EnumMember]
+        UserCanBeDeleted = 4
+    }
+}

@@ -1,0 +1,18 @@
+using Argeset.Common.Enumerations;
+using Argeset.Common.Models;
+using Argeset.Common.Security;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Request
+{
+    [DataContract]
+    public class ExportCompanyRequest : BaseRequest, ISecureCustomAction
+    {
+        public ExportCompanyRequest()
+        {
+        }
+
+        [DataMember]
+        public PermissionTypeAction ActionName { get; set; }
+    }
+}

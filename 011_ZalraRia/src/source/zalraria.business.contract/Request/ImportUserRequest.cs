@@ -1,0 +1,22 @@
+using Argeset.Common.Enumerations;
+using Argeset.Common.Models;
+using Argeset.Common.Security;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Request
+{
+    [DataContract]
+    public class ImportUserRequest : BaseRequest, ISecureCustomAction
+    {
+        public ImportUserRequest()
+        {
+            ActionName = PermissionTypeAction.ImportUsers;
+        }
+
+        [DataMember]
+        public string Path { get; set; }
+
+        [DataMember]
+        public PermissionTypeAction ActionName { get; private set; }
+    }
+}

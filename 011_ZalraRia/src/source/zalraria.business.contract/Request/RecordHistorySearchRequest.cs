@@ -1,0 +1,27 @@
+using Argeset.Common.Models;
+using System;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Request
+{
+    [DataContract]
+    public class RecordHistorySearchRequest : PagedActionRequest
+    {
+        [DataMember]
+        public int LogType { get; set; }
+
+        [DataMember]
+        public DateTime? StartDate { get; set; }
+
+        [DataMember]
+        public DateTime? EndDate { get; set; }
+
+        [DataMember]
+        public long CustomObjectId { get; set; }
+
+        public RecordHistorySearchRequest()
+        {
+            ActionName = Argeset.Common.Enumerations.PermissionTypeAction.SystemLogRead;
+        }
+    }
+}
