@@ -2,17 +2,12 @@ using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Enumerations;
-using Syvaza.Core.Logging;
-using Syvaza.Core.Utils;
 using Syvaza.Data.Entity;
 using System.Threading.Tasks;
 using Syvaza.Business.Mappers;
-using Syvaza.Data.EntityFramework.Extensions;
 using Syvaza.Data.Repository;
 using System;
 using System.Linq;
-using Syvaza.Contract.Models.Report.Service;
-using Syvaza.Contract.Models.Log.Request;
 
 namespace Syvaza.Business
 {

@@ -1,4 +1,3 @@
-using Syvaza.Business.Extensions;
 using Syvaza.Business.Mappers;
 using Syvaza.Contract;
 using Syvaza.Contract.Enumerations;
@@ -7,10 +6,7 @@ using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Enumerations;
 using Syvaza.Core.Helpers;
-using Syvaza.Core.Models.Helpers;
 using Syvaza.Data.Entity;
-using Syvaza.Data.Helpers.Extensions;
-using Syvaza.Data.Helpers.Paging;
 using Syvaza.Data.Repository;
 using System;
 using System.Collections.Generic;

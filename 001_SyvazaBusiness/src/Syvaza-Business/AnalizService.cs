@@ -12,7 +12,6 @@ using Syvaza.Data.Repository;
 using Microsoft.Office.Interop.Word;
 using System.IO;
 using Task = System.Threading.Tasks.Task;
-using Syvaza.Contract.AutoMapper;
 using Syvaza.Core.Enumerations;
 using Syvaza.Business.Mappers;
 using Excel = Microsoft.Office.Interop.Excel;

@@ -2,10 +2,7 @@ using System;
 
 using Syvaza.Contract;
 using Syvaza.Core.Enumerations;
-using Syvaza.Core.Extensions;
-using Syvaza.Core.KodTablolari;
 using Syvaza.Core.Models;
-using Syvaza.Core.Service;
 using Syvaza.Data.Entity;
 using Syvaza.Data.Repository;
 using Syvaza.Contract.Models.Request;
@@ -15,7 +12,6 @@ using System.Linq.Expressions;
 using System.Collections.Generic;
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Core;
-using Syvaza.Contract.Geneller;
 using NLog;
 using Syvaza.Business.Mappers;
 

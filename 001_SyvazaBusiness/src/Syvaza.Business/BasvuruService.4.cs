@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using Syvaza.Business.Mappers;
 using Syvaza.Contract;
-using Syvaza.Contract.Dto;
 using Syvaza.Contract.Models.Dto;
-using Syvaza.Contract.Models.Dto.Grid;
 using Syvaza.Contract.Models.Request;
-using Syvaza.Contract.Models.Request.Grid;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Enumerations;
-using Syvaza.Core.Extensions;
 using Syvaza.Core.Helpers;
 using Syvaza.Data.Repository;
 

@@ -7,7 +7,6 @@ using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Models;
-using Syvaza.Data.Context;
 using Syvaza.Data.Entity;
 using Syvaza.Data.Repository;
 

@@ -4,7 +4,6 @@ using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Enumerations;
 using Syvaza.Core.Helpers;
-using Syvaza.Core.Logging;
 using Syvaza.Data.Entity;
 using Syvaza.Data.Repository;
 using System;

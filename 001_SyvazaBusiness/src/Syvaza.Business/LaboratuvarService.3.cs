@@ -4,7 +4,6 @@ using Syvaza.Contract.Enumerations;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Enumerations;
-using Syvaza.Core.Logger;
 using Syvaza.Core.Models;
 using Syvaza.Data.Entity;
 using Syvaza.Data.Repository;

@@ -1,12 +1,9 @@
 using System;
 using Syvaza.Contract;
 using Syvaza.Data.Repository;
-using Syvaza.Business.Extensions;
 using Syvaza.Core;
 using System.Configuration;
 using Oracle.ManagedDataAccess.Client;
-using Syvaza.Contract.Models.ReportModels;
-using Syvaza.Core.Properties;
 using System.Web;
 
 

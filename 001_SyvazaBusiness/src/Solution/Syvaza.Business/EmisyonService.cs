@@ -7,7 +7,6 @@ using Syvaza.Contract.Models.Response;
 using Syvaza.Core;
 using Syvaza.Core.Enumerations;
 using Syvaza.Core.Helpers;
-using Syvaza.Core.Logging;
 using Syvaza.Data.Entity;
 using Syvaza.Data.Repository;
 using System.Linq;

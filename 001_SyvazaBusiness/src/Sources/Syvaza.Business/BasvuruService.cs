@@ -5,7 +5,6 @@ using Syvaza.Business.Mappers;
 using Syvaza.Contract;
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;
-using Syvaza.Contract.Models.Request.Parameters;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Helpers;
 using Syvaza.Data.Entity;

@@ -1,5 +1,4 @@
 using System;
-using Syvaza.Core.Extensions;
 using Syvaza.Core.Helpers;
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;

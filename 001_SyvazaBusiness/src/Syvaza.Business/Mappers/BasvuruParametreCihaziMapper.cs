@@ -8,7 +8,6 @@ using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Helpers;
 using Syvaza.Data.Entity;
 
-using LinqToDB;
 
 namespace Syvaza.Business.Mappers
 {

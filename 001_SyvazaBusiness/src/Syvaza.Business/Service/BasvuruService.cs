@@ -2,7 +2,6 @@ using Syvaza.Contract;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Enumerations;
-using Syvaza.Core.Utilities;
 using Syvaza.Data.Entity;
 using Syvaza.Data.Repository;
 using System;
@@ -16,13 +15,6 @@ namespace Syvaza.Business
 {
     public partial class BasvuruService : IBasvuruService
     {
-        private readonly BasvuruLaboratuvarPersoneliRepository _basvuruLaboratuvarPersoneliRepository;
-        private readonly DosyaRepository _dosyaRepository;
-        private readonly BasvuruLaboratuvarPersoneliGoreviRepository _basvuruLaboratuvarPersoneliGoreviRepository;
-        private readonly BasvuruLaboratuvarPersoneliUnvaniRepository _basvuruLaboratuvarPersoneliUnvaniRepository;
-        private readonly PersonelEgitimRepository _personelEgitimRepository;
-        private readonly PersonelSertifikaRepository _personelSertifikaRepository;
-        private readonly PersonelSGKBelgeleriRepository _personelSGKBelgeleriRepository;
         public BasvuruResponse AddYeterlikLaboratuvarPersoneli(BasvuruYeterlikLaboratuvarPersoneliRequest request)
         {
             var response = new BasvuruResponse();

@@ -1,7 +1,5 @@
-using Syvaza.Core.Infrastructure.Dependency;
 using Syvaza.Core.Enumerations;
 using Syvaza.Core.Helpers;
-using Syvaza.Business.Abstract;
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Data.Entity;

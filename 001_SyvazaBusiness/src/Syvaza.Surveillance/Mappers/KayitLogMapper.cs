@@ -1,5 +1,4 @@
 using Syvaza.Core.Enumerations;
-using Syvaza.Business.Abstract;
 using Syvaza.Business.Mappers;
 using Syvaza.Contract.Enumerations;
 using Syvaza.Contract.Models.Dto;

@@ -1,4 +1,3 @@
-using Syvaza.Business.Abstract;
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Data.Entity;

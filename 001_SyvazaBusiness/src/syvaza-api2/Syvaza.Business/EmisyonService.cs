@@ -1,6 +1,5 @@
 using System.Security.Principal;
 using Syvaza.Business.Mappers;
-using Syvaza.Business.Sabit;
 using Syvaza.Contract;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;

@@ -5,7 +5,6 @@ using Syvaza.Business.Mappers;
 using Syvaza.Contract.Enumerations;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
-using Syvaza.Contract.Models.Service;
 using Syvaza.Core;
 using Syvaza.Core.Enumerations;
 using Syvaza.Core.Exceptions;

@@ -1,4 +1,3 @@
-using Syvaza.Business.Integration.DYS.MappingClass;
 using Syvaza.Business.Integration.EvrakServis;
 using Syvaza.Business.Integration.TemelServis;
 using Syvaza.Business.Mappers;
@@ -16,7 +15,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Web;
 using Syvaza.Contract.Enumerations;
-using Syvaza.Contract.Models.BelgenetServis;
 
 namespace Syvaza.Business.Integration.DYS
 {

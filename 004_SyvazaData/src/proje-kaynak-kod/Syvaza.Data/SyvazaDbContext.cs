@@ -78,6 +78,7 @@ namespace Syvaza.Data
         public DbSet<DYSOnayi> DYSOnayi { get; set; }
         public DbSet<ZorunluYeterlik> ZorunluYeterlik { get; set; }
         public DbSet<ZorunluYeterlikAtamasi> ZorunluYeterlikAtamasi { get; set; }
+        public DbSet<ZorunluYeterlikTesti> ZorunluYeterlikTesti { get; set; }
         public DbSet<ZorunluYeterlikLaboratuvarBilgisi> ZorunluYeterlikLaboratuvarListesi { get; set; }
         public DbSet<AnalizYeterlikBelgeParametresi> AnalizYeterlikBelgeParametresi { get; set; }
         public DbSet<TabloParametresi> TabloParametresi { get; set; }

@@ -1,6 +1,5 @@
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Data.Entity;
-using Syvaza.Data.Context;
 using Syvaza.Contract.Models.Request;
 
 namespace Syvaza.Business.Mappers

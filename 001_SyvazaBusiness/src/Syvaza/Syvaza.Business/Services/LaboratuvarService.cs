@@ -7,7 +7,6 @@ using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Enumerations;
 using Syvaza.Core.Helpers;
-using Syvaza.Data.Context;
 using Syvaza.Data.Entity;
 using Syvaza.Data.Repository;
 

@@ -4,7 +4,6 @@ using Syvaza.Contract.Enumerations;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Enumerations;
-using Syvaza.Data.Extensions;
 using Syvaza.Data.Repository;
 using System.Linq;
 

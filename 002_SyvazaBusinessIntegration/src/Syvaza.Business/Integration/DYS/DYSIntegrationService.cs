@@ -11,7 +11,6 @@ using Syvaza.Contract.Models.Request;
 using System.IO;
 using Syvaza.Business.Integration.TemelServis;
 using Syvaza.Data.Repository;
-using Syvaza.Core.Session;
 using Syvaza.Business.Integration.EvrakServis;
 using System.Text;
 using Syvaza.Core;

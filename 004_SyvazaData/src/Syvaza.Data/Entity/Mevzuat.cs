@@ -1,0 +1,6 @@
+namespace Syvaza.Data.Entity
+{
+    public class Mevzuat : BaseEntity
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Syvaza.Data.Entity
+{
+    public class YazismaKanali : BaseEntity
+    {
+        public string YazismaTipi { get; set; }
+    }
+}

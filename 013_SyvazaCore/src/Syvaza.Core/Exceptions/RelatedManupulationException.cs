@@ -1,0 +1,11 @@
+using System;
+
+namespace Syvaza.Core.Exceptions
+{
+    public class RelatedManupulationException : Exception
+    {
+        public RelatedManupulationException(string message) : base(message)
+        {
+        }
+    }
+}
