@@ -14,7 +14,6 @@ using System.IO;
 using Task = System.Threading.Tasks.Task;
 using Syvaza.Core.Enumerations;
 using Syvaza.Business.Mappers;
-using Excel = Microsoft.Office.Interop.Excel;
 using Syvaza.Core.Helpers;
 using Font = Microsoft.Office.Interop.Word.Font;
 using SyvazaNotificationType = Syvaza.Core.Enumerations.SyvazaNotificationType;

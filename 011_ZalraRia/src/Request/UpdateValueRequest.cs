@@ -1,4 +1,4 @@
-using Argeset.Common.Enumerations;
+using Zalbeno.Common.Enumerations;
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;

@@ -10,16 +10,16 @@ namespace zalraria.business.contract
     public interface IZalbenoService
     {
         [OperationContract]
-        PagedDto<ZalraRiaMemberInfo> GetMembersInfo(ZalbenoSpecialRequest request);
+        PagedDto<ZalraRiaMemberInfo> GetMembersInfo(ArgesetSpecialRequest request);
 
         [OperationContract]
-        ZalraRiaCompanyInfoResponse GetCompaniesInfo(ZalbenoSpecialRequest request);
+        ZalraRiaCompanyInfoResponse GetCompaniesInfo(ArgesetSpecialRequest request);
 
         [OperationContract]
-        CompanyDto GetCompanyDetail(ZalbenoSpecialRequest request);
+        CompanyDto GetCompanyDetail(ArgesetSpecialRequest request);
 
         [OperationContract]
-        byte[] ExportCompanies(ZalbenoSpecialRequest request);
+        byte[] ExportCompanies(ArgesetSpecialRequest request);
 
         [OperationContract]
         UpdateCompanyResponse UpdateCompanyDetail(CompanyDetailRequest request);
@@ -34,15 +34,15 @@ namespace zalraria.business.contract
         CompanyDto GetCompanyDetailForMessage(CompanyMessageRequest request);
 
         [OperationContract]
-        PagedDto<FormulaErrorInfo> GetFormulaErrorInfo(ZalbenoSpecialRequest request);
+        PagedDto<FormulaErrorInfo> GetFormulaErrorInfo(ArgesetSpecialRequest request);
 
         [OperationContract]
-        PagedDto<FeedbackInfo> GetFeedbackInfo(ZalbenoSpecialRequest request);
+        PagedDto<FeedbackInfo> GetFeedbackInfo(ArgesetSpecialRequest request);
 
         [OperationContract]
         PagedKeyValue GetCompanies(DataSummaryActionRequest request);
 
         [OperationContract]
-        PagedDto<UsageCounts> GetUsageCounts(ZalbenoSpecialRequest request);
+        PagedDto<UsageCounts> GetUsageCounts(ArgesetSpecialRequest request);
     }
 }

@@ -27,7 +27,7 @@ namespace Syvaza.Core.Enumerations
                 .Select(f => (T)f.GetValue(null));
         }
 
-        public static T FromValue<T>(int value) where T : Enumeration
+        public static T FromValue<T>(int? value) where T : Enumeration
         {
             var item = GetAll<T>().FirstOrDefault(x => x.Value == value);
             if (item == null)

@@ -1,5 +1,4 @@
 using Syvaza.Core.Models;
-using Syvaza.Data.Concrete;
 using System.Collections.Generic;
 
 namespace Syvaza.Contract.Models.Dto

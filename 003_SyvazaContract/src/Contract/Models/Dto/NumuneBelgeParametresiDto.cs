@@ -1,5 +1,4 @@
 using Syvaza.Core.Models;
-using Syvaza.Data.Abstract;
 
 namespace Syvaza.Contract.Models.Dto
 {

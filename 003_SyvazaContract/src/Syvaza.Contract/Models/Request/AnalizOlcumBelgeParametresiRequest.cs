@@ -1,4 +1,3 @@
-using Syvaza.Core.Extensions;
 using Syvaza.Core.Helpers;
 
 using Syvaza.Core.Models;

@@ -1,7 +1,7 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Helpers;
-using Argeset.Common.Models;
-using Argeset.Common.Security;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Helpers;
+using Zalbeno.Common.Models;
+using Zalbeno.Common.Security;
 using System;
 using System.Runtime.Serialization;
 

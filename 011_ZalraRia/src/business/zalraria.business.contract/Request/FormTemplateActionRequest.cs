@@ -1,7 +1,7 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Helpers;
-using Argeset.Common.Models;
-using Argeset.Common.Security;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Helpers;
+using Zalbeno.Common.Models;
+using Zalbeno.Common.Security;
 using zalraria.business.contract.Enum;
 using zalraria.utils;
 using System.Runtime.Serialization;
@@ -68,8 +68,8 @@ namespace zalraria.business.contract.Request
 
         public bool IsNotValid()
         {
-            return (PublicId.IsNotPublicId() || CustomObjectPublicId.IsNotPublicId() || StringHelper.IsEmpty(Name)) ||
-                StringHelper.IsEmpty(FilePath);
+            return (PublicId.IsNotPublicId() || CustomObjectPublicId.IsNotPublicId() || Zalbeno.Common.Helpers.StringHelper.IsEmpty(Name)) ||
+                Zalbeno.Common.Helpers.StringHelper.IsEmpty(FilePath);
         }
     }
 }

@@ -1,6 +1,6 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
-using Argeset.Common.Security;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
+using Zalbeno.Common.Security;
 using zalraria.business.contract.Enum;
 using System;
 using System.Runtime.Serialization;

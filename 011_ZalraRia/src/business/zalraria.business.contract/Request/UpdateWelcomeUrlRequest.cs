@@ -1,7 +1,7 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Helpers;
-using Argeset.Common.Models;
-using Argeset.Common.Security;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Helpers;
+using Zalbeno.Common.Models;
+using Zalbeno.Common.Security;
 using zalraria.utils;
 using System.Runtime.Serialization;
 
@@ -26,7 +26,7 @@ namespace zalraria.business.contract.Request
 
         public bool IsNotValid()
         {
-            return PublicId.IsNotPublicId() || StringHelper.IsEmpty(WelcomeUrl);
+            return PublicId.IsNotPublicId() || Zalbeno.Common.Helpers.StringHelper.IsEmpty(WelcomeUrl);
         }
     }
 }

@@ -1,4 +1,4 @@
-using Argeset.Common.Enumerations;
+using Zalbeno.Common.Enumerations;
 using zalraria.business.contract.Dto;
 using System.Runtime.Serialization;
 

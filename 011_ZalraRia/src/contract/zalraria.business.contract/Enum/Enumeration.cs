@@ -80,6 +80,12 @@ namespace zalraria.business.contract.Enum
         FormulaTextArea = 30,
         FormulaSpatial = 31,
         FormulaOrganizationalUnit = 32,
+        Dropdown = SelectList,
+        Boolean = Checkbox,
+        IntegerNumber = Number,
+        FormulaText = FormulaString,
+        AutoNumber = AutoId,
+        RichTextEditor = Html,
     }
 
     public enum FormTemplateOutputTypes

@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
-using Argeset.Common.Security;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
+using Zalbeno.Common.Security;
 
 namespace zalraria.business.contract.Request
 {

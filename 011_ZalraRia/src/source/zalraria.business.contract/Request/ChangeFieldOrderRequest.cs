@@ -1,5 +1,5 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

@@ -1,4 +1,4 @@
-using Argeset.Common.Models;
+using Zalbeno.Common.Models;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;

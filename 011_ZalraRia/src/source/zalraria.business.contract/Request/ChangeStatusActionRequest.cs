@@ -1,4 +1,4 @@
-using Argeset.Common.Enumerations;
+using Zalbeno.Common.Enumerations;
 using System.Runtime.Serialization;
 
 namespace zalraria.business.contract.Request

@@ -1,6 +1,6 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
-using Argeset.Common.Security;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
+using Zalbeno.Common.Security;
 using zalraria.utils;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -42,7 +42,7 @@ namespace zalraria.business.contract.Request
             return
                 (StringHelper.IsNotPublicId(FieldPublicId) || StringHelper.IsNotPublicId(TablePublicId))
                 ||
-                Argeset.Common.Helpers.StringHelper.IsNotEmpty(CriteriaExpression) && Regex.Match(CriteriaExpression, "[^1234567890 {}()andANDorOR]").Success;
+                Zalbeno.Common.Helpers.StringHelper.IsNotEmpty(CriteriaExpression) && Regex.Match(CriteriaExpression, "[^1234567890 {}()andANDorOR]").Success;
         }
     }
 }

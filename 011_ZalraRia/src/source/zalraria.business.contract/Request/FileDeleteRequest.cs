@@ -1,6 +1,6 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
-using Argeset.Common.Security;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
+using Zalbeno.Common.Security;
 using System.Runtime.Serialization;
 
 namespace zalraria.business.contract.Request

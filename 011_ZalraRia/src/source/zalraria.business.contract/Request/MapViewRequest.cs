@@ -1,6 +1,6 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
-using Argeset.Common.Security;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
+using Zalbeno.Common.Security;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -36,9 +36,9 @@ namespace zalraria.business.contract.Request
 
         public bool IsNotValid()
         {
-            return CustomObjectId < 1 || Argeset.Common.Helpers.StringHelper.IsEmpty(PublicId)
-                || Argeset.Common.Helpers.StringHelper.IsEmpty(Name)
-                || Argeset.Common.Helpers.StringHelper.IsEmpty(SpatialFieldPublicId)
+            return CustomObjectId < 1 || Zalbeno.Common.Helpers.StringHelper.IsEmpty(PublicId)
+                || Zalbeno.Common.Helpers.StringHelper.IsEmpty(Name)
+                || Zalbeno.Common.Helpers.StringHelper.IsEmpty(SpatialFieldPublicId)
                 || !TitleFieldPublicIds.Any();
         }
     }

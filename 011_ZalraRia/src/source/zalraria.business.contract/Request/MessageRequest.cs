@@ -1,5 +1,5 @@
-using Argeset.Common.Models;
-using Argeset.Common.Security;
+using Zalbeno.Common.Models;
+using Zalbeno.Common.Security;
 using zalraria.utils;
 using System.Runtime.Serialization;
 
@@ -33,7 +33,7 @@ namespace zalraria.business.contract.Request
 
         public bool IsNotValid()
         {
-            return (StringHelper.IsNotPublicId(PublicId) || Argeset.Common.Helpers.StringHelper.IsEmpty(Name)) || StringHelper.IsNotPublicId(UserPublicId);
+            return (StringHelper.IsNotPublicId(PublicId) || Zalbeno.Common.Helpers.StringHelper.IsEmpty(Name)) || StringHelper.IsNotPublicId(UserPublicId);
         }
     }
 }

@@ -1,4 +1,4 @@
-using Argeset.Common.Models;
+using Zalbeno.Common.Models;
 using System;
 using System.Runtime.Serialization;
 
@@ -21,7 +21,7 @@ namespace zalraria.business.contract.Request
 
         public RecordHistorySearchRequest()
         {
-            ActionName = Argeset.Common.Enumerations.PermissionTypeAction.SystemLogRead;
+            ActionName = Zalbeno.Common.Enumerations.PermissionTypeAction.SystemLogRead;
         }
     }
 }

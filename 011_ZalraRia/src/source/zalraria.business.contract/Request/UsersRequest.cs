@@ -1,5 +1,5 @@
 using System.Runtime.Serialization;
-using Argeset.Common.Models;
+using Zalbeno.Common.Models;
 
 namespace zalraria.business.contract.Request
 {

@@ -10,6 +10,7 @@ namespace zalraria.business.contract.Enum
     {
         User = 1,
         UserGroup = 2,
-        PermissionGroup = 3
+        PermissionGroup = 3,
+        Group = UserGroup
     }
 }

@@ -20,6 +20,8 @@ namespace zalraria.business.contract.Enum
         ViewFilter = 3,
         Dashboard = 4,
         ApiToken = 5,
-        PageLayout = 6
+        PageLayout = 6,
+        Menu = 7,
+        ActionName = Action
     }
 }

@@ -1,5 +1,5 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
 using zalraria.utils;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +8,7 @@ using System.Runtime.Serialization;
 namespace zalraria.business.contract.Request
 {
     [DataContract]
-    public class AdHocViewFilterRequest : BaseRequest, Argeset.Common.Security.ISecureCustomAction
+    public class AdHocViewFilterRequest : BaseRequest, Zalbeno.Common.Security.ISecureCustomAction
     {
         [DataMember]
         public string PublicId { get; set; }

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace zalraria.business.contract.Request
 {
     [DataContract]
-    public class AuthenticateFieldValueRequest : Argeset.Common.Models.NonSecureRequest
+    public class AuthenticateFieldValueRequest : Zalbeno.Common.Models.NonSecureRequest
     {
         [DataMember]
         public string CustomObjectPublicId { get; set; }

@@ -1,6 +1,6 @@
 using zalraria.business.contract.Enum;
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
@@ -9,7 +9,7 @@ namespace zalraria.business.contract.Request
 {
     [DataContract]
     [Serializable]
-    public class CalculateUpdateValueRequest : BaseRequest, Argeset.Common.Security.ISecureCustomAction
+    public class CalculateUpdateValueRequest : BaseRequest, Zalbeno.Common.Security.ISecureCustomAction
     {
         [DataMember]
         [XmlElement(ElementName = "CustomObjectId")]

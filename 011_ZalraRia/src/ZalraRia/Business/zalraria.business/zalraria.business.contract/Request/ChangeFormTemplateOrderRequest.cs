@@ -1,6 +1,6 @@
 using zalraria.business.contract.Request;
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

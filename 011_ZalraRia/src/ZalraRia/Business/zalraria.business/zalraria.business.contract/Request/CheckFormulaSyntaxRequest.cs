@@ -1,4 +1,4 @@
-using Argeset.Common.Models;
+using Zalbeno.Common.Models;
 using System.Runtime.Serialization;
 
 namespace zalraria.business.contract.Request

@@ -1,5 +1,5 @@
-using Argeset.Common.Helpers;
-using Argeset.Common.Models;
+using Zalbeno.Common.Helpers;
+using Zalbeno.Common.Models;
 using System.Runtime.Serialization;
 
 namespace zalraria.business.contract.Request

@@ -1,11 +1,11 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
 using System.Runtime.Serialization;
 
 namespace zalraria.business.contract.Request
 {
     [DataContract]
-    public class CompanyExtractorSettingsRequest : BaseRequest, Argeset.Common.Security.ISecureCustomAction
+    public class CompanyExtractorSettingsRequest : BaseRequest, Zalbeno.Common.Security.ISecureCustomAction
     {
         [DataMember]
         public string PublicId { get; set; }

@@ -3,14 +3,14 @@ using System.Runtime.Serialization;
 namespace zalraria.business.contract.Request
 {
     [DataContract]
-    public class CompanyUsersByIdRequest : PagedActionRequest, Argeset.Common.Security.ISecureCustomAction
+    public class CompanyUsersByIdRequest : PagedActionRequest, Zalbeno.Common.Security.ISecureCustomAction
     {
         [DataMember]
         public int FilteredCompanyId { get; set; }
 
         public CompanyUsersByIdRequest()
         {
-            ActionName = Argeset.Common.Enumerations.PermissionTypeAction.Users;
+            ActionName = Zalbeno.Common.Enumerations.PermissionTypeAction.Users;
         }
     }
 }

@@ -1,10 +1,10 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
 using System.Runtime.Serialization;
 
 namespace zalraria.business.contract.Request
 {
-    public class DashboardRequest : BaseRequest, Argeset.Common.Security.ISecureCustomAction
+    public class DashboardRequest : BaseRequest, Zalbeno.Common.Security.ISecureCustomAction
     {
         [DataMember]
         public string PublicId { get; set; }

@@ -1,12 +1,12 @@
-using Argeset.Common.Enumerations;
-using Argeset.Common.Models;
+using Zalbeno.Common.Enumerations;
+using Zalbeno.Common.Models;
 using System;
 using System.Runtime.Serialization;
 
 namespace zalraria.business.contract.Request
 {
     [DataContract]
-    public class DelegationLogRequest : BaseRequest, Argeset.Common.Security.ISecureCustomAction
+    public class DelegationLogRequest : BaseRequest, Zalbeno.Common.Security.ISecureCustomAction
     {
         [DataMember]
         public string DelegationPublicId { get; set; }

@@ -1,4 +1,4 @@
-using Argeset.Common.Models;
+using Zalbeno.Common.Models;
 using zalraria.business.contract.Dto;
 using zalraria.business.contract.Enum;
 using System.Runtime.Serialization;

@@ -1,0 +1,17 @@
+namespace Syvaza.Contract.Models.Dto
+{
+    #region Using Directives
+
+    using Syvaza.Core.Models;
+
+    #endregion Using Directives
+
+    public class IlceDto : BaseDto
+    {
+        #region Properties
+
+        public int Id { get; set; }
+
+        #endregion Properties
+    }
+}

@@ -1,0 +1,9 @@
+namespace Syvaza.Contract.Models.Request
+{
+   using Syvaza.Core.Models;
+   public class EmisyonLaboratuvarPersoneliRequest : BaseRequest
+   {
+      public string EmisyonUid { get; set; }
+      public int Tur { get; set; }
+   }
+}

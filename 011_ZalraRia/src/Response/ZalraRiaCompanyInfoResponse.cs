@@ -1,0 +1,10 @@
+using Zalbeno.Common.Models;
+using System.Runtime.Serialization;
+
+namespace zalraria.business.contract.Response
+{
+    [DataContract]
+    public class ZalraRiaCompanyInfoResponse : ZalbenoResponse
+    {
+    }
+}

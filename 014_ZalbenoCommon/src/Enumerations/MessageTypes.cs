@@ -1,0 +1,7 @@
+namespace Zalbeno.Common.Enumerations
+{
+    public enum MessageTypes
+    {
+        Email = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace Zalbeno.Common.Enumerations
+{
+    public enum RequestFrom
+    {
+        API = 1,
+        ReadExcel = 2
+    }
+}

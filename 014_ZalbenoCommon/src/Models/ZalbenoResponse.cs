@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace Zalbeno.Common.Models
+{
+    [DataContract]
+    public class ZalbenoResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Zalbeno.Common.Security
+{
+    public interface INonSecureAction
+    {
+    }
+}

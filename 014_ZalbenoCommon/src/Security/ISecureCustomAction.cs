@@ -1,0 +1,9 @@
+using Zalbeno.Common.Enumerations;
+
+namespace Zalbeno.Common.Security
+{
+    public interface ISecureCustomAction
+    {
+        PermissionTypeAction ActionName { get; }
+    }
+}

@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Linq;
+using Npgsql;
+using NUnit.Framework;
+
+namespace Syvaza.Data.Test
+{
+    [TestFixture]
+    public class P1_DBCreatorTests
+    {
+        private const string DbName = "efprov_test_p1";
+
+        private static readonly Dictionary<string, string> RenamedTables = new Dictionary<string, string>
+        {
+            { "AnalizLaboratuvarBelgeParametresi", "AnalizLabBelgeParametresi" },
+            { "BasvuruCikarilacakBelgeParametresi", "BasvCikarilacakBelgeParam" },
+            { "BasvuruLaboratuvarPersoneliGorevi", "BasvuruLabPersoneliGorevi" },
+            { "BasvuruLaboratuvarPersoneliUnvani", "BasvuruLabPersoneliUnvani" },
+            { "EmisyonKullanilanLaboratuvarCihazi", "EmisyonKullanilanLabCihazi" },
+            { "EmisyonKullanilanLaboratuvarPersoneli", "EmisyonKullanilanLabPersoneli" },
+            { "ZorunluYeterlikLaboratuvarBilgisi", "ZorunluYeterlikLabBilgisi" },
+            { "LaboratuvarIsbirligiParametresi", "LabIsbirligiParametresi" },
+            { "AnalizYeterlikBelgeParametresi", "AnalizYeterlikBelgeParam" },
+        };
+
+        // What DBCreator's Main does, without the wait for a key.
+        private static void RunDbCreator()
+        {
+            TestDatabase.Name = DbName;
+            Database.SetInitializer(new CreateDatabaseIfNotExists<SyvazaDbContext>());
+            using (var context = new SyvazaDbContext())
+            {
+                context.Database.Initialize(true);
+            }
+        }
+
+        private static HashSet<string> Tables()
+        {
+            var tables = new HashSet<string>();
+            using (var connection = new NpgsqlConnection(TestDatabase.ConnectionString(DbName)))
+            using (var command = new NpgsqlCommand("SELECT table_name FROM information_schema.tables WHERE table_schema = 'lab_yeterlik'", connection))
+            {
+                connection.Open();
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        tables.Add(reader.GetString(0));
+                    }
+                }
+            }
+            return tables;
+        }
+
+        private static void AssertEveryDbSetHasItsTable()
+        {
+            var expected = typeof(SyvazaDbContext).GetProperties()
+                .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>))
+                .Select(p => p.PropertyType.GetGenericArguments()[0].Name)
+                .Select(n => RenamedTables.ContainsKey(n) ? RenamedTables[n] : n)
+                .ToList();
+            var tables = Tables();
+            CollectionAssert.IsSubsetOf(expected, tables);
+            CollectionAssert.IsEmpty(RenamedTables.Keys.Intersect(tables));
+        }
+
+        // EF keeps its model history in dbo."__MigrationHistory", one row per created model.
+        private static long HistoryRows()
+        {
+            return (long)TestDatabase.Scalar(DbName, "SELECT COUNT(*) FROM dbo.\"__MigrationHistory\"");
+        }
+
+        [Test]
+        public void P1_NoDatabase_CreatesItWithEveryTable_AndASecondRunDoesNothing()
+        {
+            TestDatabase.Drop(DbName);
+
+            RunDbCreator();
+
+            AssertEveryDbSetHasItsTable();
+            var tables = Tables();
+            Assert.AreEqual(1L, HistoryRows());
+
+            RunDbCreator();
+
+            CollectionAssert.AreEquivalent(tables, Tables());
+            Assert.AreEqual(1L, HistoryRows());
+        }
+
+        [Test]
+        public void P1_EmptyDatabaseMadeBeforehand_GetsEveryTable()
+        {
+            TestDatabase.Drop(DbName);
+            TestDatabase.Execute("postgres", "CREATE DATABASE " + DbName);
+
+            RunDbCreator();
+
+            AssertEveryDbSetHasItsTable();
+            Assert.AreEqual(1L, HistoryRows());
+        }
+    }
+}
