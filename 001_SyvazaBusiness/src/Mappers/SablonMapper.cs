@@ -7,7 +7,7 @@ namespace Syvaza.Business.Mappers
 {
     public static class SablonMapper
     {
-        public static SablonDto Map(Sablon item)
+        public static SablonDto Map(this Sablon item)
         {
             return new SablonDto
             {

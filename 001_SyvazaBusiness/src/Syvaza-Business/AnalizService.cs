@@ -16,7 +16,6 @@ using Syvaza.Core.Enumerations;
 using Syvaza.Business.Mappers;
 using Syvaza.Core.Helpers;
 using Font = Microsoft.Office.Interop.Word.Font;
-using SyvazaNotificationType = Syvaza.Core.Enumerations.SyvazaNotificationType;
 
 namespace Syvaza.Business
 {

@@ -99,6 +99,25 @@ namespace Syvaza.Business
             return rs;
         }
 
+        public BasvuruResponse UpdateYeterlikBelgeParametresi(BasvuruYeterlikBelgeParametresiRequest request)
+        {
+            var rs = new BasvuruResponse();
+            if (request.IsNotValid())
+            {
+                rs.Status = ResponseStatus.InvalidRequest;
+                return rs;
+            }
+
+            if (!_basvuruBelgeParametresiRepository.Any(x => x.Uid == request.GuncellemeUid))
+            {
+                rs.Status = ResponseStatus.NotFound;
+                rs.Status.InnerDescription = "Belge Parametresi Bulunamadı > " + request.GuncellemeUid;
+                return rs;
+            }
+
+            return AddYeterlikBelgeParametresi(request);
+        }
+
         public BelgeParamDeneyTalimatlariResponse AddBasvuruBelgeParametresiDeneyTalimatlariDosya(BelgeParamDeneyTalimatlariRequest request)
         {
             var rs = new BelgeParamDeneyTalimatlariResponse();

@@ -1,4 +1,5 @@
 using Syvaza.Contract;
+using Syvaza.Contract.Enumerations;
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;

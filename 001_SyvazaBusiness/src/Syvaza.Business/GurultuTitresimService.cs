@@ -459,7 +459,7 @@ namespace Syvaza.Business
                 response.Status = ResponseStatus.InvalidRequest;
             }
 
-            var entity = StringHelper.IsUid(request.Uid) ? _gurultuTitresimRepository.SelectAll(x => x.Uid == request.Uid).OrderByDescending(x => x.Id) : _gurultuTitresimRepository.SelectAll().OrderByDescending(x => x.Id);
+            IQueryable<GurultuTitresim> entity = StringHelper.IsUid(request.Uid) ? _gurultuTitresimRepository.SelectAll(x => x.Uid == request.Uid).OrderByDescending(x => x.Id) : _gurultuTitresimRepository.SelectAll().OrderByDescending(x => x.Id);
 
             if (request.TesisId != 0)
             {
@@ -547,7 +547,7 @@ namespace Syvaza.Business
                 response.Status = ResponseStatus.InvalidRequest;
             }
 
-            var entity = StringHelper.IsUid(request.Uid) ? _gurultuTitresimRepository.SelectAll(x => x.Uid == request.Uid).OrderByDescending(x => x.Id) : _gurultuTitresimRepository.SelectAll().OrderByDescending(x => x.Id);
+            IQueryable<GurultuTitresim> entity = StringHelper.IsUid(request.Uid) ? _gurultuTitresimRepository.SelectAll(x => x.Uid == request.Uid).OrderByDescending(x => x.Id) : _gurultuTitresimRepository.SelectAll().OrderByDescending(x => x.Id);
 
             if (request.TesisId != 0)
             {

@@ -6,7 +6,7 @@ namespace Syvaza.Business.Mappers
 {
     public static class LaboratuvarBelgeParametresiMapper
     {
-        public static LaboratuvarBelgeParametresiDto Map(LaboratuvarBelgeParametresi item)
+        public static LaboratuvarBelgeParametresiDto Map(this LaboratuvarBelgeParametresi item)
         {
             return new LaboratuvarBelgeParametresiDto()
             {
@@ -188,7 +188,7 @@ namespace Syvaza.Business.Mappers
             return entity;
         }
 
-        public static LaboratuvarBelgeParametresiExportDto ExportMap(LaboratuvarBelgeParametresi item)
+        public static LaboratuvarBelgeParametresiExportDto ExportMap(this LaboratuvarBelgeParametresi item)
         {
             return new LaboratuvarBelgeParametresiExportDto()
             {

@@ -135,12 +135,11 @@ namespace Syvaza.Business
                     }
                     ZorunluYeterlikLaboratuvarBilgisi ZorunluYeterlikLaboratuvarBilgisi = ZorunluYeterlikLaboratuvarBilgisiMapper.MapString(
                         uid: StringHelper.ToNoDashString(Guid.NewGuid()),
-                        basvuruTurId: 1,
+                        guncelleyen: 1,
                         basvuruUid: request.BasvuruUid,
-                        eskiFakulteHasar: "İstanbul",
+                        il: "İstanbul",
                         limitBirimi: request.LimitBirimi,
-                        limitBirimId: request.LimitBirimiId,
-                        limitDegeri: null,
+                        limitBirimiId: request.LimitBirimiId,
                         laboratuvarBelgeParametresi: entitys,
                         zorunluYeterlik: zorunluYeterlik
                         );
@@ -373,12 +372,12 @@ namespace Syvaza.Business
                 {
                     AnalizYeterlikBelgeParametresi belgeParametresi = AnalizYeterlikBelgeParametresiMapper.MapString(
                         uid: StringHelper.ToNoDashString(Guid.NewGuid()),
-                        belgeTurId: 1,
+                        guncelleyen: 1,
                         analizYeterlikUid: yeniUid,
                         analizKayitNumarasi: entity.AnalizKayitNumarasi,
-                        analizYapanStan: false,
-                        bekleyici: null,
-                        zorunluYeterlikLaboratuvarBilgisi: item);
+                        dedeksiyonLimit: false,
+                        entity: null,
+                        laboratuvarBelgeParametresi: item);
                     _analizYeterlikBelgeParametresiRepository.Insert(belgeParametresi, 1);
                 }
             }

@@ -13,7 +13,6 @@ using Syvaza.Core.Helpers;
 using Syvaza.Data;
 using Syvaza.Data.Entity;
 using Syvaza.Data.Repository;
-using Filter = Syvaza.Contract.Models.Request.Filter;
 using Kullanici = Syvaza.Data.Entity.Kullanici;
 
 namespace Syvaza.Business

@@ -4,9 +4,9 @@ using Syvaza.Data.Entity;
 
 namespace Syvaza.Business.Mappers
 {
-    public class AnalizLaboratuvarBelgeParametresiMapper
+    public static class AnalizLaboratuvarBelgeParametresiMapper
     {
-        public static AnalizLaboratuvarBelgeParametresiDto Map(AnalizLaboratuvarBelgeParametresi item)
+        public static AnalizLaboratuvarBelgeParametresiDto Map(this AnalizLaboratuvarBelgeParametresi item)
         {
             AnalizLaboratuvarBelgeParametresiDto newItem = new AnalizLaboratuvarBelgeParametresiDto()
             {

@@ -6,7 +6,7 @@ namespace Syvaza.Business.Mappers
 {
     public static class DosyaMapper
     {
-        public static DosyaDto Map(Dosya item)
+        public static DosyaDto Map(this Dosya item)
         {
             return new DosyaDto
             {
@@ -36,7 +36,7 @@ namespace Syvaza.Business.Mappers
             };
         }
 
-        public static Dosya MapRequest(DosyaRequest request, Dosya entity = null)
+        public static Dosya MapRequest(this DosyaRequest request, Dosya entity = null)
         {
 
             if (entity == null)

@@ -38,7 +38,7 @@ namespace Syvaza.Business.Mappers
             MetotAciklama = item.MetotAciklama,
         };
 
-        public static LaboratuvarBelgeParametresiDto MapBelge(LaboratuvarIsbirligiParametresi item) => new LaboratuvarBelgeParametresiDto()
+        public static LaboratuvarBelgeParametresiDto MapBelge(this LaboratuvarIsbirligiParametresi item) => new LaboratuvarBelgeParametresiDto()
         {
             Uid = item.Uid,
             Ad = item.Ad,

@@ -113,7 +113,7 @@ namespace Syvaza.Business.Mappers
             return entity;
         }
 
-        public static LaboratuvarExportDto ExportMap(Laboratuvar item)
+        public static LaboratuvarExportDto ExportMap(this Laboratuvar item)
         {
             var dto = new LaboratuvarExportDto
             {

@@ -69,6 +69,44 @@ namespace Syvaza.Business
 			return response;
 		}
 		
+		/// <summary>
+		/// Emisyon kaynak bilgileri ve ölçüm değerleri Word dosyası
+		/// </summary>
+		private static byte[] EmisyonKaynakBilgisiWord(List<EmisyonKaynakBilgisi> emisyonKaynakBilgileri, List<EmisyonOlcumDegeri> emisyonOlcumDegerleri)
+		{
+			object missing = System.Reflection.Missing.Value;
+			var word = new Microsoft.Office.Interop.Word.Application();
+			try
+			{
+				var document = word.Documents.Add(ref missing, ref missing, ref missing, ref missing);
+				var satirlar = new List<string[]>();
+				foreach (var kaynak in emisyonKaynakBilgileri)
+				{
+					satirlar.Add(new[] { kaynak.KaynakNumarasi + " " + kaynak.Kaynak, kaynak.CografiKoordinatX + " / " + kaynak.CografiKoordinatY, kaynak.IsilGucu, kaynak.YakitTuru + " " + kaynak.YakitMiktari, kaynak.BacaCapi, kaynak.BacaYuksekligiYerden + " / " + kaynak.BacaYuksekligiCatidan, "", "" });
+					foreach (var deger in emisyonOlcumDegerleri.FindAll(x => x.KaynakUid == kaynak.KaynakUid))
+						satirlar.Add(new[] { "", "", "", "", "", "", deger.Parametre + " (" + deger.Birim + ")", deger.OrtalamaDeger });
+				}
+
+				var table = document.Tables.Add(document.Paragraphs[1].Range, satirlar.Count + 1, 8, ref missing, ref missing);
+				var basliklar = new[] { "KAYNAK", "KOORDİNAT (X / Y)", "ISIL GÜÇ", "YAKIT TÜRÜ / MİKTARI", "BACA ÇAPI", "BACA YÜKSEKLİĞİ (YERDEN / ÇATIDAN)", "PARAMETRE", "ORTALAMA DEĞER" };
+				for (int column = 1; column <= basliklar.Length; column++)
+					table.Cell(1, column).Range.Text = basliklar[column - 1];
+				for (int row = 0; row < satirlar.Count; row++)
+					for (int column = 1; column <= basliklar.Length; column++)
+						table.Cell(row + 2, column).Range.Text = satirlar[row][column - 1] ?? "";
+
+				object fileSaveAs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToNoDashString() + ".docx");
+				document.SaveAs(ref fileSaveAs, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+				var bytes = System.IO.File.ReadAllBytes(fileSaveAs.ToString());
+				System.IO.File.Delete(fileSaveAs.ToString());
+				return bytes;
+			}
+			finally
+			{
+				word.Quit(ref missing, ref missing, ref missing);
+			}
+		}
+
 		#region OlcumKaydiIptalBasvurusu
 
 		/// <summary>

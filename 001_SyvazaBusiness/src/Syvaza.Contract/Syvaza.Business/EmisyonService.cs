@@ -140,7 +140,7 @@ namespace Syvaza.Business
             int EmisyonCalismaSuresi = Sure * Ekip * 11;
 
             //  Kaynak Parametre Ölçüm Sürelerinden emisyona bağlı olanların toplamı
-            int EmisyonKaynakParametresiSure = _emisyonKaynakParametresiRepository.SelectAll(x => x.EmisyonUid == request.Uid).Sum(x => x.OlcumSuresi) ?? 0;
+            int EmisyonKaynakParametresiSure = _emisyonKaynakParametresiRepository.SelectAll(x => x.EmisyonUid == request.Uid).Sum(x => (int?)x.OlcumSuresi) ?? 0;
 
             //  Toplam Planlanan - Toplam Kaynak Parametreleri Süresi
             int KalanGun = EmisyonCalismaSuresi - EmisyonKaynakParametresiSure;

@@ -1,6 +1,7 @@
 using System.Security.Principal;
 using Syvaza.Business.Mappers;
 using Syvaza.Contract;
+using Syvaza.Contract.Enumerations;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
 using Syvaza.Core.Enumerations;

@@ -7,7 +7,7 @@ namespace Syvaza.Business.Mappers
 {
     public class TabloParametresiMapper
     {
-        public static TabloParametresiDto Map(TabloParametresi item, List<LabTabloParametresiDto> labTabloParametreleri)
+        public static TabloParametresiDto Map(TabloParametresi item, List<LabTabloParametresiDto> labTabloParametreleri = null)
         {
             TabloParametresiDto tp = new TabloParametresiDto()
             {

@@ -31,7 +31,7 @@ namespace Syvaza.Business.Mappers
             return dto;
         }
 
-        public static LaboratuvarBelgeParametresiDto MapEmisyonBelgeParam(EmisyonBelgeParametresi item)
+        public static LaboratuvarBelgeParametresiDto MapEmisyonBelgeParam(this EmisyonBelgeParametresi item)
         {
             var dto = new LaboratuvarBelgeParametresiDto()
             {
