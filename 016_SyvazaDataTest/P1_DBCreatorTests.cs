@@ -81,6 +81,9 @@ namespace Syvaza.Data.Test
             AssertEveryDbSetHasItsTable();
             var tables = Tables();
             Assert.AreEqual(1L, HistoryRows());
+            // String columns are nvarchar2(2000) in the model; keys are identity columns.
+            Assert.AreEqual("character varying 2000", TestDatabase.Scalar(DbName, "SELECT data_type || ' ' || character_maximum_length FROM information_schema.columns WHERE table_schema = 'lab_yeterlik' AND table_name = 'Il' AND column_name = 'Ad'"));
+            Assert.AreEqual("YES", TestDatabase.Scalar(DbName, "SELECT is_identity FROM information_schema.columns WHERE table_schema = 'lab_yeterlik' AND table_name = 'Il' AND column_name = 'Id'"));
 
             RunDbCreator();
 

@@ -2,7 +2,6 @@
 // model's EDM types to the PostgreSQL store types of ProviderManifest.xml and back.
 using System;
 using System.Collections.Generic;
-using System.Data.Entity.Core;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Linq;

@@ -85,11 +85,9 @@ namespace Syvaza.PostgreSql.EF6
             {
                 return true;
             }
-            using (var db = new NpgsqlConnection(connection.ConnectionString))
-            using (var command = new NpgsqlCommand("SELECT table_schema || '.' || table_name FROM information_schema.tables", db))
+            var existing = new HashSet<string>();
+            Run(connection, commandTimeout, "SELECT table_schema || '.' || table_name FROM information_schema.tables", command =>
             {
-                db.Open();
-                var existing = new HashSet<string>();
                 using (var reader = command.ExecuteReader())
                 {
                     while (reader.Read())
@@ -97,8 +95,8 @@ namespace Syvaza.PostgreSql.EF6
                         existing.Add(reader.GetString(0));
                     }
                 }
-                return tables.Any(s => existing.Contains((s.Schema ?? "public").ToLowerInvariant() + "." + (s.Table ?? s.Name)));
-            }
+            });
+            return tables.Any(s => existing.Contains((s.Schema ?? "public").ToLowerInvariant() + "." + (s.Table ?? s.Name)));
         }
 
         protected override void DbCreateDatabase(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
@@ -107,16 +105,7 @@ namespace Syvaza.PostgreSql.EF6
             {
                 OnServer(connection, "CREATE DATABASE " + PostgreSqlSqlGenerator.Quote(DatabaseName(connection)));
             }
-            using (var db = new NpgsqlConnection(connection.ConnectionString))
-            using (var command = new NpgsqlCommand(DbCreateDatabaseScript(PostgreSqlProviderManifest.Token, storeItemCollection), db))
-            {
-                db.Open();
-                if (commandTimeout.HasValue)
-                {
-                    command.CommandTimeout = commandTimeout.Value;
-                }
-                command.ExecuteNonQuery();
-            }
+            Run(connection, commandTimeout, DbCreateDatabaseScript(PostgreSqlProviderManifest.Token, storeItemCollection), command => command.ExecuteNonQuery());
         }
 
         protected override void DbDeleteDatabase(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
@@ -186,6 +175,35 @@ namespace Syvaza.PostgreSql.EF6
             return storeItemCollection == null
                 ? Enumerable.Empty<EntitySet>()
                 : storeItemCollection.GetItems<EntityContainer>().SelectMany(c => c.BaseEntitySets.OfType<EntitySet>());
+        }
+
+        // Runs SQL on EF's own connection, opening it for the time being when EF handed it over closed.
+        private static void Run(DbConnection connection, int? commandTimeout, string sql, Action<DbCommand> action)
+        {
+            var wasClosed = connection.State == ConnectionState.Closed;
+            if (wasClosed)
+            {
+                connection.Open();
+            }
+            try
+            {
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = sql;
+                    if (commandTimeout.HasValue)
+                    {
+                        command.CommandTimeout = commandTimeout.Value;
+                    }
+                    action(command);
+                }
+            }
+            finally
+            {
+                if (wasClosed)
+                {
+                    connection.Close();
+                }
+            }
         }
 
         private static string DatabaseName(DbConnection connection)

@@ -338,22 +338,14 @@ namespace Syvaza.PostgreSql.EF6
             {
                 tail.Append(withTies && keys != null ? " FETCH FIRST (" + Sql(limit) + ") ROWS WITH TIES" : " LIMIT " + Sql(limit));
             }
-            Val value;
-            if (projection != null)
+            if (projection == null)
             {
-                Push(projection.Input.VariableName, alias, rel.Shape);
-                value = V(projection.Projection);
                 Pop();
-            }
-            else
-            {
-                value = null;
-            }
-            Pop();
-            if (value == null)
-            {
                 return new Rel { Sql = "SELECT " + PassThrough(alias, rel.Shape) + " FROM " + rel.From + " AS " + alias + tail, Shape = rel.Shape };
             }
+            Push(projection.Input.VariableName, alias, rel.Shape);
+            var value = V(projection.Projection);
+            Pop(2);
             return Build(value, rel.From + " AS " + alias, tail.ToString());
         }
 
@@ -626,10 +618,10 @@ namespace Syvaza.PostgreSql.EF6
                 ConstantParameters.Add(new KeyValuePair<string, DbConstantExpression>(name, e));
                 return "@" + name;
             }
-            return Literal(e.Value, e.ResultType);
+            return Literal(e.Value);
         }
 
-        private static string Literal(object value, TypeUsage type)
+        private static string Literal(object value)
         {
             var invariant = CultureInfo.InvariantCulture;
             switch (value)

@@ -6,7 +6,7 @@ using Npgsql;
 
 namespace Oracle.ManagedDataAccess.Client
 {
-    public sealed class OracleCommand : IDisposable
+    public sealed class OracleCommand
     {
         private readonly NpgsqlCommand _command;
 
@@ -29,11 +29,6 @@ namespace Oracle.ManagedDataAccess.Client
         {
             BindParameters();
             return new OracleDataReader(_command.ExecuteReader());
-        }
-
-        public void Dispose()
-        {
-            _command.Dispose();
         }
 
         private void BindParameters()

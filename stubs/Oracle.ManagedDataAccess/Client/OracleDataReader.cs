@@ -1,10 +1,9 @@
 // Stand-in for Oracle.ManagedDataAccess.Client.OracleDataReader: the rows of an OracleCommand, read from Npgsql's reader.
-using System;
 using Npgsql;
 
 namespace Oracle.ManagedDataAccess.Client
 {
-    public sealed class OracleDataReader : IDisposable
+    public sealed class OracleDataReader
     {
         private readonly NpgsqlDataReader _reader;
 
@@ -33,11 +32,6 @@ namespace Oracle.ManagedDataAccess.Client
         public void Close()
         {
             _reader.Close();
-        }
-
-        public void Dispose()
-        {
-            _reader.Dispose();
         }
     }
 }
