@@ -10,7 +10,8 @@ using Syvaza.Data;
 namespace Syvaza.Test
 {
     // The database the service tests run on: "syvaza_test" on the PostgreSQL server of App.config's "SyvazaDbContext"
-    // (127.0.0.1; the port SYVAZA_PG_PORT gives, else 54329), made anew once per run as DBCreator makes it.
+    // (127.0.0.1; the port SYVAZA_PG_PORT gives, else 54329; the database SYVAZA_TEST_DB names, else syvaza_test),
+    // made anew once per run as DBCreator makes it.
     [SetUpFixture]
     public class TestDatabase
     {
@@ -29,7 +30,15 @@ namespace Syvaza.Test
             }
 
             var builder = new NpgsqlConnectionStringBuilder(settings.ConnectionString);
-            var database = builder.Database;
+            var database = Environment.GetEnvironmentVariable("SYVAZA_TEST_DB");
+            if (!string.IsNullOrEmpty(database) && database != builder.Database)
+            {
+                foreach (var name in new[] { "_bReadOnly", "readOnly" })
+                    typeof(ConfigurationElement).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(settings, false);
+                settings.ConnectionString = new NpgsqlConnectionStringBuilder(settings.ConnectionString) { Database = database }.ConnectionString;
+            }
+            builder = new NpgsqlConnectionStringBuilder(settings.ConnectionString);
+            database = builder.Database;
             builder.Database = "postgres";
             using (var connection = new NpgsqlConnection(builder.ConnectionString))
             using (var command = new NpgsqlCommand("DROP DATABASE IF EXISTS " + database + " WITH (FORCE)", connection))
