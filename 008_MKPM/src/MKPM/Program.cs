@@ -123,7 +123,7 @@ namespace MKPMLoader
 				}
 				else
 				{
-					var dr4 = metotTable.Select("Ad='" + metotNumarasi.Replace("'", "''") + "'");
+					var dr4 = metotTable.Select("Ad='" + metotNumarasi.Replace("'", "''") + "' AND Aciklama='" + metot.Replace("'", "''") + "'");
 					metotUid = dr4[0].ItemArray[0].ToString();
 				}
 

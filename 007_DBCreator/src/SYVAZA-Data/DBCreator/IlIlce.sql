@@ -1056,5 +1056,4 @@ INSERT INTO LAB_YETERLIK."Ilce" ("Id", "Ad", "IlId") VALUES
 (971, 'KAYNAŞLI', 81),
 (972, 'MERKEZ', 81),
 (973, 'YIĞILCA', 81);
-SELECT setval(pg_get_serial_sequence('LAB_YETERLIK."Il"', 'Id'), 81);
-SELECT setval(pg_get_serial_sequence('LAB_YETERLIK."Ilce"', 'Id'), 973);
+SELECT setval(pg_get_serial_sequence('LAB_YETERLIK."Il"', 'Id'), 81), setval(pg_get_serial_sequence('LAB_YETERLIK."Ilce"', 'Id'), 973);
