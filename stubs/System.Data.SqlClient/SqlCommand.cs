@@ -12,7 +12,7 @@ namespace System.Data.SqlClient
 {
     public sealed class SqlCommand
     {
-        private static readonly Regex Token = new Regex(@"'(?:[^']|'')*'|@\w+|[A-Za-z_]\w*|\(|\)|;|[\s\S]", RegexOptions.Compiled);
+        private static readonly Regex Token = new Regex(@"'(?:[^']|'')*'|@\w+|[^\W\d]\w*|\(|\)|;|[\s\S]", RegexOptions.Compiled);
 
         private readonly string _commandText;
         private readonly SqlConnection _connection;

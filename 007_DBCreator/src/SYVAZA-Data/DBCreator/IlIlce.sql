@@ -81,7 +81,8 @@ INSERT INTO LAB_YETERLIK."Il" ("Id", "Ad", "PlakaKodu", "TelefonKodu") VALUES
 (78, 'KARABÜK', '78', '370'),
 (79, 'KİLİS', '79', '348'),
 (80, 'OSMANİYE', '80', '328'),
-(81, 'DÜZCE', '81', '380');
+(81, 'DÜZCE', '81', '380')
+ON CONFLICT ("Id") DO NOTHING;
 INSERT INTO LAB_YETERLIK."Ilce" ("Id", "Ad", "IlId") VALUES
 (1, 'ALADAĞ', 1),
 (2, 'CEYHAN', 1),
@@ -1055,5 +1056,6 @@ INSERT INTO LAB_YETERLIK."Ilce" ("Id", "Ad", "IlId") VALUES
 (970, 'GÜMÜŞOVA', 81),
 (971, 'KAYNAŞLI', 81),
 (972, 'MERKEZ', 81),
-(973, 'YIĞILCA', 81);
+(973, 'YIĞILCA', 81)
+ON CONFLICT ("Id") DO NOTHING;
 SELECT setval(pg_get_serial_sequence('LAB_YETERLIK."Il"', 'Id'), 81), setval(pg_get_serial_sequence('LAB_YETERLIK."Ilce"', 'Id'), 973);
