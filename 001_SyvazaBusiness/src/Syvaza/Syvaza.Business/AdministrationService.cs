@@ -82,7 +82,7 @@ namespace Syvaza.Business
                 return response;
             }
 
-            var entity = _tesisRepository.SelectFirst(x => x.Id == request.TesisId);
+            var entity = _tesisRepository.SelectFirst(x => x.TesisId == request.TesisId);
             if (entity == null)
             {
                 entity = TesisMapper.MapRequest(request);

@@ -45,7 +45,7 @@ namespace Syvaza.Business.Mappers
             }
 
             
-            entity.TesisId = entity.TesisId;
+            entity.TesisId = request.TesisId;
             entity.Ad = request.Ad;
             
 
