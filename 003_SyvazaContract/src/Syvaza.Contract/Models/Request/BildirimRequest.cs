@@ -20,6 +20,11 @@ namespace Syvaza.Contract.Models.Request
       public string Aciklama { get; set; }
       public List<string> KullaniciGruplari { get; set; }
 
+      public BildirimRequest()
+      {
+         KullaniciGruplari = new List<string>();
+      }
+
       public bool IsNotValid()
       {
          return StringHelper.IsNotUid(Uid) || Guncelleyen < 1;
