@@ -134,7 +134,7 @@ namespace Syvaza.Business
                 return Task.FromResult(new PagedList<Laboratuvar>(1, 100, pageLength, list));
             }
             response.Status = ResponseStatus.InvalidRequest;
-            return Task.FromResult(new PagedList<Laboratuvar>(1, 0, 0, null));
+            return Task.FromResult(new PagedList<Laboratuvar>(1, 0, 0, new List<Laboratuvar>()));
         }
 
         public LaboratuvarExportResponse GetLaboratuvarlarFiltreliExcel(LaboratuvarRequest request, string iMevzuat, string iKapsam, string iParametre, string iMetot, string iBaslangicTarihi, string iBitisTarihi, int iIl, string iDosyaSorumlusu)

@@ -27,6 +27,13 @@ namespace Syvaza.Test.Jobs
             return entity;
         }
 
+        // The context does not detect changes by itself: a changed row is marked, as the repositories' Update does.
+        public static void Update(params BaseEntity[] entities)
+        {
+            foreach (var entity in entities) TestDatabase.Context.Entry(entity).State = System.Data.Entity.EntityState.Modified;
+            TestDatabase.Context.SaveChanges();
+        }
+
         public static Kullanici Kullanici() => Save(new Kullanici { Ad = "Dosya", Soyad = "Sorumlusu", KullaniciAdi = NewUid() });
 
         public static LaboratuvarRequest Laboratuvar(LaboratuvarService service, int guncelleyen = 1)

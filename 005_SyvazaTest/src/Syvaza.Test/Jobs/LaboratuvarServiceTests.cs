@@ -63,8 +63,7 @@ namespace Syvaza.Test.Jobs
             Save(new CezaBasvurusuPuani { CezaBasvurusuUid = ceza.Uid, CezaKonusu = "Konu", Puan = 10 });
             var entity = Entity(lab.Uid);
             entity.TesisId = 7001;
-            TestDatabase.Context.Entry(entity).State = System.Data.Entity.EntityState.Modified;
-            TestDatabase.Context.SaveChanges();
+            Update(entity);
 
             var profil = _service.GetLaboratuvar(new LaboratuvarRequest { Uid = lab.Uid, Guncelleyen = 1 }).Item;
             Assert.AreEqual(1, profil.BelgeParametreleri.Count);
@@ -190,8 +189,8 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(0, _service.GetLaboratuvarMKPMTableForImisyon(adim4).Items.Count);
             Assert.AreEqual(0, _service.GetLaboratuvarMKPMTableForGurultu(adim4).Items.Count);
             Assert.AreEqual(su.Uid, _service.GetLaboratuvarMKPMTableAnalizOlcum(adim4).Items.Single().Uid);
-            Assert.IsTrue(_service.GetLaboratuvarMKPMandIsbirligi(adim4).Status.IsSuccess);
-            Assert.IsTrue(_service.GetAnalizLaboratuvarMKPMTable(new AnalizLaboratuvarBelgeParametresiRequest { Uid = NewUid(), Guncelleyen = 1 }).Status.IsSuccess);
+            var analiz = Save(new AnalizLaboratuvarBelgeParametresi { AnalizLaboratuvarUid = NewUid(), Parametre = su.Parametre });
+            Assert.AreEqual(analiz.Uid, _service.GetAnalizLaboratuvarMKPMTable(new AnalizLaboratuvarBelgeParametresiRequest { Uid = analiz.AnalizLaboratuvarUid, Guncelleyen = 1 }).Items.Single().Uid);
         }
 
         [Test]
@@ -230,6 +229,8 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(0, _service.GetLaboratuvarIsbirligiMKPMForGurultu(byLab).Items.Count);
             Assert.AreEqual(0, _service.GetLaboratuvarIsbirligiMKPMForImisyon(byLab).Items.Count);
             Assert.AreEqual(3, _service.GetMkpmIsbirligi(byLab).Items.Count);
+            Assert.AreEqual(request.Uid, _service.GetLaboratuvarDetayAdim5(byLab).Item.Uid);
+            Assert.AreEqual(request.Uid, _service.GetLaboratuvarMKPMandIsbirligi(new LaboratuvarDetayAdim4Request { Uid = NewUid(), LaboratuvarUid = lab.Uid, Guncelleyen = 1 }).Items.Single().Uid);
             Assert.AreEqual(mkpm.Uid, _service.GetLaboratuvarIsbirligiSelectlistMKPM(request).Items.Single().Uid);
 
             Assert.IsTrue(_service.DeleteLaboratuvarIsbirligiParametresi(request).Status.IsSuccess);
@@ -259,6 +260,13 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(ortak.Uid, _service.GetIsbirligiLaboratuvarlar(byLab, 1, IsbirligiSorgulamaTuru.AnlasmaYaptiklarimiz.Value).Result.Items.Single().Uid);
             Assert.AreEqual(lab.Uid, _service.GetIsbirligiLaboratuvarlar(new LaboratuvarRequest { Uid = ortak.Uid, Guncelleyen = 1 }, 1, IsbirligiSorgulamaTuru.Laboratuvarlarimız.Value).Result.Items.Single().Uid);
             Assert.AreEqual("Labor Berlin", _service.GetYurtdisiIsbirligiLaboratuvarlar(byLab, 1).Result.Items.Single().YurtDisiLaboratuvarAdi);
+
+            var onceki = Entity(ortak.Uid);
+            onceki.RefLabUid = lab.Uid;
+            var simdiki = Entity(lab.Uid);
+            simdiki.TesisId = 8001;
+            Update(onceki, simdiki);
+            Assert.AreEqual(ortak.Uid, _service.GetGecmisLaboratuvarlar(new LaboratuvarRequest { Uid = lab.Uid, Guncelleyen = 1, TesisId = 8001 }).Result.Items.Single().Uid);
         }
 
         [Test]
