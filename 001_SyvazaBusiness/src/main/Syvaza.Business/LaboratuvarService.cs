@@ -405,6 +405,7 @@ namespace Syvaza.Business
                         response.Status = _laboratuvarParametreCihaziRepository.SaveChanges()
                             ? Core.Enumerations.ResponseStatus.Success
                             : Core.Enumerations.ResponseStatus.InvalidDatabase;
+                        parametreCihaziEntity = null;
                     }
 
                     var cihazEntity = _laboratuvarCihaziRepository.SelectFirst(x => x.Uid == cihazUid);

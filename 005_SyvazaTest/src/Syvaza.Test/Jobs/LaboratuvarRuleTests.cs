@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NUnit.Framework;
+using Syvaza.Business;
+using Syvaza.Contract.Enumerations;
+using Syvaza.Contract.Models.Request;
+using Syvaza.Core.Enumerations;
+using Syvaza.Test.Helpers;
+using static Syvaza.Test.Jobs.LaboratuvarData;
+
+namespace Syvaza.Test.Jobs
+{
+    // The rules, branches and error answers the laboratory jobs rest on.
+    [TestFixture]
+    public class LaboratuvarRuleTests
+    {
+        private LaboratuvarService _service;
+
+        [SetUp]
+        public void CreateService()
+        {
+            _service = TestDatabase.Service<LaboratuvarService>();
+        }
+
+        [Test]
+        public void L1_L2_InvalidOrUnknownRequests_AreAnsweredWithAStatus()
+        {
+            var request = LaboratuvarHelper.GetLaboratuvarRequest(Kullanici().Uid);
+            request.AkreditasyonBelgeStatusuId = AkreditasyonBelgeStatusu.Aktif.Value;
+            request.Uid = "";
+            Assert.AreEqual(ResponseStatus.InvalidRequest, _service.AddLaboratuvar(request).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, _service.AddLaboratuvar(LaboratuvarHelper.GetLaboratuvarRequest()).Status);
+
+            var unknown = new LaboratuvarRequest { Uid = NewUid(), Guncelleyen = 1 };
+            Assert.AreEqual(ResponseStatus.InvalidRequest, _service.UpdateLaboratuvar(new LaboratuvarRequest { Uid = unknown.Uid }).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, _service.UpdateLaboratuvar(unknown).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, _service.UpdateLaboratuvarDetayAdim2(new LaboratuvarDetayAdim2Request { Uid = unknown.Uid, Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, _service.AddGecmisBelgeler(new GecmisBelgelerRequest { Uid = NewUid(), Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, _service.AddGecmisBelgeler(new GecmisBelgelerRequest { Uid = NewUid(), Guncelleyen = 1, Ad = "Belge", LaboratuvarUid = unknown.Uid }).Status);
+
+            Assert.AreEqual(ResponseStatus.InvalidRequest, _service.GetLaboratuvar(new LaboratuvarRequest { Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, _service.GetCurrentLaboratuvar(new LaboratuvarRequest()).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, _service.GetCurrentLaboratuvarByTesisId(new LaboratuvarRequest { Guncelleyen = 1, TesisId = -1 }).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, _service.GetLaboratuvarlar(new LaboratuvarRequest()).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, _service.GetLaboratuvarDetayAdim3(new LaboratuvarDetayAdim3Request { Uid = unknown.Uid, LaboratuvarUid = unknown.Uid, Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, _service.GetLaboratuvarDetayAdim6(new LaboratuvarPersoneliRequest { Uid = unknown.Uid, LaboratuvarUid = unknown.Uid, Guncelleyen = 1 }).Status);
+            Assert.AreEqual(0, _service.GetGecmisLaboratuvarlar(new LaboratuvarRequest { Uid = unknown.Uid, Guncelleyen = 1, TesisId = -1 }).Result.TotalCount);
+        }
+
+        [Test]
+        public void L4_ActivePersonnel_AreThoseHiredAndNotYetLeft()
+        {
+            var lab = Laboratuvar(_service);
+            var aktif = Personel(lab.Uid);
+            aktif.IrtibatKurulacakKisi = true;
+            var ayrilan = Personel(lab.Uid);
+            ayrilan.PersonelIstenCikisTarihi = DateTime.Today.AddDays(-1);
+            var baslayacak = Personel(lab.Uid);
+            baslayacak.PersonelIseBaslangicTarihi = DateTime.Today.AddDays(1);
+            var pasif = Personel(lab.Uid);
+            pasif.Aktif = false;
+            var irtibatDegil = Personel(lab.Uid);
+            irtibatDegil.PersonelIstenCikisTarihi = DateTime.Today.AddYears(1);
+            foreach (var personel in new[] { aktif, ayrilan, baslayacak, pasif, irtibatDegil })
+                Assert.IsTrue(_service.AddOrUpdateLaboratuvarPersoneli(personel).Status.IsSuccess);
+
+            var byLab = new LaboratuvarPersoneliRequest { Guncelleyen = 1, LaboratuvarUid = lab.Uid };
+            CollectionAssert.AreEquivalent(new[] { aktif.Uid, irtibatDegil.Uid }, _service.GetLaboratuvarPersonelleri(byLab).Items.Select(x => x.Uid));
+            Assert.AreEqual(aktif.Uid, _service.GetIrtibatKurulacakLabPersonelleri(byLab).Items.Single().Uid);
+            Assert.AreEqual(pasif.Uid, _service.GetPersoneller(byLab, 1, null, lab.Uid, false, 0, 0, 0).Result.Items.Single().Uid);
+            Assert.AreEqual(ResponseStatus.NotFound, _service.TCNoVarmi(new LaboratuvarPersoneliRequest { Uid = lab.Uid, Guncelleyen = 1, LaboratuvarUid = lab.Uid, TCNo = pasif.TCNo }).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, _service.GetLaboratuvarPersoneliKaliteMuduru(new LaboratuvarRequest { Uid = lab.Uid, Guncelleyen = 1 }).Status);
+        }
+
+        [Test]
+        public void L4_SavingPersonnelAgain_ReplacesDutiesAndTitles()
+        {
+            var lab = Laboratuvar(_service);
+            var personel = Personel(lab.Uid, Gorev.KaliteYoneticisi.Value.ToString(), Gorev.ImisyonOlcumSorumlusu.Value.ToString());
+            _service.AddOrUpdateLaboratuvarPersoneli(personel);
+
+            personel.Gorevler = new List<string> { Gorev.GurultuOlcumSorumlusu.Value.ToString() };
+            personel.Unvanlar = new List<string> { "2", "3" };
+            Assert.IsTrue(_service.AddOrUpdateLaboratuvarPersoneli(personel).Status.IsSuccess);
+
+            var gorevRequest = new LaboratuvarPersoneliGoreviRequest { Uid = lab.Uid, LaboratuvarUid = lab.Uid, PersonelUid = personel.Uid, Guncelleyen = 1 };
+            Assert.AreEqual(Gorev.GurultuOlcumSorumlusu.Value, _service.GetLaboratuvarPersoneliGorevi(gorevRequest).Items.Single().GorevId);
+            Assert.AreEqual(1, _service.GetGurultuLaboratuvarPersoneliGorevleri(gorevRequest).Items.Count);
+            Assert.AreEqual(0, _service.GetImisyonLaboratuvarPersoneliGorevleri(gorevRequest).Items.Count);
+            CollectionAssert.AreEquivalent(new[] { 2, 3 }, _service.GetLaboratuvarPersoneliUnvani(new LaboratuvarPersoneliUnvaniRequest { Uid = lab.Uid, PersonelUid = personel.Uid, Guncelleyen = 1 }).Items.Select(x => x.UnvanId));
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, _service.AddOrUpdateLaboratuvarPersoneli(Personel(NewUid())).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, _service.AddPersonelEgitimDosya(new PersonelEgitimRequest { Uid = NewUid(), Guncelleyen = 1, PersonelUid = NewUid() }).Status);
+        }
+
+        [Test]
+        public void L5_DevicesInUse_AndSerialNumbersPerLaboratory()
+        {
+            var lab = Laboratuvar(_service);
+            var kullanilan = Cihaz(lab.Uid);
+            var biten = Cihaz(lab.Uid);
+            biten.KullanimBitis = DateTime.Today.AddDays(-1);
+            var baslayacak = Cihaz(lab.Uid);
+            baslayacak.KullanimBaslangic = DateTime.Today.AddDays(1);
+            foreach (var cihaz in new[] { kullanilan, biten, baslayacak })
+                Assert.IsTrue(_service.AddLaboratuvarCihazi(cihaz).Status.IsSuccess);
+            var baskaLab = Laboratuvar(_service);
+
+            Assert.AreEqual(kullanilan.Uid, _service.GetLaboratuvarCihazlari(new LaboratuvarCihaziRequest { Guncelleyen = 1, LaboratuvarUid = lab.Uid }).Items.Single().Uid);
+            Assert.AreEqual(0, _service.CihazSeriNoVarmi(new LaboratuvarCihaziRequest { Uid = baskaLab.Uid, Guncelleyen = 1, Ad = "Seri no", SeriNo = kullanilan.SeriNo }).Items.Count);
+            Assert.AreEqual(ResponseStatus.NotFound, _service.AddLaboratuvarCihazi(Cihaz(NewUid())).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, _service.AddLaboratuvarParametreCihazi(new LaboratuvarDetayAdim4Request { Guncelleyen = 1 }).Status);
+        }
+
+        [Test]
+        public void L5_LinkingDevicesAgain_KeepsEveryChosenDevice()
+        {
+            var lab = Laboratuvar(_service);
+            var cihazlar = Enumerable.Range(0, 3).Select(i => Cihaz(lab.Uid)).ToList();
+            cihazlar.ForEach(x => _service.AddLaboratuvarCihazi(x));
+            var belge = BelgeParametresi(lab.Uid, Mkpm());
+            var link = new LaboratuvarDetayAdim4Request { Guncelleyen = 1, LaboratuvarUid = lab.Uid, GuncellemeUid = belge.Uid, LaboratuvarCihazlari = new List<string> { cihazlar[0].Uid } };
+            var linked = new LaboratuvarParametreCihaziRequest { Guncelleyen = 1, LaboratuvarUid = lab.Uid, BelgeParametresiUid = belge.Uid };
+            _service.AddLaboratuvarParametreCihazi(link);
+
+            link.LaboratuvarCihazlari = cihazlar.Select(x => x.Uid).ToList();
+            Assert.IsTrue(_service.AddLaboratuvarParametreCihazi(link).Status.IsSuccess);
+            CollectionAssert.AreEquivalent(link.LaboratuvarCihazlari, _service.GetParametreCihazlari(linked).Items.Select(x => x.CihazUid));
+
+            link.LaboratuvarCihazlari = null;
+            _service.AddLaboratuvarParametreCihazi(link);
+            Assert.AreEqual(0, _service.GetParametreCihazlari(linked).Items.Count);
+        }
+    }
+}
