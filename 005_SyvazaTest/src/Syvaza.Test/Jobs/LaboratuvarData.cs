@@ -50,7 +50,7 @@ namespace Syvaza.Test.Jobs
         public static MKPM Mkpm(string kapsamUid = null, string kapsam = "Su")
         {
             var mevzuat = Save(new Mevzuat { Ad = "Mevzuat " + NewUid() });
-            var kapsamEntity = Save(new Kapsam { Uid = kapsamUid ?? NewUid(), Ad = kapsam });
+            var kapsamEntity = TestDatabase.Context.Set<Kapsam>().FirstOrDefault(x => x.Uid == kapsamUid) ?? Save(new Kapsam { Uid = kapsamUid ?? NewUid(), Ad = kapsam });
             var parametre = Save(new Parametre { Ad = "Parametre " + NewUid() });
             var metot = Save(new Metot { Ad = "Metot " + NewUid(), Aciklama = "Açıklama" });
             return Save(new MKPM

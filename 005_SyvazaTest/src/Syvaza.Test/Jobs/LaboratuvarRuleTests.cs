@@ -131,5 +131,103 @@ namespace Syvaza.Test.Jobs
             _service.AddLaboratuvarParametreCihazi(link);
             Assert.AreEqual(0, _service.GetParametreCihazlari(linked).Items.Count);
         }
+
+        [Test]
+        public void L6_ScopeTables_FilterByDomainAndStatus()
+        {
+            var lab = Laboratuvar(_service);
+            var su = BelgeParametresi(lab.Uid, Mkpm());
+            var gurultu = BelgeParametresi(lab.Uid, Mkpm(GurultuKapsami, "Gürültü"));
+            var titresim = BelgeParametresi(lab.Uid, Mkpm("8191ACD54401431EB1B9732C4F7BF720", "Titresim"));
+            var imisyon = BelgeParametresi(lab.Uid, Mkpm(ImisyonKapsami, "İmisyon"));
+            su.Aktif = false;
+            Update(su);
+            var adim4 = new LaboratuvarDetayAdim4Request { Uid = lab.Uid, LaboratuvarUid = lab.Uid, Guncelleyen = 1, MKPMUid = NewUid() };
+
+            CollectionAssert.AreEquivalent(new[] { gurultu.Uid, titresim.Uid }, _service.GetLaboratuvarMKPMTableForGurultu(adim4).Items.Select(x => x.Uid));
+            Assert.AreEqual(imisyon.Uid, _service.GetLaboratuvarMKPMTableForImisyon(adim4).Items.Single().Uid);
+            Assert.AreEqual(ResponseStatus.NotFound, _service.MKPMKontrol(adim4).Status);
+            Assert.AreEqual(su.Uid, _service.GetLaboratuvarBelgeParametresi(new LaboratuvarRequest { Uid = lab.Uid, Guncelleyen = 1 }, 9, null, null, null, null, null).Result.Items.Single().Uid);
+            var aktifler = _service.GetLaboratuvarBelgeParametresi(new LaboratuvarRequest { Uid = lab.Uid, Guncelleyen = 1, Aktif = true }, 9, null, null, imisyon.KapsamUid, null, null).Result;
+            Assert.AreEqual(1, aktifler.Number);
+            Assert.AreEqual(imisyon.Uid, aktifler.Items.Single().Uid);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, _service.GetLaboratuvarBelgeParametresi(new LaboratuvarDetayAdim4Request { Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, _service.GetLaboratuvarMKPMSelectList(new LaboratuvarDetayAdim4Request { Guncelleyen = 1 }).Status);
+        }
+
+        [Test]
+        public void L7_Kontrol_CapsCooperationMethodsPerScopeAndPartnerLabs()
+        {
+            var lab = Laboratuvar(_service);
+            var mkpm = Mkpm();
+            BelgeParametresi(lab.Uid, mkpm);
+            BelgeParametresi(lab.Uid, Mkpm(mkpm.KapsamUid));
+            LaboratuvarDetayAdim5Request Isbirligi(string ortakUid) => new LaboratuvarDetayAdim5Request
+            {
+                Uid = NewUid(), Guncelleyen = 1, Aktif = true, LaboratuvarUid = lab.Uid, IsbirligiLaboratuvarUid = ortakUid,
+                IsbirligiTipiId = IsbirligiTipi.Yurtici.Value, LaboratuvarMKPMleri = new List<string> { Mkpm(mkpm.KapsamUid).Uid }
+            };
+
+            var ortaklar = Enumerable.Range(0, 5).Select(i => Laboratuvar(_service).Uid).ToList();
+            Assert.IsTrue(_service.AddLaboratuvarIsbirligiParametresi(Isbirligi(ortaklar[0])).Status.IsSuccess);
+            Assert.AreEqual("", _service.AddLaboratuvarIsbirligiParametresiKontrol(Isbirligi(ortaklar[1])));
+            _service.AddLaboratuvarIsbirligiParametresi(Isbirligi(ortaklar[1]));
+            StringAssert.StartsWith("Belgenizde Su kapsamına ait farklı metot sayısı : 2", _service.AddLaboratuvarIsbirligiParametresiKontrol(Isbirligi(ortaklar[2])));
+
+            Assert.AreEqual("", _service.AddLaboratuvarIsbirligiParametresiKontrolCount(Isbirligi(ortaklar[2])));
+            ortaklar.Skip(2).ToList().ForEach(x => _service.AddLaboratuvarIsbirligiParametresi(Isbirligi(x)));
+            Assert.AreEqual("Belgenizde 5'den fazla aktif işbirliği eklenemez", _service.AddLaboratuvarIsbirligiParametresiKontrolCount(Isbirligi(ortaklar[0])));
+
+            var bilinmeyen = Isbirligi(NewUid());
+            Assert.AreEqual(ResponseStatus.NotFound, _service.AddLaboratuvarIsbirligiParametresi(bilinmeyen).Status);
+            bilinmeyen.IsbirligiLaboratuvarUid = ortaklar[0];
+            bilinmeyen.LaboratuvarMKPMleri = new List<string> { NewUid() };
+            Assert.AreEqual(ResponseStatus.NotFound, _service.AddLaboratuvarIsbirligiParametresi(bilinmeyen).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, _service.AddLaboratuvarIsbirligiParametresi(new LaboratuvarDetayAdim5Request { Uid = NewUid() }).Status);
+        }
+
+        [Test]
+        public void L7_DomainCooperationTables_FollowTheScopeName()
+        {
+            var lab = Laboratuvar(_service);
+            var ortak = Laboratuvar(_service);
+            var uids = new Dictionary<string, string>();
+            foreach (var kapsam in new[] { "Emisyon", "Gürültü", "Titresim", "İmisyon", "Su" })
+            {
+                var request = new LaboratuvarDetayAdim5Request { Uid = NewUid(), Guncelleyen = 1, Aktif = true, LaboratuvarUid = lab.Uid, IsbirligiLaboratuvarUid = ortak.Uid, IsbirligiTipiId = IsbirligiTipi.Yurtici.Value, LaboratuvarMKPMleri = new List<string> { Mkpm(kapsam == "Emisyon" ? EmisyonKapsami : null, kapsam).Uid } };
+                _service.AddLaboratuvarIsbirligiParametresi(request);
+                uids[kapsam] = request.Uid;
+            }
+            var byLab = new LaboratuvarDetayAdim5Request { Uid = lab.Uid, LaboratuvarUid = lab.Uid, Guncelleyen = 1 };
+
+            Assert.AreEqual(uids["Emisyon"], _service.GetLaboratuvarIsbirligiMKPMForEmisyon(byLab).Items.Single().Uid);
+            CollectionAssert.AreEquivalent(new[] { uids["Gürültü"], uids["Titresim"] }, _service.GetLaboratuvarIsbirligiMKPMForGurultu(byLab).Items.Select(x => x.Uid));
+            Assert.AreEqual(uids["İmisyon"], _service.GetLaboratuvarIsbirligiMKPMForImisyon(byLab).Items.Single().Uid);
+            Assert.AreEqual(5, _service.GetLaboratuvarIsbirligiMKPM(byLab).Items.Count);
+            Assert.AreEqual(4, _service.GetMkpmIsbirligi(byLab).Items.Count);
+            Assert.AreEqual(ortak.Uid, _service.GetIsbirligiLaboratuvarlar(new LaboratuvarRequest { Uid = lab.Uid, Guncelleyen = 1 }, 1, IsbirligiSorgulamaTuru.Hepsi.Value).Result.Items.Single(x => x.Uid == ortak.Uid).Uid);
+        }
+
+        [Test]
+        public void L8_L9_FilteredLaboratories_ByProvinceDatesAndFileOfficer()
+        {
+            var lab = Laboratuvar(_service);
+            var entity = Entity(lab.Uid);
+            entity.IlId = 81;
+            entity.TesisId = 9001;
+            entity.BelgeBaslangicTarihi = new DateTime(2019, 5, 10);
+            entity.BelgeBitisTarihi = new DateTime(2024, 5, 9);
+            Update(entity);
+            var tumu = new LaboratuvarRequest { Guncelleyen = 1 };
+            List<string> Filtreli(string baslangic, string bitis, int il, string sorumlu) =>
+                _service.GetLaboratuvarlarFiltreli(tumu, 1, null, null, null, null, baslangic, bitis, il, sorumlu).Result.Items.Select(x => x.Uid).ToList();
+
+            CollectionAssert.AreEqual(new[] { lab.Uid }, Filtreli("2019-05-10", "2024-05-09", 81, null));
+            CollectionAssert.Contains(Filtreli("2019-05-01", null, 0, lab.DosyaSorumlusuUid), lab.Uid);
+            CollectionAssert.DoesNotContain(Filtreli(null, "2024-05-08", 0, null), lab.Uid);
+            CollectionAssert.DoesNotContain(Filtreli(null, null, 0, NewUid()), lab.Uid);
+            Assert.AreEqual(lab.Uid, _service.GetLaboratuvarlar(new LaboratuvarRequest { Guncelleyen = 1, TesisId = 9001 }).Items.Single().Uid);
+            Assert.AreEqual(lab.Ad, _service.GetLaboratuvarlarFiltreliExcel(new LaboratuvarRequest { Guncelleyen = 1, TesisId = 9001 }, null, null, null, null, "2019-05-10", "2024-05-09", 81, lab.DosyaSorumlusuUid).Items.Single().Ad);
+        }
     }
 }
