@@ -116,7 +116,7 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(personel.Uid, _service.GetLaboratuvarPersonelleri(byLab).Items.Single().Uid);
             Assert.AreEqual(personel.Uid, _service.TCNoVarmi(byLab).Item.Uid);
             Assert.AreEqual(personel.Uid, _service.GetIrtibatKurulacakLabPersonelleri(byLab).Items.Single().Uid);
-            Assert.AreEqual(personel.Uid, _service.GetYetkiliLaboratuvarPersonelleri(byLab).Single().Key);
+            Assert.AreEqual("Update Personel Ad Update Soyad - ", _service.GetYetkiliLaboratuvarPersonelleri(byLab).Single().Value);
 
             var gorevRequest = new LaboratuvarPersoneliGoreviRequest { Uid = lab.Uid, LaboratuvarUid = lab.Uid, PersonelUid = personel.Uid, Guncelleyen = 1 };
             Assert.AreEqual(2, _service.GetLaboratuvarPersoneliGorevi(gorevRequest).Items.Count);
