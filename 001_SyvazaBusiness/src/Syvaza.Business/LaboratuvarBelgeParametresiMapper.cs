@@ -109,7 +109,7 @@ namespace Syvaza.Business.Mappers
             };
         }
 
-        public static LaboratuvarBelgeParametresi Map(BasvuruBelgeParametresi item, Laboratuvar laboratuvar)
+        public static LaboratuvarBelgeParametresi Map(this BasvuruBelgeParametresi item, Laboratuvar laboratuvar)
         {
             return new LaboratuvarBelgeParametresi()
             {

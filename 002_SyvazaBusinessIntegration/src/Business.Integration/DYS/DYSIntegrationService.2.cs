@@ -185,8 +185,8 @@ namespace Syvaza.Business.Integration.DYS
             }
             finally
             {
-                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(word);
-                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(doc);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(word)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(word);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(doc)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(doc);
                 System.GC.Collect();
                 System.GC.WaitForPendingFinalizers();
                 System.GC.Collect();
@@ -336,8 +336,8 @@ namespace Syvaza.Business.Integration.DYS
             }
             finally
             {
-                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(word);
-                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(doc);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(word)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(word);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(doc)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(doc);
                 System.GC.Collect();
                 System.GC.WaitForPendingFinalizers();
                 System.GC.Collect();

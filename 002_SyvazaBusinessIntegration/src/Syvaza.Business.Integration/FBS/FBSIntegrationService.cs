@@ -466,7 +466,7 @@ namespace Syvaza.Business.Integration.FBS
                 List<TesisService.tesis> tesises = result.tesisList.ToList();
                 TesisService.tesis tesis = tesises[0];
 
-                response.Item = TesisMapper.Map(tesis.tesisAdi, tesis.adres, "", Convert.ToDecimal(tesis.id), "", tesis.kurulusTarihi.Value, Convert.ToDecimal(tesis.id));
+                response.Item = TesisMapper.Map(tesis.tesisAdi, tesis.adres, "", Convert.ToDecimal(tesis.ilId.Value), "", tesis.kurulusTarihi.Value, Convert.ToDecimal(tesis.id));
                 response.Status = ResponseStatus.Success;
                 return response;
             }
