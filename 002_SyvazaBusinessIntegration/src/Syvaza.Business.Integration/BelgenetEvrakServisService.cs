@@ -151,18 +151,30 @@ namespace Syvaza.Business.Integration.EvrakServis {
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.belrera.com.tr/")]
     public enum evrakServisEvrakTipiEnum {
+        
+        /// <remarks/>
+        GIDEN,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.belrera.com.tr/")]
     public enum evrakServisGeldigiYerTipiEnum {
+        
+        /// <remarks/>
+        KURUM,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.belrera.com.tr/")]
     public enum evrakServisOlusturanTipiEnum {
+        
+        /// <remarks/>
+        KULLANICI,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.belrera.com.tr/")]
     public enum evrakServisOnayAkisiIslemTuruEnum {
+        
+        /// <remarks/>
+        IMZALAMA,
     }
 }
 

@@ -95,30 +95,54 @@ namespace Syvaza.Business.Integration.TemelServis {
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.turksat.com.tr/")]
     public enum temelServisBirimGorunurlukTipiEnum {
+        
+        /// <remarks/>
+        HERKES,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.turksat.com.tr/")]
     public enum temelServisKodluDegerKodTipiEnum {
+        
+        /// <remarks/>
+        UNVAN,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.turksat.com.tr/")]
     public enum temelServisKullaniciBirimBagTipiEnum {
+        
+        /// <remarks/>
+        ASIL,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.turksat.com.tr/")]
     public enum temelServisKullaniciCinsiyetEnum {
+        
+        /// <remarks/>
+        ERKEK,
+        
+        /// <remarks/>
+        KADIN,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.turksat.com.tr/")]
     public enum temelServisKullaniciIliskiTipiEnum {
+        
+        /// <remarks/>
+        PERSONEL,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.turksat.com.tr/")]
     public enum temelServisKullaniciSistemeGirisTipiEnum {
+        
+        /// <remarks/>
+        SIFRE,
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://webservices.edys.turksat.com.tr/")]
     public enum temelServiceEvrakDevirSekli {
+        
+        /// <remarks/>
+        OTOMATIK,
     }
     
 }

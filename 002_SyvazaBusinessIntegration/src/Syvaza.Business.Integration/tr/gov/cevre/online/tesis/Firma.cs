@@ -73,25 +73,40 @@ namespace Syvaza.Business.Integration.tr.gov.cevre.online.tesis {
     /// <remarks/>
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://firma.cob.gov.tr/WebServices")]
     public enum TesisSahipTipi {
+        
+        /// <remarks/>
+        FIRMA,
     }
     
     /// <remarks/>
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://firma.cob.gov.tr/WebServices")]
     public enum TesisDurum {
+        
+        /// <remarks/>
+        AKTIF,
     }
     
     /// <remarks/>
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://firma.cob.gov.tr/WebServices")]
     public enum EntegreDurumu {
+        
+        /// <remarks/>
+        ENTEGRE,
     }
     
     /// <remarks/>
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://firma.cob.gov.tr/WebServices")]
     public enum FirmaTuru {
+        
+        /// <remarks/>
+        TUZEL,
     }
     
     /// <remarks/>
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://firma.cob.gov.tr/WebServices")]
     public enum FirmaDurum {
+        
+        /// <remarks/>
+        AKTIF,
     }
 }

@@ -1,0 +1,70 @@
+using System.Linq;
+using NUnit.Framework;
+using Syvaza.Business.Integration.FBS;
+using Syvaza.Contract.Models.Request;
+using Syvaza.Core.Helpers;
+using Syvaza.Data;
+using Syvaza.Data.Entity;
+
+namespace Syvaza.Test.Integration
+{
+    [TestFixture]
+    public class FBSIntegrationTests
+    {
+        private static string Uid() => StringHelper.ToNoDashString(System.Guid.NewGuid());
+
+        [Test]
+        public void F2_SignedInUser_CreatedWithRoleGroup_ExistingUserFacilityRekeyed()
+        {
+            TestDatabase.Context.Set<Grup>().Add(new Grup { Uid = Uid(), Ad = "Merkez" });
+            TestDatabase.Context.Set<Kullanici>().Add(new Kullanici { Uid = Uid(), Ad = "Mehmet", TCNO = "22222222220", FBSKullaniciId = 9003, TesisId = 100411 });
+            var basvuruUid = Uid();
+            TestDatabase.Context.Set<Basvuru>().Add(new Basvuru { Uid = basvuruUid, TesisId = 100411, BasvuruTarihi = System.DateTime.Now });
+            TestDatabase.Context.SaveChanges();
+            var service = TestDatabase.Service<FBSIntegrationService>();
+
+            Assert.AreEqual("9001", service.ControlFBSUser("OTURUM-MERKEZ"));
+            Assert.AreEqual("9003", service.ControlFBSUser("OTURUM-LAB"));
+
+            using (var context = new SyvazaDbContext())
+            {
+                var yeni = context.Set<Kullanici>().Single(x => x.TCNO == "11111111110");
+                Assert.AreEqual("ayse.yilmaz", yeni.KullaniciAdi);
+                Assert.AreEqual(100234, yeni.TesisId);
+                Assert.AreEqual((int)YetkiKodu.Merkez, yeni.KullaniciTeskilatId);
+                Assert.IsTrue(context.Set<GrupKullanicilari>().Any(x => x.KullaniciUid == yeni.Uid && x.Grup == "Merkez"));
+                Assert.AreEqual(5000377, context.Set<Kullanici>().Single(x => x.TCNO == "22222222220").TesisId);
+                Assert.AreEqual(5000377, context.Set<Basvuru>().Single(x => x.Uid == basvuruUid).TesisId);
+            }
+            Assert.IsTrue(StandIns.Fbs.Loglar.Any(x => x.Baslik == basvuruUid && x.Kod == "Basvuru" && x.UygulamaId == 18));
+        }
+
+        [Test]
+        public void F2_UnknownSession_NoUser()
+        {
+            var service = TestDatabase.Service<FBSIntegrationService>();
+            var kullanicilar = TestDatabase.Context.Set<Kullanici>().Count();
+
+            Assert.AreEqual("", service.ControlFBSUser("OTURUM-YOK"));
+            using (var context = new SyvazaDbContext())
+                Assert.AreEqual(kullanicilar, context.Set<Kullanici>().Count());
+        }
+
+        [Test]
+        public void F3_FacilityByCknAndTaxNumber()
+        {
+            var service = TestDatabase.Service<FBSIntegrationService>();
+
+            var tesis = service.GetTesisBilgileriByTesisId(new TesisRequest { TesisId = 5000123 });
+            Assert.IsTrue(tesis.Status.IsSuccess);
+            Assert.AreEqual("Anadolu Çimento Fabrikası", tesis.Item.Ad);
+            Assert.AreEqual(6, tesis.Item.Il);
+            var vergiNo = service.GetTesisBilgileriByVergiNo(new TesisRequest { VergiNo = "1234567890" });
+            CollectionAssert.AreEquivalent(new[] { 100234m, 100235m }, vergiNo.Items.Select(x => x.TesisId).ToArray());
+            var eski = service.GetTesisBilgileriByTesisIdOld(new TesisRequest { TesisId = 100411 });
+            Assert.AreEqual("Ege Tekstil Boyahanesi", eski.Item.Ad);
+            Assert.AreEqual("İzmir", eski.Item.IlAdi);
+            Assert.AreEqual(1, service.GetTesisBilgileriByVergiNoOld(new TesisRequest { VergiNo = "2345678901" }).Items.Count);
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.Hosting;
+using System.Xml.Linq;
+using Syvaza.Business.Integration.DYS;
+using Syvaza.Data;
+
+namespace Syvaza.Test.Integration
+{
+    // DYSIntegrationService runs in the web application (it maps /App_Data/Files/ through the request): the calls are
+    // made inside an ASP.NET application domain whose site folder holds bin/, Web.config and App_Data/Files/.
+    public class WebSite : MarshalByRefObject
+    {
+        private static WebSite _site;
+
+        public static string Folder { get; private set; }
+
+        public static string Files => Path.Combine(Current == null ? null : Folder, "App_Data", "Files");
+
+        public static WebSite Current
+        {
+            get
+            {
+                if (_site != null)
+                    return _site;
+                Folder = Path.Combine(Path.GetTempPath(), "syvaza-site-" + Guid.NewGuid().ToString("N"));
+                var bin = Directory.CreateDirectory(Path.Combine(Folder, "bin")).FullName;
+                Directory.CreateDirectory(Path.Combine(Folder, "App_Data", "Files"));
+                foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                    File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+                var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+                config.Descendants("add").First(e => (string)e.Attribute("name") == "SyvazaDbContext")
+                    .SetAttributeValue("connectionString", ConfigurationManager.ConnectionStrings["SyvazaDbContext"].ConnectionString);
+                config.Save(Path.Combine(Folder, "Web.config"));
+                return _site = (WebSite)ApplicationHost.CreateApplicationHost(typeof(WebSite), "/", Folder);
+            }
+        }
+
+        // a DYSIntegrationService method, called as in a request of the web application
+        public object Dys(string method, params object[] arguments)
+        {
+            HttpContext.Current = new HttpContext(new SimpleWorkerRequest("default.aspx", "", TextWriter.Null));
+            using (var context = new SyvazaDbContext())
+            {
+                var constructor = typeof(DYSIntegrationService).GetConstructors().Single();
+                var service = constructor.Invoke(constructor.GetParameters().Select(p => Activator.CreateInstance(p.ParameterType, context)).ToArray());
+                return typeof(DYSIntegrationService).GetMethod(method).Invoke(service, arguments);
+            }
+        }
+
+        public override object InitializeLifetimeService() => null;
+    }
+}
