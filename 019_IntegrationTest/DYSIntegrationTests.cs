@@ -119,9 +119,12 @@ namespace Syvaza.Test.Integration
             var kayit = Basvurular.Oku(basvuru.Uid);
             Assert.AreEqual(BasvuruStatusu.BelgeOnaySureci.Value, kayit.StatuId);
             var taslak = StandIns.Dys.Taslaklar.Single(t => t.Id == kayit.DYSTaslakId);
-            Assert.AreEqual(2, taslak.Parametre.evrakEkList.Length);
-            StringAssert.Contains("Çevresel gürültü", Basvurular.Metin(taslak.Parametre.evrakEkList[0].dosya));
-            StringAssert.Contains(tip == BasvuruTipi.UnvanDegisikligi ? basvuru.Unvan : basvuru.LaboratuvarAdi, Basvurular.Metin(taslak.Parametre.evrakEkList[1].dosya));
+            // the title change sends the certificate alone, the others its annex too
+            Assert.AreEqual(tip == BasvuruTipi.UnvanDegisikligi ? 1 : 2, taslak.Parametre.evrakEkList.Length);
+            foreach (var ek in taslak.Parametre.evrakEkList.Where(e => e.aciklama == "Belge eki"))
+                StringAssert.Contains("Çevresel gürültü", Basvurular.Metin(ek.dosya));
+            var belge = taslak.Parametre.evrakEkList.Single(e => e.aciklama == "Belge");
+            StringAssert.Contains(tip == BasvuruTipi.UnvanDegisikligi ? basvuru.Unvan : basvuru.LaboratuvarAdi, Basvurular.Metin(belge.dosya));
         }
     }
 }

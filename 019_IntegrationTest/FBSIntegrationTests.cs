@@ -61,10 +61,9 @@ namespace Syvaza.Test.Integration
             Assert.AreEqual(6, tesis.Item.Il);
             var vergiNo = service.GetTesisBilgileriByVergiNo(new TesisRequest { VergiNo = "1234567890" });
             CollectionAssert.AreEquivalent(new[] { 100234m, 100235m }, vergiNo.Items.Select(x => x.TesisId).ToArray());
-            var eski = service.GetTesisBilgileriByTesisIdOld(new TesisRequest { TesisId = 100411 });
-            Assert.AreEqual("Ege Tekstil Boyahanesi", eski.Item.Ad);
-            Assert.AreEqual("İzmir", eski.Item.IlAdi);
-            Assert.AreEqual(1, service.GetTesisBilgileriByVergiNoOld(new TesisRequest { VergiNo = "2345678901" }).Items.Count);
+            // the asmx client of the older service runs where its address is configured: in the web application
+            CollectionAssert.AreEqual(new[] { "Ege Tekstil Boyahanesi;İzmir;100411" }, WebSite.Current.Tesisler("GetTesisBilgileriByTesisIdOld", 100411, null));
+            Assert.AreEqual(1, WebSite.Current.Tesisler("GetTesisBilgileriByVergiNoOld", 0, "2345678901").Length);
         }
     }
 }

@@ -6,6 +6,9 @@ using System.Web;
 using System.Web.Hosting;
 using System.Xml.Linq;
 using Syvaza.Business.Integration.DYS;
+using Syvaza.Business.Integration.FBS;
+using Syvaza.Contract.Models.Request;
+using Syvaza.Contract.Models.Response;
 using Syvaza.Data;
 
 namespace Syvaza.Test.Integration
@@ -44,11 +47,25 @@ namespace Syvaza.Test.Integration
         {
             HttpContext.Current = new HttpContext(new SimpleWorkerRequest("default.aspx", "", TextWriter.Null));
             using (var context = new SyvazaDbContext())
+                return typeof(DYSIntegrationService).GetMethod(method).Invoke(Service(typeof(DYSIntegrationService), context), arguments);
+        }
+
+        // a facility lookup of FBSIntegrationService in the web application (where the asmx client reads its address
+        // from Web.config): "name;province;facility id" of each facility found
+        public string[] Tesisler(string method, decimal tesisId, string vergiNo)
+        {
+            using (var context = new SyvazaDbContext())
             {
-                var constructor = typeof(DYSIntegrationService).GetConstructors().Single();
-                var service = constructor.Invoke(constructor.GetParameters().Select(p => Activator.CreateInstance(p.ParameterType, context)).ToArray());
-                return typeof(DYSIntegrationService).GetMethod(method).Invoke(service, arguments);
+                var service = (FBSIntegrationService)Service(typeof(FBSIntegrationService), context);
+                var response = (TesisResponse)typeof(FBSIntegrationService).GetMethod(method).Invoke(service, new object[] { new TesisRequest { TesisId = tesisId, VergiNo = vergiNo } });
+                return (response.Item != null ? new[] { response.Item } : response.Items.ToArray()).Select(x => x.Ad + ";" + x.IlAdi + ";" + x.TesisId).ToArray();
             }
+        }
+
+        private static object Service(Type type, SyvazaDbContext context)
+        {
+            var constructor = type.GetConstructors().Single();
+            return constructor.Invoke(constructor.GetParameters().Select(p => Activator.CreateInstance(p.ParameterType, context)).ToArray());
         }
 
         public override object InitializeLifetimeService() => null;
