@@ -16,7 +16,7 @@ namespace IntegrationStandIn
             using (new TesisStandIn(ayarlar))
             {
                 Console.WriteLine($"DYS (EvrakServis, TemelServis) on http://127.0.0.1:{ayarlar["Dys.Port"]}/, FBS (Guvenlik, Kullanici, Tekillestirme, SLog) on http://127.0.0.1:{ayarlar["Fbs.Port"]}/, facility registry (Tesis, Firma) on http://127.0.0.1:{ayarlar["Tesis.Port"]}/");
-                Console.WriteLine($"sign a draft: curl -X POST \"http://127.0.0.1:{ayarlar["Dys.Port"]}/EvrakServis/imzala?evrakId=N\"");
+                Console.WriteLine($"sign a draft: curl -d \"\" \"http://127.0.0.1:{ayarlar["Dys.Port"]}/EvrakServis/imzala?evrakId=N\"");
                 Thread.Sleep(Timeout.Infinite);
             }
         }
