@@ -45,7 +45,7 @@ namespace Syvaza.PostgreSql.EF6
             {
                 command.Parameters.Add(new NpgsqlParameter(constant.Key, DbTypeOf(constant.Value.ResultType)) { Value = constant.Value.Value });
             }
-            return CreateCommandDefinition(command);
+            return commandTree is DbQueryCommandTree ? new BufferedQueryCommandDefinition(command) : CreateCommandDefinition(command);
         }
 
         private static NpgsqlDbType DbTypeOf(TypeUsage type)
