@@ -46,6 +46,11 @@ namespace Syvaza.Business.Mappers
 
             entity.Aktif = request.Aktif;
             entity.EmisyonUid = request.EmisyonUid;
+            entity.OlcumBilgisiUid = request.OlcumBilgisiUid;
+            entity.Tur = request.Tur;
+            entity.LaboratuvarPersoneliId = request.LaboratuvarPersoneliId;
+            entity.LaboratuvarPersoneliUid = request.LaboratuvarPersoneliUid;
+            entity.LaboratuvarPersoneli = request.LaboratuvarPersoneli;
 
             if (laboratuvarPersoneli != null)
             {

@@ -30,7 +30,7 @@ namespace Syvaza.Business
             }
             _emisyonKaynakBilgisiRepository.Delete(x => x.Uid == request.Uid);
             response.Status = _emisyonKaynakBilgisiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
-            return GetEmisyonResponse(GetEmisyonRequest(request.LaboratuvarUid, request.Guncelleyen));
+            return GetEmisyonResponse(GetEmisyonRequest(request.EmisyonUid, request.Guncelleyen));
         }
 
         //Şube paneli, tesis bilgilerini çekecek;

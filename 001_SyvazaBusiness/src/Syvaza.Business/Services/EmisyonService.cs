@@ -37,7 +37,7 @@ namespace Syvaza.Business
 
 			response.Status = _emisyonOlcumBilgisiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
-			return GetEmisyonResponse(GetEmisyonRequest(request.LaboratuvarUid, request.Guncelleyen));
+			return GetEmisyonResponse(GetEmisyonRequest(request.EmisyonUid, request.Guncelleyen));
 		}
 
 		/// <summary>

@@ -50,6 +50,11 @@ namespace Syvaza.Business.Mappers
             };
             entity.Aktif = request.Aktif;
             entity.EmisyonUid = request.EmisyonUid;
+            entity.OlcumBilgisiUid = request.OlcumBilgisiUid;
+            entity.Tur = request.Tur;
+            entity.LaboratuvarCihaziId = request.LaboratuvarCihaziId;
+            entity.LaboratuvarCihaziUid = request.LaboratuvarCihaziUid;
+            entity.LaboratuvarCihazi = request.LaboratuvarCihazi;
             if (laboratuvarCihazi != null)
             {
                 entity.OlcumBilgisiUid = laboratuvarCihazi.Uid;
