@@ -223,6 +223,7 @@ namespace Syvaza.Test.Jobs
         {
             var request = KaynakHelper.GetKaynakRequest();
             request.YakitTurleri = new List<string> { YakitTuru.Komur.Value.ToString(), YakitTuru.DogalGaz.Value.ToString() };
+            request.FirmaId = new Random().Next(100000, int.MaxValue);
             KaynakHelper.AssertKaynakDto(_service.AddKaynak(request), request);
             Assert.AreEqual(2, _service.GetKaynakYakitTurleri(new KaynakYakitTuruRequest { Guncelleyen = 1, KaynakUid = request.Uid }).Items.Count);
 
@@ -230,6 +231,7 @@ namespace Syvaza.Test.Jobs
             KaynakHelper.AssertKaynakDtoForUpdate(_service.UpdateKaynak(request), request);
             KaynakHelper.AssertKaynakDto(_service.GetKaynak(request), request);
             Assert.AreEqual(1, _service.GetKaynaklar(new KaynakRequest { Uid = request.Uid, Guncelleyen = 1 }).Items.Count);
+            Assert.AreEqual(request.Uid, _service.GetFirmaveTesisKaynaklari(new KaynakRequest { FirmaId = request.FirmaId }).Items.Single().Uid);
 
             var kroki = new KaynakTesisKrokisiRequest { Uid = Guid.NewGuid().ToNoDashString(), Guncelleyen = 1, Aktif = true, KaynakUid = request.Uid, DosyaUid = Guid.NewGuid().ToNoDashString(), DosyaAdi = "kroki.pdf", ReferansTablo = "Kaynak" };
             Assert.IsTrue(_service.AddKaynakTesisKrokisiDosya(kroki).Status.IsSuccess);
