@@ -149,7 +149,7 @@ namespace Syvaza.Business
                         KullanimBitisTarihi = entityIsbirligi.BitisTarihi,
                     };
                     var ilab = _laboratuvarRepository.SelectFirst(x => x.Uid == entityIsbirligi.IsBirligiLaboratuvarUid);
-                    var entityIsbirligiBelge = IsbirligiBelgeParametresiMapper.MapRequest(requestIsbirligi, null, mkpm, lab, ilab);
+                    var entityIsbirligiBelge = IsbirligiBelgeParametresiMapper.MapRequest(requestIsbirligi, null, mkpm, ilab, lab);
                     _isbirligiBelgeParametresiRepository.Insert(entityIsbirligiBelge, request.Guncelleyen);
                     response.Status = _isbirligiBelgeParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
                 }

@@ -78,6 +78,10 @@ namespace Syvaza.Business.Mappers
             };
             entity.Olusturan = request.Guncelleyen;
             entity.ImisyonUid = request.ImisyonUid;
+            entity.Deger1 = request.Deger1;
+            entity.Deger2 = request.Deger2;
+            entity.Deger3 = request.Deger3;
+            entity.OrtalamaDeger = request.OrtalamaDeger;
             entity.BirimId = request.BirimId;
             entity.Birim = Enumeration.FromValue<LimitBirimi>(request.BirimId).DisplayName;
             if (imisyonOlcumyeri != null)
