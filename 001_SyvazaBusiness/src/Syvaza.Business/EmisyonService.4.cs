@@ -44,7 +44,7 @@ namespace Syvaza.Business
 
 
                     if (request.OlcumBaslangicTarihi.Day == request.OlcumBitisTarihi.Day)
-                        toplamSure = toplamSure + (bitisTarihi - basTarihi).TotalHours;
+                        toplamSure = toplamSure + (request.OlcumBitisTarihi - request.OlcumBaslangicTarihi).TotalHours;
                     else
                         toplamSure = toplamSure + ((request.OlcumBitisTarihi - request.OlcumBaslangicTarihi).TotalHours - request.OlcumBitisTarihi.Hour);
                     return toplamSure;

@@ -175,11 +175,11 @@ namespace Syvaza.Test.Jobs
             olcum.LaboratuvarPersonelleri = new List<string> { _personel.Uid };
             Assert.IsTrue(_service.AddEmisyonOlcumBilgisi(olcum).Status.IsSuccess);
 
-            var kontrol = new EmisyonGunKontrolRequest { EmisyonUid = Guid.NewGuid().ToNoDashString(), LaboratuvarPersoneliUid = _personel.Uid, LaboratuvarCihaziUid = _cihaz.Uid, OlcumBaslangicTarihi = gun.AddHours(2), OlcumBitisTarihi = gun.AddHours(6) };
+            var kontrol = new EmisyonGunKontrolRequest { EmisyonUid = Guid.NewGuid().ToNoDashString(), LaboratuvarPersoneliUid = _personel.Uid, LaboratuvarCihaziUid = _cihaz.Uid, OlcumBaslangicTarihi = gun.AddHours(2), OlcumBitisTarihi = gun.AddHours(5) };
             Assert.AreEqual(_personel.Uid, _service.EmisyonOlcumBilgisiPersonelGun(kontrol).Item.LaboratuvarPersoneliUid);
             Assert.AreEqual(_cihaz.Uid, _service.EmisyonOlcumBilgisiCihazGun(kontrol).Item.LaboratuvarCihaziUid);
-            // the booked session's 4 hours counted with the new one's on the same day
-            Assert.AreEqual(8, _service.EmisyonOlcumBilgisiPersonelGunMax11Saat(kontrol));
+            // the booked session's 4 hours and the new one's 3 on the same day
+            Assert.AreEqual(7, _service.EmisyonOlcumBilgisiPersonelGunMax11Saat(kontrol));
         }
 
         [Test]
