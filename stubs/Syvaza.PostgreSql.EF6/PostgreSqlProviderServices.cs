@@ -45,7 +45,7 @@ namespace Syvaza.PostgreSql.EF6
             {
                 command.Parameters.Add(new NpgsqlParameter(constant.Key, DbTypeOf(constant.Value.ResultType)) { Value = constant.Value.Value });
             }
-            return commandTree is DbQueryCommandTree ? new BufferedQueryCommandDefinition(command) : CreateCommandDefinition(command);
+            return CreateCommandDefinition(command);
         }
 
         private static NpgsqlDbType DbTypeOf(TypeUsage type)
