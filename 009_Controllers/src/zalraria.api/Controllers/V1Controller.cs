@@ -1921,7 +1921,7 @@ namespace zalraria.api.Controllers
         public JsonResult GetUsersWithGroups(int pageSize = 100, string q = "", int pageNumber = 1,
             string userGroupPublicId = "", string permissionGroupPublicId = "", bool isActive = true)
         {
-            var request = new UsersRequest()
+            var request = new UsersWithIsActiveRequest()
             {
                 PageNumber = pageNumber - 1,
                 PageSize = pageSize,

@@ -1,0 +1,1 @@
+<%@ Application Inherits="zalraria.api.MvcApplication" Language="C#" %>
