@@ -4,8 +4,10 @@ using System.Linq;
 using Zalbeno.Common.Models;
 using zalraria.business.contract;
 using zalraria.business.contract.Dto;
+using zalraria.business.contract.Enum;
 using zalraria.business.contract.Request;
 using zalraria.business.contract.Response;
+using zalraria.business.Entities;
 
 namespace zalraria.business
 {
@@ -18,11 +20,84 @@ namespace zalraria.business
             _context = context;
         }
 
+        // Users, user groups or permission groups (by name, "|"-separated ParentPublicId narrowing them to the given units
+        // of the filter type; user groups reach down, or also up, their tree as Depth says).
+        public PagedKeyValue GetOrganizationalUnitItems(OrganizationalUnitItemRequest request)
+        {
+            var companyId = (int)request.CurrentCompanyId;
+            var unit = request.OrganizationalUnit ?? OrganizationalUnits.User;
+            var filterType = request.OrganizationalUnitFilterType ?? unit;
+            var filterIds = (request.ParentPublicId ?? "").Split(new[] { '|', ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+
+            var groups = _context.UserGroups.Where(x => x.CompanyId == companyId).ToList();
+            var groupIds = filterType == OrganizationalUnits.UserGroup && filterIds.Any()
+                ? GroupTree(groups, groups.Where(x => filterIds.Contains(x.PublicId)).ToList(), request.Depth, request.IsIncludeItSelf || unit != OrganizationalUnits.UserGroup)
+                : null;
+
+            IEnumerable<KeyValue> items;
+            if (unit == OrganizationalUnits.User)
+            {
+                var users = _context.Users.Where(x => x.CompanyId == companyId && x.IsActive);
+                if (filterIds.Any() && filterType == OrganizationalUnits.User)
+                    users = users.Where(x => filterIds.Contains(x.PublicId));
+                if (groupIds != null)
+                    users = users.Where(x => _context.UserUserGroups.Any(l => l.UserId == x.Id && groupIds.Contains(l.UserGroupId)));
+                if (filterIds.Any() && filterType == OrganizationalUnits.PermissionGroup)
+                    users = users.Where(x => _context.UserPermissionGroups.Any(l => l.UserId == x.Id &&
+                        _context.PermissionGroups.Any(g => g.Id == l.PermissionGroupId && filterIds.Contains(g.PublicId))));
+                items = users.ToList().Select(x => new KeyValue(x.PublicId, x.FirstName + " " + x.LastName));
+            }
+            else if (unit == OrganizationalUnits.PermissionGroup)
+            {
+                var permissionGroups = _context.PermissionGroups.Where(x => x.CompanyId == companyId && x.IsActive);
+                if (filterIds.Any() && filterType == OrganizationalUnits.PermissionGroup)
+                    permissionGroups = permissionGroups.Where(x => filterIds.Contains(x.PublicId));
+                items = permissionGroups.ToList().Select(x => new KeyValue(x.PublicId, x.Name));
+            }
+            else
+            {
+                items = groups.Where(x => x.IsActive && (groupIds == null || groupIds.Contains(x.Id))).Select(x => new KeyValue(x.PublicId, x.Name));
+            }
+
+            return Page(items, request.Value, request.PageNumber, request.PageSize);
+        }
+
+        private static List<long> GroupTree(List<UserGroup> groups, List<UserGroup> selected, OrganizationalUnitQueryDepths depth, bool isIncludeItSelf)
+        {
+            var result = new List<long>();
+            foreach (var group in selected)
+            {
+                if (isIncludeItSelf) result.Add(group.Id);
+                if (depth == OrganizationalUnitQueryDepths.ItSelf) continue;
+
+                var level = new List<long> { group.Id };
+                while (level.Any())
+                {
+                    level = groups.Where(x => x.ParentId.HasValue && level.Contains(x.ParentId.Value)).Select(x => x.Id).ToList();
+                    result.AddRange(level);
+                    if (depth == OrganizationalUnitQueryDepths.Children) break;
+                }
+
+                for (var parent = group.ParentId; depth == OrganizationalUnitQueryDepths.Descendants && parent.HasValue;
+                     parent = groups.First(x => x.Id == parent.Value).ParentId)
+                    result.Add(parent.Value);
+            }
+
+            return result.Distinct().ToList();
+        }
+
+        // Items whose text holds the query, by text; the page number counts from 0.
+        internal static PagedKeyValue Page(IEnumerable<KeyValue> items, string query, int pageNumber, int pageSize)
+        {
+            var list = items.Where(x => string.IsNullOrWhiteSpace(query) || (x.Value ?? "").IndexOf(query, StringComparison.CurrentCultureIgnoreCase) >= 0)
+                .OrderBy(x => x.Value).ToList();
+            return new PagedKeyValue(pageNumber, pageSize, list.Count, list.Skip(pageNumber * pageSize).Take(pageSize).ToList());
+        }
+
         #region Not used by the API
         public PagedKeyValue GetAllOperatorsByFieldType(DataSummaryOperatorRequest request) => throw new NotImplementedException();
         public IEnumerable<KeyValue> GetAllFieldTypes(DataSummaryActionRequest request) => throw new NotImplementedException();
         public KeyValue GetOperator(ItemActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetOrganizationalUnitItems(OrganizationalUnitItemRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetCustomObjects(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetFields(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetFieldFormulas(DataSummaryActionRequest request) => throw new NotImplementedException();

@@ -17,7 +17,8 @@ namespace ZalraRiaWebHost
             var site = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
             Directory.SetCurrentDirectory(site);
 
-            var host = (SiteHost)ApplicationHost.CreateApplicationHost(typeof(SiteHost), "/", site);
+            _site = site;
+            _host = (SiteHost)ApplicationHost.CreateApplicationHost(typeof(SiteHost), "/", site);
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();
@@ -26,11 +27,14 @@ namespace ZalraRiaWebHost
             while (true)
             {
                 var context = listener.GetContext();
-                ThreadPool.QueueUserWorkItem(_ => Serve(host, context));
+                ThreadPool.QueueUserWorkItem(_ => Serve(context));
             }
         }
 
-        private static void Serve(SiteHost host, HttpListenerContext context)
+        private static string _site;
+        private static SiteHost _host;
+
+        private static void Serve(HttpListenerContext context)
         {
             try
             {
@@ -41,8 +45,19 @@ namespace ZalraRiaWebHost
                 for (var i = 0; i < headers.Length; i++)
                     headers[i] = new[] { request.Headers.GetKey(i), request.Headers.Get(i) };
 
-                var answer = host.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
-                    headers, body.ToArray(), request.RemoteEndPoint.Address.ToString());
+                SiteResponse answer;
+                try
+                {
+                    answer = _host.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
+                        headers, body.ToArray(), request.RemoteEndPoint.Address.ToString());
+                }
+                catch (AppDomainUnloadedException)
+                {
+                    // ASP.NET restarts the site when its files change: serve it from a new application domain
+                    _host = (SiteHost)ApplicationHost.CreateApplicationHost(typeof(SiteHost), "/", _site);
+                    answer = _host.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
+                        headers, body.ToArray(), request.RemoteEndPoint.Address.ToString());
+                }
 
                 var response = context.Response;
                 response.StatusCode = answer.Status;

@@ -1,8 +1,6 @@
-using System.Data.Entity;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
-using Syvaza.PostgreSql.EF6;
 
 namespace zalraria.api
 {
@@ -10,7 +8,6 @@ namespace zalraria.api
     {
         protected void Application_Start()
         {
-            DbConfiguration.SetConfiguration(new PostgreSqlConfiguration());
             RegisterRoutes(RouteTable.Routes);
             DependencyResolver.SetResolver(new ServiceResolver());
         }

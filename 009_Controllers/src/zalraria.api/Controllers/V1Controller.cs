@@ -214,7 +214,7 @@ namespace zalraria.api.Controllers
                 CurrentCompanyId = CurrentCompany.Id,
                 CurrentUserId = CurrentCompany.AdminUserId,
                 CustomObjectId = customObjectId1,
-                PageNumber = pageNumber,
+                PageNumber = pageNumber - 1,
                 PageSize = pageSize,
                 PublicId = filterId,
                 Value = q
@@ -261,7 +261,7 @@ namespace zalraria.api.Controllers
                 CurrentCompanyId = CurrentCompany.Id,
                 CurrentUserId = CurrentCompany.AdminUserId,
                 CustomObjectId = lookupObject.Id,
-                PageNumber = pageNumber,
+                PageNumber = pageNumber - 1,
                 PageSize = pageSize,
                 ParentRecordId = recordId,
                 IsTableRelation = field.IsTableField,
@@ -1163,7 +1163,7 @@ namespace zalraria.api.Controllers
 
 
         [HttpGet]
-        public ActionResult CheckPermissionForAction(string userId, string action = "SystemRead")
+        public ActionResult CheckPermissionForAction(string userId, string actionName = "SystemRead")
         {
             if (string.IsNullOrWhiteSpace(userId) || userId.Length != 32)
                 return ReturnBadRequest("userId argument missing");
@@ -1174,7 +1174,7 @@ namespace zalraria.api.Controllers
                 CurrentCulture = CurrentCompany.Culture,
                 CurrentCompanyId = CurrentCompany.Id,
                 IsCustomObjectPermissionCheck = false,
-                TypeActionName = (PermissionTypeAction)Enum.Parse(typeof(PermissionTypeAction), action)
+                TypeActionName = (PermissionTypeAction)Enum.Parse(typeof(PermissionTypeAction), actionName)
             };
 
             var result = _membershipService.CheckPermission(request);
@@ -1353,7 +1353,7 @@ namespace zalraria.api.Controllers
                 CurrentCompanyId = CurrentCompany.Id,
                 CurrentUserId = CurrentCompany.AdminUserId,
                 CustomObjectId = customObjectId1,
-                PageNumber = pageNumber,
+                PageNumber = pageNumber - 1,
                 PageSize = pageSize,
                 PublicId = filterId,
                 IsAscending = isAsc
@@ -1380,7 +1380,7 @@ namespace zalraria.api.Controllers
                 CurrentCompanyId = CurrentCompany.Id,
                 CurrentUserId = CurrentCompany.AdminUserId,
                 Value = q,
-                PageNumber = pageNumber,
+                PageNumber = pageNumber - 1,
                 PageSize = pageSize,
                 OrganizationalUnit =
                     (OrganizationalUnits)Enum.Parse(typeof(OrganizationalUnits), name),
@@ -1687,7 +1687,7 @@ namespace zalraria.api.Controllers
                 ViewFilterPublicId = filterId,
                 RecordPublicId = controllingRecordId,
                 Query = q,
-                PageNumber = pageNumber,
+                PageNumber = pageNumber - 1,
                 PageSize = pageSize
             };
 
