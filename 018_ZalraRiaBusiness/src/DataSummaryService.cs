@@ -86,12 +86,39 @@ namespace zalraria.business
             return result.Distinct().ToList();
         }
 
-        // Items whose text holds the query, by text; the page number counts from 0.
+        // Items whose text holds the query, by text; the page number counts from 0, a page size of 0 gives all items.
         internal static PagedKeyValue Page(IEnumerable<KeyValue> items, string query, int pageNumber, int pageSize)
         {
             var list = items.Where(x => string.IsNullOrWhiteSpace(query) || (x.Value ?? "").IndexOf(query, StringComparison.CurrentCultureIgnoreCase) >= 0)
                 .OrderBy(x => x.Value).ToList();
-            return new PagedKeyValue(pageNumber, pageSize, list.Count, list.Skip(pageNumber * pageSize).Take(pageSize).ToList());
+            return new PagedKeyValue(pageNumber, pageSize, list.Count, pageSize > 0 ? list.Skip(pageNumber * pageSize).Take(pageSize).ToList() : list);
+        }
+
+        public PagedKeyValue GetFieldItems(DataSummaryRequest request)
+        {
+            var items = _context.FieldItems.Where(x => _context.Fields.Any(f => f.Id == x.FieldId && f.PublicId == request.PublicId))
+                .OrderBy(x => x.Order).ToList();
+            return Page(items.Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        public PagedKeyValue GetPredefinedItems(DataSummaryActionRequest request)
+        {
+            var companyId = (int)request.CurrentCompanyId;
+            var items = _context.PredefinedItems.Where(x => _context.Predefineds.Any(p => p.Id == x.PredefinedId && p.PublicId == request.PublicId && p.CompanyId == companyId))
+                .OrderBy(x => x.Order).ToList();
+            return Page(items.Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        // The records of the lookup field's object (PublicId = the field): their PublicId and display value.
+        public PagedKeyValue GetLookupFieldValues(LookupSummaryRequest request)
+        {
+            var field = _context.Fields.FirstOrDefault(x => x.PublicId == request.PublicId);
+            if (field?.LookupObjectId == null) return new PagedKeyValue();
+
+            var recordService = new RecordService(_context);
+            var display = recordService.DisplayField(field.LookupObjectId.Value);
+            var records = _context.Records.Where(x => x.CustomObjectId == field.LookupObjectId.Value).ToList();
+            return Page(records.Select(x => new KeyValue(x.PublicId, recordService.DisplayValue(x.Id, display))), request.Query, request.PageNumber, request.PageSize);
         }
 
         #region Not used by the API
@@ -115,7 +142,6 @@ namespace zalraria.business
         public PagedKeyValue GetKanbanViewableFields(DataSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetCalendarViewableFields(DataSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetMapViewableFields(DataSummaryRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetFieldItems(DataSummaryRequest request) => throw new NotImplementedException();
         public IEnumerable<KeyValue> GetAllFieldItems(DataSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetAllFields(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetAllFormulizeFields(DataSummaryActionRequest request) => throw new NotImplementedException();
@@ -125,7 +151,6 @@ namespace zalraria.business
         public PagedKeyValue GetDependencyItems(DependecyFieldSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetPredefineds(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetPredefinedDependencyItems(DependecyFieldSummaryRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetPredefinedItems(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetViewFilters(DataSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetViewFilterFieldFormulas(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetSystemViewFilters(DataSummaryRequest request) => throw new NotImplementedException();
@@ -141,7 +166,6 @@ namespace zalraria.business
         public PagedKeyValue GetParentCustomObjects(DataSummaryActionRequest request) => throw new NotImplementedException();
         public IEnumerable<KeyValue> GetLookupDetailInfo(LookupSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetLookupFieldValuesForDetailSearch(LookupDetailSearchSummaryRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetLookupFieldValues(LookupSummaryRequest request) => throw new NotImplementedException();
         public KeyValue GetLookupFieldValue(LookupSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetParentLookupFields(DataSummaryActionRequest request) => throw new NotImplementedException();
         #endregion

@@ -21,6 +21,7 @@ namespace zalraria.business.Entities
         public string Name { get; set; }
         public string FormulaName { get; set; }
         public int FieldTypeId { get; set; }
+        public string DefaultValue { get; set; }
         public bool IsRequired { get; set; }
         public bool IsUnique { get; set; }
         public long? TableId { get; set; }

@@ -125,6 +125,7 @@ CREATE TABLE zalraria."Field" (
     "Name" text,
     "FormulaName" text,
     "FieldTypeId" integer NOT NULL,
+    "DefaultValue" text,
     "IsRequired" boolean NOT NULL,
     "IsUnique" boolean NOT NULL,
     "TableId" bigint,
