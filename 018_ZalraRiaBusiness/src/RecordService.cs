@@ -209,7 +209,7 @@ namespace zalraria.business
             {
                 case FieldTypes.Number:
                 case FieldTypes.Percent:
-                    return decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out number) ||
+                    return decimal.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number) ||
                            decimal.TryParse(text, NumberStyles.Number, culture, out number)
                         ? number.ToString(CultureInfo.InvariantCulture) : null;
                 case FieldTypes.Date:
