@@ -109,7 +109,7 @@ namespace zalraria.business
             return Page(items.Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
         }
 
-        // The records of the lookup field's object (PublicId = the field): their PublicId and display value.
+        // The records of the lookup field's object (PublicId = the field) its view filter lets through: PublicId, display value.
         public PagedKeyValue GetLookupFieldValues(LookupSummaryRequest request)
         {
             var field = _context.Fields.FirstOrDefault(x => x.PublicId == request.PublicId);
@@ -117,24 +117,117 @@ namespace zalraria.business
 
             var recordService = new RecordService(_context);
             var display = recordService.DisplayField(field.LookupObjectId.Value);
-            var records = _context.Records.Where(x => x.CustomObjectId == field.LookupObjectId.Value).ToList();
+            var fields = recordService.Fields(field.LookupObjectId.Value);
+            var records = _context.Records.Where(x => x.CustomObjectId == field.LookupObjectId.Value).ToList().Select(x => recordService.ToDto(x, fields)).ToList();
+            var filter = new ViewFilterService(_context).Find(request.CurrentCompanyId, request.ViewFilterPublicId);
+            if (filter != null && filter.CustomObjectId == field.LookupObjectId.Value) records = recordService.Filter(records, filter, fields);
             return Page(records.Select(x => new KeyValue(x.PublicId, recordService.DisplayValue(x.Id, display))), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        public PagedKeyValue GetCustomObjects(DataSummaryActionRequest request)
+        {
+            var companyId = (int)request.CurrentCompanyId;
+            var objects = _context.CustomObjects.Where(x => x.CompanyId == companyId && x.IsActive).ToList();
+            return Page(objects.Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        // The fields of an object (PublicId) without table columns, or the columns of one of its tables (ParentPublicId),
+        // or those of one type (Value, a FieldTypes name); as (PublicId, name) or (PublicId, formula name).
+        private List<Field> FieldsOf(DataSummaryActionRequest request, bool isTable, bool isByType)
+        {
+            var companyId = (int)request.CurrentCompanyId;
+            var fields = _context.Fields.Where(x => x.IsActive && _context.CustomObjects.Any(o => o.Id == x.CustomObjectId && o.PublicId == request.PublicId && o.CompanyId == companyId)).ToList();
+            var table = isTable ? fields.FirstOrDefault(x => x.PublicId == request.ParentPublicId) : null;
+            fields = fields.Where(x => x.TableId == table?.Id).ToList();
+            FieldTypes type;
+            if (isByType) fields = Enum.TryParse(request.Value, out type) ? fields.Where(x => x.FieldTypeId == (int)type).ToList() : new List<Field>();
+            return fields;
+        }
+
+        public PagedKeyValue GetFields(DataSummaryActionRequest request)
+        {
+            return Page(FieldsOf(request, false, false).Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        public PagedKeyValue GetFieldFormulas(DataSummaryActionRequest request)
+        {
+            return Page(FieldsOf(request, false, false).Select(x => new KeyValue(x.PublicId, x.FormulaName)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        public PagedKeyValue GetFieldsByType(DataSummaryActionRequest request)
+        {
+            return Page(FieldsOf(request, false, true).Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        public PagedKeyValue GetFieldFormulasByType(DataSummaryActionRequest request)
+        {
+            return Page(FieldsOf(request, false, true).Select(x => new KeyValue(x.PublicId, x.FormulaName)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        public PagedKeyValue GetTableFields(DataSummaryActionRequest request)
+        {
+            return Page(FieldsOf(request, true, false).Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        public PagedKeyValue GetTableFieldFormulas(DataSummaryActionRequest request)
+        {
+            return Page(FieldsOf(request, true, false).Select(x => new KeyValue(x.PublicId, x.FormulaName)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        // The visible fields of a view filter (PublicId) of an object (ParentPublicId).
+        private List<Field> ViewFilterFieldsOf(DataSummaryActionRequest request)
+        {
+            var filter = new ViewFilterService(_context).Find(request.CurrentCompanyId, request.PublicId);
+            if (filter == null || !_context.CustomObjects.Any(x => x.Id == filter.CustomObjectId && x.PublicId == request.ParentPublicId)) return new List<Field>();
+
+            return _context.Fields.Where(x => _context.ViewFilterFields.Any(v => v.ViewFilterId == filter.Id && v.FieldId == x.Id)).ToList();
+        }
+
+        public PagedKeyValue GetViewFilterFields(DataSummaryActionRequest request)
+        {
+            return Page(ViewFilterFieldsOf(request).Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        public PagedKeyValue GetViewFilterFieldFormulas(DataSummaryActionRequest request)
+        {
+            return Page(ViewFilterFieldsOf(request).Select(x => new KeyValue(x.PublicId, x.FormulaName)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        public PagedKeyValue GetViewFilters(DataSummaryRequest request)
+        {
+            var filters = _context.ViewFilters.Where(x => x.CustomObjectId == request.CustomObjectId && x.IsActive && !x.IsAdHoc && !x.IsSystemFilter).ToList();
+            return Page(filters.Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        public PagedKeyValue GetSystemViewFilters(DataSummaryRequest request)
+        {
+            var filters = _context.ViewFilters.Where(x => x.CustomObjectId == request.CustomObjectId && x.IsActive && x.IsSystemFilter).ToList();
+            return Page(filters.Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        // The items of a dependent dropdown field (ParentPublicId) that go with the chosen item of its controlling field.
+        public PagedKeyValue GetDependencyItems(DependecyFieldSummaryRequest request)
+        {
+            var items = _context.FieldItems.Where(x => x.ControllingItemPublicId == request.ControllingPublicId &&
+                _context.Fields.Any(f => f.Id == x.FieldId && f.PublicId == request.ParentPublicId && f.CustomObjectId == request.CustomObjectId)).ToList();
+            return Page(items.Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
+        }
+
+        // The items of a predefined list (ParentPublicId) that go with the chosen controlling item (PublicId).
+        public PagedKeyValue GetPredefinedDependencyItems(DependecyFieldSummaryRequest request)
+        {
+            var companyId = (int)request.CurrentCompanyId;
+            var items = _context.PredefinedItems.Where(x => x.ControllingItemPublicId == request.PublicId &&
+                _context.Predefineds.Any(p => p.Id == x.PredefinedId && p.PublicId == request.ParentPublicId && p.CompanyId == companyId)).ToList();
+            return Page(items.Select(x => new KeyValue(x.PublicId, x.Name)), request.Query, request.PageNumber, request.PageSize);
         }
 
         #region Not used by the API
         public PagedKeyValue GetAllOperatorsByFieldType(DataSummaryOperatorRequest request) => throw new NotImplementedException();
         public IEnumerable<KeyValue> GetAllFieldTypes(DataSummaryActionRequest request) => throw new NotImplementedException();
         public KeyValue GetOperator(ItemActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetCustomObjects(DataSummaryActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetFields(DataSummaryActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetFieldFormulas(DataSummaryActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetFieldFormulasByType(DataSummaryActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetViewFilterFields(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetAggregateFields(DataSummaryActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetTableFields(DataSummaryActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetTableFieldFormulas(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetFilterableFields(DataSummaryActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetFieldsByType(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetFieldsByTypes(GetFieldsByMultipleTypeRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetLookupFields(DataSummaryActionRequest request) => throw new NotImplementedException();
         public KeyValue GetLookupObject(DataSummaryActionRequest request) => throw new NotImplementedException();
@@ -148,12 +241,7 @@ namespace zalraria.business
         public PagedKeyValue GetAllFieldsExceptTable(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetDependencyControllingFields(DependecyFieldSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetDependencyDependentFields(DependecyFieldSummaryRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetDependencyItems(DependecyFieldSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetPredefineds(DataSummaryActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetPredefinedDependencyItems(DependecyFieldSummaryRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetViewFilters(DataSummaryRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetViewFilterFieldFormulas(DataSummaryActionRequest request) => throw new NotImplementedException();
-        public PagedKeyValue GetSystemViewFilters(DataSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetDashboards(DataSummaryActionRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetKanbanViewsByCustomObjectId(DataSummaryRequest request) => throw new NotImplementedException();
         public PagedKeyValue GetCalendarViewsByCustomObjectId(DataSummaryRequest request) => throw new NotImplementedException();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Zalbeno.Common.Models;
 using zalraria.business.contract;
 using Zalbeno.Common.Helpers;
@@ -291,9 +292,127 @@ namespace zalraria.business
             return dto;
         }
 
+        // The object's records the view filter (PublicId) lets through, child records of ParentRecordId (held by a lookup
+        // field, in a table row for a table relation), holding the search text; ordered by a field and paged from 0.
+        public PagedDto<RecordDto> GetRecordsWithFilter(FilteredRequest request)
+        {
+            var fields = Fields(request.CustomObjectId);
+            var records = _context.Records.Where(x => x.CustomObjectId == request.CustomObjectId).OrderBy(x => x.Id).ToList();
+
+            if (!string.IsNullOrWhiteSpace(request.ParentRecordId))
+            {
+                var lookupIds = fields.Where(x => x.FieldTypeId == FieldTypes.Lookup.GetId() && x.TableId.HasValue == request.IsTableRelation).Select(x => x.Id).ToList();
+                var parent = request.ParentRecordId;
+                var childIds = _context.RecordValues.Where(x => lookupIds.Contains(x.FieldId) && x.Value.Contains(parent)).ToList()
+                    .Where(x => x.Value.Split('|').Contains(parent)).Select(x => x.RecordId).ToList();
+                records = records.Where(x => childIds.Contains(x.Id)).ToList();
+            }
+
+            var filter = new ViewFilterService(_context).Find(request.CurrentCompanyId, request.PublicId);
+            var dtos = records.Select(x => ToDto(x, fields)).ToList();
+            if (filter != null && filter.CustomObjectId == request.CustomObjectId)
+                dtos = Filter(dtos, filter, fields);
+
+            if (!string.IsNullOrWhiteSpace(request.Value))
+                dtos = dtos.Where(x => x.Values.Any(v => Convert.ToString(v.Value, CultureInfo.InvariantCulture)
+                    .IndexOf(request.Value, StringComparison.CurrentCultureIgnoreCase) >= 0)).ToList();
+
+            var ordering = fields.FirstOrDefault(x => x.PublicId == (request.OrderingFieldPublicId ?? filter?.OrderingFieldPublicId));
+            if (ordering != null)
+            {
+                Func<RecordDto, object> key = x => x.Values.FirstOrDefault(v => v.FieldPublicId == ordering.PublicId)?.Value;
+                dtos = (request.IsAscending ? dtos.OrderBy(key, Comparer<object>.Default) : dtos.OrderByDescending(key, Comparer<object>.Default)).ToList();
+            }
+
+            var page = request.PageSize > 0 ? dtos.Skip(request.PageNumber * request.PageSize).Take(request.PageSize).ToList() : dtos;
+            return new PagedDto<RecordDto>(request.PageNumber, request.PageSize, dtos.Count, page);
+        }
+
+        // The records the filter's criteria let through: all of them, or as its expression ("1 AND (2 OR 3)") joins them.
+        internal List<RecordDto> Filter(List<RecordDto> records, ViewFilter filter, List<Field> fields)
+        {
+            var criterias = _context.ViewFilterCriterias.Where(x => x.ViewFilterId == filter.Id).ToList();
+            if (!criterias.Any()) return records;
+
+            var expression = string.IsNullOrWhiteSpace(filter.CriteriaExpression)
+                ? string.Join(" AND ", criterias.Select(x => x.Number))
+                : filter.CriteriaExpression;
+            var tokens = Regex.Matches(expression.Replace('{', '(').Replace('}', ')'), @"\d+|\(|\)|[A-Za-z]+").Cast<Match>().Select(x => x.Value.ToUpperInvariant()).ToList();
+            return records.Where(record =>
+            {
+                var position = 0;
+                return Or(tokens, ref position, number => criterias.Where(x => x.Number == number).All(x => Matches(record, x, fields)));
+            }).ToList();
+        }
+
+        private static bool Or(List<string> tokens, ref int position, Func<int, bool> criteria)
+        {
+            var result = And(tokens, ref position, criteria);
+            while (position < tokens.Count && tokens[position] == "OR")
+            {
+                position++;
+                result = And(tokens, ref position, criteria) | result;
+            }
+            return result;
+        }
+
+        private static bool And(List<string> tokens, ref int position, Func<int, bool> criteria)
+        {
+            var result = Atom(tokens, ref position, criteria);
+            while (position < tokens.Count && tokens[position] == "AND")
+            {
+                position++;
+                result = Atom(tokens, ref position, criteria) & result;
+            }
+            return result;
+        }
+
+        private static bool Atom(List<string> tokens, ref int position, Func<int, bool> criteria)
+        {
+            if (tokens[position] == "(")
+            {
+                position++;
+                var result = Or(tokens, ref position, criteria);
+                position++;
+                return result;
+            }
+            return criteria(int.Parse(tokens[position++]));
+        }
+
+        // A criterion on the record's value: numbers and dates compared as such, item fields by their keys, text ignoring case.
+        private bool Matches(RecordDto record, ViewFilterCriteria criteria, List<Field> fields)
+        {
+            var field = fields.FirstOrDefault(x => x.PublicId == criteria.FieldPublicId);
+            var value = record.Values.FirstOrDefault(x => x.FieldPublicId == criteria.FieldPublicId);
+            if (field == null) return false;
+
+            var text = value == null ? "" : value.SelectedItemPublicIds ?? Convert.ToString(value.Value, CultureInfo.InvariantCulture);
+            var given = Keep(field, (criteria.Value ?? "").Trim(), CultureInfo.InvariantCulture) ?? criteria.Value ?? "";
+            int comparison;
+            if (value?.Value is decimal || value?.Value is DateTime)
+                comparison = Comparer<object>.Default.Compare(value.Value, value.Value is decimal ? (object)decimal.Parse(given, CultureInfo.InvariantCulture) : DateTime.Parse(given, CultureInfo.InvariantCulture));
+            else
+                comparison = string.Compare(text, given, StringComparison.CurrentCultureIgnoreCase);
+
+            switch (criteria.OperatorPublicId)
+            {
+                case "equals": return comparison == 0 || text.Split('|').Contains(given);
+                case "notEquals": return comparison != 0 && !text.Split('|').Contains(given);
+                case "contains": return text.IndexOf(given, StringComparison.CurrentCultureIgnoreCase) >= 0;
+                case "notContains": return text.IndexOf(given, StringComparison.CurrentCultureIgnoreCase) < 0;
+                case "startsWith": return text.StartsWith(given, StringComparison.CurrentCultureIgnoreCase);
+                case "greaterThan": return value != null && comparison > 0;
+                case "greaterOrEquals": return value != null && comparison >= 0;
+                case "lessThan": return value != null && comparison < 0;
+                case "lessOrEquals": return value != null && comparison <= 0;
+                case "isEmpty": return text.Length == 0;
+                case "isNotEmpty": return text.Length > 0;
+                default: return false;
+            }
+        }
+
         #region Not used by the API
         public RecordDto GetRecordIncludeDeleted(ItemRequest request) => throw new NotImplementedException();
-        public PagedDto<RecordDto> GetRecordsWithFilter(FilteredRequest request) => throw new NotImplementedException();
         public PagedDto<RecordDto> GetRecordsWithFilterQuery(QueryBuilderRequest request) => throw new NotImplementedException();
         public RecordResponse CloneRecord(CloneRecordRequest request) => throw new NotImplementedException();
         public bool IsRecordDeletable(ItemActionRequest request) => throw new NotImplementedException();

@@ -32,6 +32,10 @@ namespace zalraria.business
         public DbSet<Record> Records { get; set; }
         public DbSet<RecordValue> RecordValues { get; set; }
         public DbSet<Document> Documents { get; set; }
+        public DbSet<ViewFilter> ViewFilters { get; set; }
+        public DbSet<ViewFilterCriteria> ViewFilterCriterias { get; set; }
+        public DbSet<ViewFilterField> ViewFilterFields { get; set; }
+        public DbSet<LookupRelation> LookupRelations { get; set; }
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {

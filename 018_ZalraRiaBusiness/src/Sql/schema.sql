@@ -197,3 +197,44 @@ CREATE TABLE zalraria."Document" (
     "CreatedAt" timestamp NOT NULL
 );
 
+CREATE TABLE zalraria."ViewFilter" (
+    "Id" bigserial PRIMARY KEY,
+    "CustomObjectId" bigint NOT NULL,
+    "PublicId" text,
+    "Name" text,
+    "CriteriaExpression" text,
+    "OrderingFieldPublicId" text,
+    "IsAscending" boolean NOT NULL,
+    "IsDefaultFilter" boolean NOT NULL,
+    "IsSystemFilter" boolean NOT NULL,
+    "IsAdHoc" boolean NOT NULL,
+    "IsActive" boolean NOT NULL
+);
+
+CREATE TABLE zalraria."ViewFilterCriteria" (
+    "Id" bigserial PRIMARY KEY,
+    "ViewFilterId" bigint NOT NULL,
+    "Number" integer NOT NULL,
+    "FieldPublicId" text,
+    "OperatorPublicId" text,
+    "Value" text
+);
+
+CREATE TABLE zalraria."ViewFilterField" (
+    "Id" bigserial PRIMARY KEY,
+    "ViewFilterId" bigint NOT NULL,
+    "FieldId" bigint NOT NULL,
+    "Order" integer NOT NULL
+);
+
+CREATE TABLE zalraria."LookupRelation" (
+    "Id" bigserial PRIMARY KEY,
+    "CustomObjectId" bigint NOT NULL,
+    "PublicId" text,
+    "Name" text,
+    "LookupObjectId" bigint NOT NULL,
+    "FieldPublicId" text,
+    "ViewFilterPublicId" text,
+    "IsActive" boolean NOT NULL
+);
+
