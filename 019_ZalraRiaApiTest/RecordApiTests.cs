@@ -16,8 +16,7 @@ using zalraria.business.Entities;
 namespace ZalraRia.Api.Test
 {
     // A customer object with a field of each kind the records use, and a dealer object its lookup points at.
-    [TestFixture]
-    public class RecordApiTests : ApiFixture
+    public abstract class ObjectsFixture : ApiFixture
     {
         protected string Customer, Dealer, North, South;
         protected Field Title, Amount, Day, Kind, City, DealerField, Active, Lines, Product, Count;
@@ -96,6 +95,19 @@ namespace ZalraRia.Api.Test
             return Data<RecordDto>(Api().Record(Customer, recordId)).Values.FirstOrDefault(x => x.FieldPublicId == field.PublicId);
         }
 
+        private class File_ : HttpPostedFileBase
+        {
+            private readonly byte[] _content;
+            public File_(string name, byte[] content) { FileName = name; _content = content; }
+            public override string FileName { get; }
+            public override int ContentLength => _content.Length;
+            public override Stream InputStream => new MemoryStream(_content);
+        }
+    }
+
+    [TestFixture]
+    public class RecordApiTests : ObjectsFixture
+    {
         private class File_ : HttpPostedFileBase
         {
             private readonly byte[] _content;
