@@ -2,7 +2,8 @@
 // PostgreSQL through Npgsql. As SQL Server does, it takes several statements one after another without separators
 // and names of tables and columns in any case: each UPDATE, INSERT or DELETE that starts a statement is set apart with
 // ";", a name after FROM, JOIN, UPDATE or INTO that is one of the schema's tables, and any other name that is one of
-// its columns, are written quoted as stored. "@name" parameters pass on to Npgsql as they are.
+// its columns, are written quoted as stored. "@name" parameters pass on to Npgsql as they are. "EXEC proc @a, @b" calls
+// the database function of that name: SELECT proc(@a, @b).
 // Compiled into the program that uses it, where it takes the place of the framework's type (warning CS0436).
 using System.Text;
 using System.Text.RegularExpressions;
@@ -12,6 +13,7 @@ namespace System.Data.SqlClient
 {
     public sealed class SqlCommand
     {
+        private static readonly Regex Exec = new Regex(@"^\s*EXEC(?:UTE)?\s+([\w.]+)\s*(.*?)\s*;?\s*$", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex Token = new Regex(@"'(?:[^']|'')*'|@\w+|[^\W\d]\w*|\(|\)|;|[\s\S]", RegexOptions.Compiled);
 
         private readonly string _commandText;
@@ -34,6 +36,11 @@ namespace System.Data.SqlClient
             return Prepare().ExecuteNonQuery();
         }
 
+        public object ExecuteScalar()
+        {
+            return Prepare().ExecuteScalar();
+        }
+
         public SqlDataReader ExecuteReader()
         {
             return new SqlDataReader(Prepare().ExecuteReader());
@@ -48,6 +55,7 @@ namespace System.Data.SqlClient
 
         private string ToPostgreSql(string sql)
         {
+            sql = Exec.Replace(sql, "SELECT $1($2)");
             var text = new StringBuilder();
             var depth = 0;
             var statementStarted = false;

@@ -231,6 +231,7 @@ namespace Syvaza.Business
                 return response;
             }
 
+            response.Status = ResponseStatus.Success;
             if (response.Status.IsSuccess)
             {
                 response.Item = BasvuruMapper.Map(entity);

@@ -89,7 +89,7 @@ namespace Syvaza.Business
                 }
             }
 
-            return new { müracaat = response, belgeParametreleri };
+            return new { response, belgeParametreleri };
         }
 
         public object InsertCikarilacakBelgeParam(BasvuruKapsamDuzenlemeRequest request, Data.Entity.Basvuru entity)
@@ -106,7 +106,7 @@ namespace Syvaza.Business
                     {
                         response.Status = ResponseStatus.InvalidRelatedEntity;
                         response.Status.InnerDescription = "MKPM Bulunamadı (liste için) > " + uid;
-                        return new { müracaat = response, cikarilacakParametreler };
+                        return new { response, cikarilacakBelgeParametreleri = cikarilacakParametreler };
                     }
 
                     var cikarilacakMKPM = _basvuruCikarilacakBelgeParametresiRepository.SelectFirst(x => x.MKPMUid == uid && x.BasvuruUid == entity.Uid && x.Aktif);
@@ -114,7 +114,7 @@ namespace Syvaza.Business
                     {
                         response.Status = ResponseStatus.InvalidRequest;
                         response.Status.InnerDescription = "MKPM önceden eklenmiş > " + mkpmEntity.Mevzuat + "-" + mkpmEntity.Kapsam + "-" + mkpmEntity.Parametre + "-" + mkpmEntity.Metot + "-" + mkpmEntity.MetotAciklama;
-                        return new { müracaat = response, cikarilacakParametreler };
+                        return new { response, cikarilacakBelgeParametreleri = cikarilacakParametreler };
                     }
 
                     var gelmisBelgeParametresi = _laboratuvarBelgeParametresiRepository.SelectFirst(x => x.MKPMUid == uid && x.LaboratuvarUid == entity.LaboratuvarUid);
@@ -123,7 +123,7 @@ namespace Syvaza.Business
                     {
                         response.Status = ResponseStatus.InvalidRelatedEntity;
                         response.Status.InnerDescription = "MKPM Bulunamadı > " + uid;
-                        return new { müracaat = response, cikarilacakParametreler };
+                        return new { response, cikarilacakBelgeParametreleri = cikarilacakParametreler };
                     }
 
                     var cikarilacakBelgeParametresi = new BasvuruCikarilacakBelgeParametresi()
@@ -189,7 +189,7 @@ namespace Syvaza.Business
 
             response.Status = ResponseStatus.Success;
 
-            return new { müracaat = response, cikarilacakParametreler };
+            return new { response, cikarilacakBelgeParametreleri = cikarilacakParametreler };
         }
 
 

@@ -74,6 +74,8 @@ namespace Syvaza.Business.Mappers
             entity.Aciklama = request.Aciklama;
             entity.OnayTipiId = request.OnayTipiId;
             entity.OnayTipi = Enumeration.FromValue<OnayTipi>(request.OnayTipiId).DisplayName;
+            entity.OnaylanacakUid = request.OnaylanacakUid;
+            entity.DosyaSorumlusuUid = request.DosyaSorumlusuUid;
             return entity;
         }
     }

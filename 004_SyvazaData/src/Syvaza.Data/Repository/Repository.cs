@@ -253,7 +253,7 @@ namespace Syvaza.Data.Repository
         #region Save - UOW
         public virtual bool SaveChanges()
         {
-            return 0 < _context.SaveChanges();
+            return !_context.ChangeTracker.HasChanges() || 0 < _context.SaveChanges();
         }
         #endregion
         #region Clone - Cache

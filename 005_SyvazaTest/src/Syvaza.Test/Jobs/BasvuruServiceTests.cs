@@ -1,0 +1,426 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Npgsql;
+using NUnit.Framework;
+using Syvaza.Business;
+using Syvaza.Contract.Enumerations;
+using Syvaza.Contract.Models.Dto;
+using Syvaza.Contract.Models.Request;
+using Syvaza.Core.Enumerations;
+using Syvaza.Core.Helpers;
+using Syvaza.Data.Entity;
+using Syvaza.Test.Helpers;
+
+namespace Syvaza.Test.Jobs
+{
+    [TestFixture]
+    public class BasvuruServiceTests
+    {
+        [OneTimeSetUp]
+        public void BasvuruKontrol()
+        {
+            var sql = File.ReadAllText(Path.Combine(TestContext.CurrentContext.TestDirectory, "../../../../../001_SyvazaBusiness/src/Syvaza.Business/BasvuruKontrol.sql"));
+            TestDatabase.Context.Database.ExecuteSqlCommand(sql);
+        }
+
+        private static void Ok(ResponseStatus status, [CallerLineNumber] int line = 0) => Assert.IsTrue(status.IsSuccess, line + ": " + status.DisplayName + " " + status.InnerDescription);
+
+        private static string NewUid() => Guid.NewGuid().ToNoDashString();
+
+        // Province rows the services read through their Oracle SQL.
+        private static void Il(int ilId, string il, int ilceId, string ilce)
+        {
+            using (var connection = new NpgsqlConnection(TestDatabase.Context.Database.Connection.ConnectionString))
+            using (var command = new NpgsqlCommand(
+                "INSERT INTO lab_yeterlik.\"Il\" (\"Id\", \"Ad\") VALUES (@il, @ilAd) ON CONFLICT DO NOTHING; " +
+                "INSERT INTO lab_yeterlik.\"Ilce\" (\"Id\", \"Ad\", \"IlId\") VALUES (@ilce, @ilceAd, @il) ON CONFLICT DO NOTHING", connection))
+            {
+                command.Parameters.AddWithValue("il", ilId);
+                command.Parameters.AddWithValue("ilAd", il);
+                command.Parameters.AddWithValue("ilce", ilceId);
+                command.Parameters.AddWithValue("ilceAd", ilce);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static string Dosya(string ad)
+        {
+            var request = new DosyaRequest { Uid = NewUid(), Guncelleyen = 1, Ad = ad, DosyaYolu = ad, Tur = "pdf" };
+            Assert.IsTrue(TestDatabase.Service<DosyaService>().AddDosya(request).Status.IsSuccess);
+            return request.Uid;
+        }
+
+        private static MKPM Mkpm(string mevzuat)
+        {
+            var context = TestDatabase.Context;
+            var mv = context.Mevzuat.Add(new Mevzuat { Uid = NewUid(), Ad = mevzuat });
+            var ka = context.Kapsam.Add(new Kapsam { Uid = NewUid(), Ad = "Su" });
+            var pa = context.Parametre.Add(new Parametre { Uid = NewUid(), Ad = "pH" });
+            var me = context.Metot.Add(new Metot { Uid = NewUid(), Ad = "TS 3263", Aciklama = "Elektrometrik" });
+            context.SaveChanges();
+            var mkpm = context.MKPM.Add(new MKPM
+            {
+                Uid = NewUid(), Ad = mevzuat + "-Su-pH-TS 3263",
+                MevzuatId = mv.Id, MevzuatUid = mv.Uid, Mevzuat = mv.Ad, KapsamId = ka.Id, KapsamUid = ka.Uid, Kapsam = ka.Ad,
+                ParametreId = pa.Id, ParametreUid = pa.Uid, Parametre = pa.Ad, MetotId = me.Id, MetotUid = me.Uid, Metot = me.Ad, MetotAciklama = me.Aciklama
+            });
+            context.SaveChanges();
+            return mkpm;
+        }
+
+        [Test]
+        public void B1_SubmitCompetenceApplication()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            Il(34, "İSTANBUL", 5, "ÜSKÜDAR");
+
+            var genel = BasvuruYeterlikGenelBilgilerHelper.GetBasvuruYeterlikGenelBilgilerRequest();
+            genel.TesisId = 5001;
+            genel.AkreditasyonBelgeStatusuId = AkreditasyonBelgeStatusu.Aktif.Value;
+            var created = service.AddOrUptadeYeterlik(genel);
+            Ok(created.Status);
+            BasvuruYeterlikGenelBilgilerHelper.AssertBasvuruYeterlikGenelBilgilerDto(created, genel);
+            Assert.AreEqual(BasvuruStatusu.Taslak.Value, created.Item.StatuId);
+            Assert.IsEmpty(service.UnvanVarmiBasvuru(genel).Items);
+            Assert.IsTrue(service.AktifYeterlikBasvurusuVarMi(new BasvuruRequest { TesisId = 5001 }));
+
+            var adres = BasvuruYeterlikAdresBilgisiHelper.GetBasvuruYeterlikAdresBilgisiRequest();
+            adres.Uid = adres.BasvuruUid = genel.Uid;
+            adres.BelgeNumarasi = genel.BelgeNumarasi;
+            var adresli = service.AddOrUpdateAdresBilgisi(adres);
+            Ok(adresli.Status);
+            BasvuruYeterlikAdresBilgisiHelper.AssertBasvuruYeterlikAdresBilgisiDto(adresli, adres);
+            Assert.AreEqual("Y-34/0/" + DateTime.Today.Year, adresli.Item.BasvuruNumarasi);
+
+            foreach (var tur in Enumeration.GetAll<LaboratuvarDosyaTuru>().Where(x => x.Value <= 12))
+            {
+                var dosya = BasvuruYeterlikLaboratuvarDosyasiHelper.GetBasvuruYeterlikLaboratuvarDosyasiRequest();
+                dosya.BasvuruUid = genel.Uid;
+                dosya.DosyaUid = Dosya(tur.DisplayName + ".pdf");
+                dosya.DosyaTuruId = tur.Value;
+                var dosyali = service.AddYeterlikLaboratuvarDosyasi(dosya);
+                Ok(dosyali.Status);
+            }
+            Assert.AreEqual("", service.YeterlikTamamlaDosyaKontrol(new BasvuruTamamlaRequest { Uid = genel.Uid, Guncelleyen = 1 }));
+            Assert.AreNotEqual("", service.YeterlikTamamlaGenelKontrol(new BasvuruTamamlaRequest { Uid = genel.Uid, Guncelleyen = 1 }));
+
+            var personel = BasvuruYeterlikLaboratuvarPersoneliHelper.GetBasvuruYeterlikLaboratuvarPersoneliRequest();
+            personel.BasvuruUid = genel.Uid;
+            personel.TCNo = "12345678901";
+            personel.Gorevler = new List<string> { "1" };
+            personel.Unvanlar = new List<string> { "2" };
+            var personelli = service.AddYeterlikLaboratuvarPersoneli(personel);
+            Ok(personelli.Status);
+            Assert.AreEqual(1, personelli.Item.LaboratuvarPersonelleri.Count);
+            var egitim = service.AddPersonelEgitimDosya(new PersonelEgitimRequest { Uid = NewUid(), Guncelleyen = 1, PersonelUid = personel.Uid, DosyaUid = Dosya("egitim.pdf"), DosyaAdi = "egitim.pdf" });
+            Ok(egitim.Status);
+            Assert.AreEqual(1, service.GetBasvuruLaboratuvarPersoneliGorevi(new BasvuruYeterlikLaboratuvarPersoneliGoreviRequest { Uid = personel.Uid, Guncelleyen = 1, PersonelUid = personel.Uid }).Items.Count);
+
+            var cihaz = BasvuruYeterlikLaboratuvarCihaziHelper.GetBasvuruYeterlikLaboratuvarCihaziRequest();
+            cihaz.BasvuruUid = genel.Uid;
+            cihaz.KullanimBitis = null;
+            var cihazli = service.AddYeterlikLaboratuvarCihazi(cihaz);
+            Ok(cihazli.Status);
+            Assert.AreEqual(1, service.CihazSeriNoVarmi(cihaz).Items.Count);
+            Assert.AreEqual("", service.YeterlikTamamlaGenelKontrol(new BasvuruTamamlaRequest { Uid = genel.Uid, Guncelleyen = 1 }));
+
+            var mkpm = Mkpm("Su Kirliliği Kontrolü Yönetmeliği " + NewUid());
+            var parametreler = new BasvuruYeterlikBelgeParametreleriRequest { Uid = genel.Uid, Guncelleyen = 1, Mevzuatlar = new List<string> { mkpm.MevzuatUid } };
+            var kapsamli = service.AddYeterlikBelgeParametreleri(parametreler);
+            Ok(kapsamli.Status);
+            Assert.AreEqual(1, kapsamli.Item.BelgeParametreleri.Count);
+
+            var parametre = BasvuruYeterlikBelgeParametresiHelper.GetBasvuruYeterlikBelgeParametresiRequest(mkpm.MetotUid);
+            parametre.BasvuruUid = genel.Uid;
+            parametre.MKPMUid = mkpm.Uid;
+            parametre.LaboratuvarCihazlari = new List<string> { cihaz.Uid };
+            Assert.AreEqual(1, service.MKPMVarmi(parametre).Items.Count);
+            var parametreli = service.AddYeterlikBelgeParametresi(parametre);
+            Ok(parametreli.Status);
+            Assert.AreEqual(2, parametreli.Item.BelgeParametreleri.Count);
+
+            var isbirligi = new BasvuruYeterlikIsbirligiParametresiRequest { Uid = NewUid(), Guncelleyen = 1, BasvuruUid = genel.Uid, IsbirligiTipiId = 2, YurtDisiLaboratuvarAdi = "Lab GmbH", YurtDisiKpm = "pH", BaslangicTarihi = DateTime.Today, BitisTarihi = DateTime.Today.AddYears(1) };
+            var isbirlikli = service.AddIsbirligiParametresi(isbirligi);
+            Ok(isbirlikli.Status);
+            Assert.AreEqual(1, isbirlikli.Item.IsbirligiParametreleri.Count);
+
+            var tamamla = new BasvuruTamamlaRequest { Uid = genel.Uid, Guncelleyen = 1 };
+            var kontrol = service.YeterlikTamamlaKontrol(tamamla);
+            Ok(kontrol.Status);
+            var tamam = service.YeterlikTamamla(tamamla);
+            Ok(tamam.Status);
+            Assert.AreEqual(BasvuruStatusu.BasvuruSorumlusuAtamasiBekliyor.Value, tamam.Item.StatuId);
+        }
+    
+        private class Lab
+        {
+            public Laboratuvar Laboratuvar;
+            public LaboratuvarPersoneli Personel;
+            public Kullanici Sorumlu;
+            public MKPM Mkpm;
+        }
+
+        // A certified laboratory with its staff, device, file and one scope parameter, as the registry holds it.
+        private static Lab Laboratuvar()
+        {
+            var context = TestDatabase.Context;
+            var lab = new Lab { Mkpm = Mkpm("Hava Kalitesi Yönetmeliği " + NewUid()) };
+            lab.Laboratuvar = context.Laboratuvar.Add(new Laboratuvar { Uid = NewUid(), Ad = "Çevre Lab " + NewUid(), IlId = 34, Il = "İSTANBUL", LaboratuvarTuruId = 1, LaboratuvarTuru = "Özel", BasvuruNumarasi = "Y-34/1/2020", TesisId = 7001 });
+            lab.Sorumlu = context.Kullanici.Add(new Kullanici { Uid = NewUid(), Ad = "Ayşe", Soyad = "Yılmaz" });
+            context.SaveChanges();
+            lab.Personel = context.LaboratuvarPersoneli.Add(new LaboratuvarPersoneli { Uid = NewUid(), Ad = "Mehmet", Soyad = "Demir", LaboratuvarId = lab.Laboratuvar.Id, LaboratuvarUid = lab.Laboratuvar.Uid, PersonelIseBaslangicTarihi = DateTime.Today });
+            context.LaboratuvarCihazi.Add(new LaboratuvarCihazi { Uid = NewUid(), Ad = "pH metre", LaboratuvarId = lab.Laboratuvar.Id, LaboratuvarUid = lab.Laboratuvar.Uid, SeriNo = "PH-1", KullanimBaslangic = DateTime.Today });
+            context.LaboratuvarDosyalari.Add(new LaboratuvarDosyasi { Uid = NewUid(), LaboratuvarId = lab.Laboratuvar.Id, LaboratuvarUid = lab.Laboratuvar.Uid, DosyaTuruId = 1, DosyaUid = Dosya("imza.pdf") });
+            var m = lab.Mkpm;
+            context.LaboratuvarBelgeParametresi.Add(new LaboratuvarBelgeParametresi
+            {
+                Uid = NewUid(), LaboratuvarId = lab.Laboratuvar.Id, LaboratuvarUid = lab.Laboratuvar.Uid, MKPMId = m.Id, MKPMUid = m.Uid, MKPM = m.Ad,
+                MevzuatId = m.MevzuatId, MevzuatUid = m.MevzuatUid, Mevzuat = m.Mevzuat, KapsamId = m.KapsamId, KapsamUid = m.KapsamUid, Kapsam = m.Kapsam,
+                ParametreId = m.ParametreId, ParametreUid = m.ParametreUid, Parametre = m.Parametre, MetotId = m.MetotId, MetotUid = m.MetotUid, Metot = m.Metot, MetotAciklama = m.MetotAciklama, Altlimit = "1", Ustlimit = "14"
+            });
+            context.SaveChanges();
+            return lab;
+        }
+
+        // A draft competence application with its address, as B1 starts it.
+        private static BasvuruYeterlikGenelBilgilerRequest Taslak(BasvuruService service)
+        {
+            Il(34, "İSTANBUL", 5, "ÜSKÜDAR");
+            var genel = BasvuruYeterlikGenelBilgilerHelper.GetBasvuruYeterlikGenelBilgilerRequest();
+            genel.TesisId = 5002;
+            genel.LaboratuvarAdi = "Deney Lab " + NewUid();
+            genel.AkreditasyonBelgeStatusuId = AkreditasyonBelgeStatusu.Aktif.Value;
+            Ok(service.AddOrUptadeYeterlik(genel).Status);
+            var adres = BasvuruYeterlikAdresBilgisiHelper.GetBasvuruYeterlikAdresBilgisiRequest();
+            adres.Uid = adres.BasvuruUid = genel.Uid;
+            Ok(service.AddOrUpdateAdresBilgisi(adres).Status);
+            return genel;
+        }
+
+        [Test]
+        public void B2_RenewCertificate()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var lab = Laboratuvar();
+
+            var request = BasvuruBelgeYenilemeHelper.GetBasvuruBelgeYenilemeRequest(Dosya("dekont.pdf"), lab.Sorumlu.Uid, Dosya("fatura.pdf"), lab.Laboratuvar.Uid, lab.Personel.Uid);
+            var response = service.AddOrUpdateBelgeYenileme(request);
+            Ok(response.Status);
+            Assert.AreEqual(BasvuruTipi.BelgeYenileme.Value, response.Item.TipId);
+            Assert.AreEqual(lab.Laboratuvar.Uid, response.Item.LaboratuvarUid);
+            Assert.AreEqual("Y-0/" + lab.Laboratuvar.Id + "/" + DateTime.Today.Year, response.Item.BasvuruNumarasi);
+
+            var mevcutOlmayan = service.AddBelgeYenilemeMevcutOlmayan(new BasvuruBelgeYenilemeRequest { LaboratuvarUid = lab.Laboratuvar.Uid, Guncelleyen = 1 });
+            Ok(mevcutOlmayan.Status);
+            var kopya = service.GetBasvuru(new BasvuruRequest { Uid = mevcutOlmayan.Item.Uid, Guncelleyen = 1 }).Item;
+            Assert.AreEqual(BasvuruStatusu.BasvuruSorumlusuAtamasiBekliyor.Value, kopya.StatuId);
+            Assert.AreEqual(1, kopya.BelgeParametreleri.Count);
+            Assert.AreEqual(1, kopya.LaboratuvarPersonelleri.Count);
+            Assert.AreEqual(1, kopya.LaboratuvarCihazlari.Count);
+            Assert.AreEqual(1, kopya.LaboratuvarDosyalari.Count);
+        }
+
+        [Test]
+        public void B3_ExtendAndNarrowScope()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var lab = Laboratuvar();
+            var yeni = Mkpm("Toprak Kirliliği Yönetmeliği " + NewUid());
+
+            var request = BasvuruKapsamDuzenlemeHelper.GetBasvuruKapsamDuzenlemeRequest(Dosya("dekont.pdf"), lab.Sorumlu.Uid, Dosya("fatura.pdf"), lab.Laboratuvar.Uid, lab.Personel.Uid, yeni.MevzuatUid);
+            request.EklenicekBelgeParametreleri.Add(new BasvuruBelgeParametresiDto { MKPMUid = yeni.Uid, Altlimit = "0", Ustlimit = "10" });
+            request.YeniCikanParametreler.Add(lab.Mkpm.Uid);
+            var response = service.AddOrUpdateKapsamDuzenleme(request);
+            Ok(response.Status);
+            Assert.AreEqual(BasvuruTipi.KapsamGenisletmeDaraltma.Value, response.Item.TipId);
+            Assert.AreEqual(yeni.Uid, response.Item.EklenicekBelgeParametreleri.Single().MKPMUid);
+            Assert.AreEqual(lab.Mkpm.Uid, response.Item.CikarilacakBelgeParametreleri.Single().MKPMUid);
+
+            var eklenecek = service.GetBasvuruEklenecekBelgeParametresi(new BasvuruYeterlikBelgeParametresiRequest { Uid = request.Uid, Guncelleyen = 1 });
+            Assert.AreEqual(yeni.Uid, eklenecek.Items.Single().MKPMUid);
+            var cikarilacak = service.GetBasvuruCikarilacakBelgeParametresi(new BasvuruYeterlikCikarilacakBelgeParametresiRequest { Uid = request.Uid, Guncelleyen = 1 });
+            Assert.AreEqual(lab.Mkpm.Uid, cikarilacak.Items.Single().MKPMUid);
+        }
+
+        [Test]
+        public void B4_ApplyForAddressChange()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var lab = Laboratuvar();
+            Il(6, "ANKARA", 60, "ÇANKAYA");
+
+            var request = BasvuruAdresDegisikligiHelper.GetBasvuruAdresDegisikligiRequest(lab.Sorumlu.Uid, lab.Laboratuvar.Uid, lab.Personel.Uid);
+            request.IlId = 6;
+            request.IlceId = 60;
+            var response = service.AddOrUpdateAdresDegisikligi(request);
+            Ok(response.Status);
+            Assert.AreEqual(BasvuruTipi.AdresDegisikligi.Value, response.Item.TipId);
+            Assert.AreEqual("Y-6/" + lab.Laboratuvar.Id + "/" + DateTime.Today.Year, response.Item.BasvuruNumarasi);
+            var basvuru = TestDatabase.Context.Basvuru.Single(x => x.Uid == request.Uid);
+            Assert.AreEqual("ANKARA", basvuru.Il);
+            Assert.AreEqual("ÇANKAYA", basvuru.Ilce);
+        }
+
+        [Test]
+        public void B5_ApplyForTitleChange()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var lab = Laboratuvar();
+
+            var request = BasvuruUnvanDegisikligiHelper.GetBasvuruUnvanDegisikligiRequest(lab.Sorumlu.Uid, "", lab.Laboratuvar.Uid, lab.Personel.Uid);
+            request.Unvan = lab.Laboratuvar.Ad;
+            Assert.AreEqual(1, service.UnvanVarmi(request).Items.Count);
+            request.Unvan = "Yeni Ünvan Lab " + NewUid();
+            Assert.IsEmpty(service.UnvanVarmi(request).Items);
+
+            var response = service.AddOrUpdateUnvanDegisikligi(request);
+            Ok(response.Status);
+            Assert.AreEqual(BasvuruTipi.UnvanDegisikligi.Value, response.Item.TipId);
+            Assert.AreEqual(request.Unvan, response.Item.Unvan);
+        }
+
+        [Test]
+        public void B6_CancelCertificate()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var lab = Laboratuvar();
+
+            var request = BasvuruBelgeIptalHelper.GetBasvuruBelgeIptalRequest("", lab.Sorumlu.Uid, lab.Laboratuvar.Uid, lab.Personel.Uid);
+            var response = service.AddOrUpdateBelgeIptal(request);
+            Ok(response.Status);
+            Assert.AreEqual(BasvuruTipi.BelgeIptal.Value, response.Item.TipId);
+            Assert.AreEqual(request.BelgeIptalNedeniId, response.Item.BelgeIptalNedeniId);
+            Assert.AreEqual(lab.Laboratuvar.Uid, response.Item.LaboratuvarUid);
+        }
+
+        [Test]
+        public void B7_SuspendCertificate()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var lab = Laboratuvar();
+
+            var request = BasvuruBelgeAskiHelper.GetBasvuruBelgeAskiRequest("", lab.Sorumlu.Uid, lab.Laboratuvar.Uid, lab.Personel.Uid);
+            var response = service.AddOrUpdateBelgeAski(request);
+            Ok(response.Status);
+            Assert.AreEqual(BasvuruTipi.BelgeAski.Value, response.Item.TipId);
+            Assert.AreEqual(request.BelgeAskiNedeniId, response.Item.BelgeAskiNedeniId);
+            Assert.AreEqual(request.SuresizMi, response.Item.SuresizMi);
+        }
+
+        [Test]
+        public void B8_SuspendPartOfScope()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var lab = Laboratuvar();
+            var m = lab.Mkpm;
+
+            var request = BasvuruKapsamAskiHelper.GetBasvuruKapsamAskiRequest("", lab.Sorumlu.Uid, lab.Laboratuvar.Uid, lab.Personel.Uid, m.MevzuatUid);
+            request.CikarilacakBelgeParametreleri.Add(new BasvuruCikarilacakBelgeParametresiDto { MevzuatUid = m.MevzuatUid, KapsamUid = m.KapsamUid, ParametreUid = m.ParametreUid, MetotUid = m.MetotUid, Aciklama = "askı" });
+            var response = service.AddOrUpdateKapsamAski(request);
+            Ok(response.Status);
+            Assert.AreEqual(BasvuruTipi.KapsamAski.Value, response.Item.TipId);
+            Assert.AreEqual(m.Parametre, response.Item.CikarilacakBelgeParametreleri.Single().Parametre);
+            var cikarilacak = service.GetBasvuruCikarilacakBelgeParametresi(new BasvuruYeterlikCikarilacakBelgeParametresiRequest { Uid = request.Uid, Guncelleyen = 1 });
+            Assert.AreEqual(m.MetotUid, cikarilacak.Items.Single().MetotUid);
+        }
+
+        [Test]
+        public void B9_ProcessApplication()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var taslak = Taslak(service);
+            var request = new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 2 };
+
+            Ok(service.GetBasvuru(request).Status);
+            Assert.IsTrue(service.GetBasvuruYeterlik(request).Items.Any(x => x.Uid == taslak.Uid));
+            Assert.IsTrue(service.GetBasvuruAdayLaboratuvar(request).Items.Any(x => x.Uid == taslak.Uid));
+            Assert.AreEqual(taslak.Uid, service.GetBasvurudanDenetim(request).Item.Uid);
+
+            request.Aciklama = "İncelendi";
+            var updated = service.UpdateBasvuru(request);
+            Ok(updated.Status);
+            Assert.AreEqual("İncelendi", updated.Item.Aciklama);
+
+            var statu = service.StatuGuncelle(new BasvuruYeterlikGenelBilgilerRequest { Uid = taslak.Uid, Guncelleyen = 2, StatuId = BasvuruStatusu.YerindeIncelemeDenetimSureci.Value });
+            Ok(statu.Status);
+            Assert.AreEqual(BasvuruStatusu.YerindeIncelemeDenetimSureci.Value, statu.Item.StatuId);
+            var laboratuvarUid = statu.Item.LaboratuvarUid;
+            Assert.AreEqual(taslak.Uid, service.GetBasvuruNumarasi(new BasvuruRequest { Uid = laboratuvarUid, Guncelleyen = 2 }).Items.Single().Uid);
+
+            var taslak2 = Taslak(service);
+            Ok(service.DeleteBasvuru(new BasvuruRequest { Uid = taslak2.Uid, Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.GetBasvuru(new BasvuruRequest { Uid = taslak2.Uid, Guncelleyen = 1 }).Status);
+        }
+
+        [Test]
+        public void B10_ListAndSearchApplications()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var taslak = Taslak(service);
+            var mkpm = Mkpm("Gürültü Yönetmeliği " + NewUid());
+            Ok(service.AddYeterlikBelgeParametreleri(new BasvuruYeterlikBelgeParametreleriRequest { Uid = taslak.Uid, Guncelleyen = 1, Mevzuatlar = new List<string> { mkpm.MevzuatUid } }).Status);
+
+            var page = service.GetBasvurular(new BasvuruRequest { Guncelleyen = 1, TesisId = 5002 }, 1, null, taslak.LaboratuvarAdi, null, DateTime.Today.ToShortDateString(), DateTime.Today.ToShortDateString(), BasvuruTipi.Yeterlik.Value, BasvuruStatusu.Taslak.Value).Result;
+            Assert.AreEqual(taslak.Uid, page.Items.Single().Uid);
+
+            var request = new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 };
+            Assert.AreEqual(mkpm.Mevzuat, service.GetBasvuruMevzuatlar(request).Single().Value);
+            Assert.AreEqual(mkpm.KapsamUid, service.GetBasvuruKapsamlar(request).Single().Key);
+            Assert.AreEqual(mkpm.Parametre, service.GetBasvuruParametreler(request).Single().Value);
+            Assert.AreEqual("TS 3263 - Elektrometrik", service.GetBasvuruMetotlar(request).Single().Value);
+            Assert.AreEqual("Elektrometrik", service.GetBasvuruMetotNumaralari(request).Single().Value);
+            Assert.AreEqual(taslak.LaboratuvarAdi, service.GetBasvurularByMKPM(new Syvaza.Core.Models.BaseRequest { Uid = mkpm.Uid, Guncelleyen = 1 }).Single().Value);
+
+            Ok(service.StatuGuncelle(new BasvuruYeterlikGenelBilgilerRequest { Uid = taslak.Uid, Guncelleyen = 1, StatuId = BasvuruStatusu.BelgeOnaySureci.Value }).Status);
+            Assert.IsTrue(service.GetBasvurularForDYSService().Items.Any(x => x.Uid == taslak.Uid));
+        }
+
+        [Test]
+        public void B11_ExportLists()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var taslak = Taslak(service);
+            var mkpm = Mkpm("Atık Su Yönetmeliği " + NewUid());
+            Ok(service.AddYeterlikBelgeParametreleri(new BasvuruYeterlikBelgeParametreleriRequest { Uid = taslak.Uid, Guncelleyen = 1, Mevzuatlar = new List<string> { mkpm.MevzuatUid } }).Status);
+
+            var basvurular = service.GetBasvurularExcel(new BasvuruRequest { Guncelleyen = 1, TesisId = 5002 }, null, null, DateTime.Today.ToShortDateString(), null, BasvuruTipi.Yeterlik.Value, 0);
+            Ok(basvurular.Status);
+            Assert.IsTrue(basvurular.Items.Any(x => x.Laboratuvar == taslak.LaboratuvarAdi));
+
+            var parametreler = service.GetBasvuruBelgeParametresiExcel(new BasvuruYeterlikBelgeParametresiRequest { BasvuruUid = taslak.Uid, Guncelleyen = 1 }, "ph", null, null, null, null, null);
+            Ok(parametreler.Status);
+            Assert.AreEqual(1, parametreler.Items.Count);
+
+            var etken = service.GetEtkenExcel(new Syvaza.Core.Models.BaseRequest { Uid = mkpm.Uid, Guncelleyen = 1 });
+            Ok(etken.Status);
+            CollectionAssert.AreEqual(new[] { "ADAY LABORATUVARLAR", taslak.LaboratuvarAdi, "", "LABORATUVARLAR" }, etken.Items.Select(x => x.Laboratuvar));
+        }
+
+        [Test]
+        public void D1_SendCertificateToDysAndRecordIt()
+        {
+            var basvuruService = TestDatabase.Service<BasvuruService>();
+            var service = TestDatabase.Service<DYSService>();
+            var taslak = Taslak(basvuruService);
+            var sorumlu = TestDatabase.Context.Kullanici.Add(new Kullanici { Uid = NewUid(), Ad = "Ayşe", Soyad = "Yılmaz" });
+            TestDatabase.Context.SaveChanges();
+
+            var request = DYSHelper.GetDYSRequest(sorumlu.Uid, taslak.Uid);
+            request.BasvuruUid = taslak.Uid;
+            var response = service.AddDYSUpdateBasvuru(request);
+            Ok(response.Status);
+            DYSHelper.AssertDYSOnayi(TestDatabase.Context.DYSOnayi.Single(x => x.Uid == request.Uid), request);
+            Assert.AreEqual(BasvuruStatusu.BelgeOnaySureci.Value, basvuruService.GetBasvuru(new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 }).Item.StatuId);
+
+            var dys = service.GetDYS(request);
+            Ok(dys.Status);
+            Assert.AreEqual(taslak.BelgeNumarasi, dys.Item.BelgeNumarasi);
+            Assert.AreEqual(taslak.LaboratuvarAdi, dys.Item.Laboratuvar);
+            Assert.AreEqual("Ayşe", dys.Item.DosyaSorumlusuAdi);
+        }
+    }
+}
