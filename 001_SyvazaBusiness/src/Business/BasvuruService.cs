@@ -379,7 +379,7 @@ namespace Syvaza.Business
             }
 
             var toGet = _basvuruLaboratuvarPersoneliRepository
-                .SelectAll(x => x.TCNo == request.TCNo && x.Aktif && basvuruUids.Contains(x.Uid)).ToList();
+                .SelectAll(x => x.TCNo == request.TCNo && x.Aktif && basvuruUids.Contains(x.BasvuruUid)).ToList();
 
             if (toGet is null)
             {

@@ -422,5 +422,321 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(taslak.LaboratuvarAdi, dys.Item.Laboratuvar);
             Assert.AreEqual("Ayşe", dys.Item.DosyaSorumlusuAdi);
         }
+    
+        [Test]
+        public void B1_GeneralInformationAndAddress_InvalidAndUnknownInput()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var genel = BasvuruYeterlikGenelBilgilerHelper.GetBasvuruYeterlikGenelBilgilerRequest();
+            genel.Guncelleyen = 0;
+            Assert.AreEqual(ResponseStatus.InvalidRequest, service.AddOrUptadeYeterlik(genel).Status);
+
+            var adres = BasvuruYeterlikAdresBilgisiHelper.GetBasvuruYeterlikAdresBilgisiRequest();
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddOrUpdateAdresBilgisi(adres).Status);
+            var taslak = Taslak(service);
+            adres.Uid = adres.BasvuruUid = taslak.Uid;
+            adres.IlId = 999;
+            var il = service.AddOrUpdateAdresBilgisi(adres).Status;
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, il);
+            Assert.AreEqual("il tanımlı değil", il.InnerDescription);
+            adres.IlId = 34;
+            adres.IlceId = 999;
+            Assert.AreEqual("ilce tanımlı değil", service.AddOrUpdateAdresBilgisi(adres).Status.InnerDescription);
+
+            // staff who update the general information as file owner move an application waiting for one into review
+            var sorumlu = TestDatabase.Context.Kullanici.Add(new Kullanici { Uid = NewUid(), Ad = "Ayşe", Soyad = "Yılmaz" });
+            TestDatabase.Context.SaveChanges();
+            Ok(service.StatuGuncelle(new BasvuruYeterlikGenelBilgilerRequest { Uid = taslak.Uid, Guncelleyen = 1, StatuId = BasvuruStatusu.BasvuruSorumlusuAtamasiBekliyor.Value }).Status);
+            taslak.TesisId = 0;
+            taslak.DosyaSorumlusu = sorumlu.Uid;
+            var atanan = service.AddOrUptadeYeterlik(taslak);
+            Ok(atanan.Status);
+            Assert.AreEqual(BasvuruStatusu.BasvuruIncelemeSureci.Value, atanan.Item.StatuId);
+            Assert.AreEqual("Ayşe Yılmaz", atanan.Item.DosyaSorumlusu);
+
+            Assert.AreEqual(1, service.UnvanVarmiBasvuru(new BasvuruYeterlikGenelBilgilerRequest { Uid = NewUid(), Guncelleyen = 1, LaboratuvarAdi = Laboratuvar().Laboratuvar.Ad.ToUpper() }).Items.Count);
+        }
+
+        [Test]
+        public void B1_Files_AddSwitchOffDeleteAndCertificate()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var taslak = Taslak(service);
+            var dosya = BasvuruYeterlikLaboratuvarDosyasiHelper.GetBasvuruYeterlikLaboratuvarDosyasiRequest();
+            dosya.BasvuruUid = taslak.Uid;
+            dosya.DosyaUid = NewUid();
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, service.AddYeterlikLaboratuvarDosyasi(dosya).Status);
+
+            dosya.DosyaUid = Dosya("ruhsat.pdf");
+            BasvuruYeterlikLaboratuvarDosyasiHelper.AssertBasvuruYeterlikLaboratuvarDosyasiDto(service.AddYeterlikLaboratuvarDosyasi(dosya), dosya);
+            var tamamla = new BasvuruTamamlaRequest { Uid = taslak.Uid, Guncelleyen = 1 };
+            StringAssert.DoesNotContain(LaboratuvarDosyaTuru.IsyeriAcmaVeCalismaRuhsati.DisplayName, service.YeterlikTamamlaDosyaKontrol(tamamla));
+            Ok(service.UpdateBasvuruLaboratuvarDosyasi(new BasvuruYeterlikLaboratuvarDosyasiRequest { Uid = dosya.DosyaUid, Guncelleyen = 1 }).Status);
+            StringAssert.Contains(LaboratuvarDosyaTuru.IsyeriAcmaVeCalismaRuhsati.DisplayName, service.YeterlikTamamlaDosyaKontrol(tamamla));
+
+            var silinen = service.DeleteYeterlikLaboratuvarDosyasi(dosya);
+            Ok(silinen.Status);
+            Assert.IsEmpty(silinen.Item.LaboratuvarDosyalari);
+            var ikinci = BasvuruYeterlikLaboratuvarDosyasiHelper.GetBasvuruYeterlikLaboratuvarDosyasiRequest();
+            ikinci.BasvuruUid = taslak.Uid;
+            ikinci.DosyaUid = Dosya("ruhsat2.pdf");
+            Ok(service.AddYeterlikLaboratuvarDosyasi(ikinci).Status);
+            Ok(service.DeleteBasvuruLaboratuvarDosyasi(ikinci).Status);
+            Assert.IsEmpty(service.GetBasvuru(new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 }).Item.LaboratuvarDosyalari);
+
+            var belge = new BasvuruYeterlikLaboratuvarBelgesiRequest { BasvuruUid = taslak.Uid, Guncelleyen = 1, BelgeTuru = 2, DosyaUid = Dosya("ek.pdf") };
+            var belgeli = service.AddYeterlikLaboratuvarBelgeDosyasi(belge);
+            Ok(belgeli.Status);
+            Assert.AreEqual(belge.DosyaUid, belgeli.Item.YeterlikBelgesiEkiUid);
+            Assert.IsNull(belgeli.Item.YeterlikBelgesiUid);
+        }
+
+        [Test]
+        public void B1_Staff_RolesTitlesDocumentsAndRemoval()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var taslak = Taslak(service);
+            var personel = BasvuruYeterlikLaboratuvarPersoneliHelper.GetBasvuruYeterlikLaboratuvarPersoneliRequest();
+            personel.BasvuruUid = taslak.Uid;
+            personel.TCNo = "10000000146";
+            personel.SertifikalarUid = NewUid();
+            personel.Gorevler = new List<string>();
+            personel.Unvanlar = new List<string>();
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, service.AddYeterlikLaboratuvarPersoneli(personel).Status);
+
+            personel.SertifikalarUid = Dosya("sertifika.pdf");
+            Ok(service.AddYeterlikLaboratuvarPersoneli(personel).Status);
+            BasvuruYeterlikLaboratuvarPersoneliHelper.UpdateBasvuruYeterlikLaboratuvarPersoneliRequest(personel);
+            personel.Gorevler = new List<string> { "1", "2" };
+            personel.Unvanlar = new List<string> { "3" };
+            var guncel = service.AddYeterlikLaboratuvarPersoneli(personel);
+            Ok(guncel.Status);
+            Assert.AreEqual("Test Ad update", guncel.Item.LaboratuvarPersonelleri.Single().Ad);
+            var kisi = new BasvuruYeterlikLaboratuvarPersoneliRequest { Uid = personel.Uid, Guncelleyen = 1 };
+            Assert.AreEqual("Test Soyad update", service.GetBasvuruLaboratuvarPersoneli(kisi).Item.Soyad);
+            CollectionAssert.AreEquivalent(new[] { 1, 2 }, service.GetBasvuruLaboratuvarPersoneliGorevi(new BasvuruYeterlikLaboratuvarPersoneliGoreviRequest { Uid = personel.Uid, Guncelleyen = 1, PersonelUid = personel.Uid }).Items.Select(x => x.GorevId));
+            Assert.AreEqual(3, service.GetBasvuruLaboratuvarPersoneliUnvani(new BasvuruYeterlikLaboratuvarPersoneliUnvaniRequest { Uid = personel.Uid, Guncelleyen = 1, PersonelUid = personel.Uid }).Items.Single().UnvanId);
+
+            var laboratuvarUid = service.GetBasvuru(new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 }).Item.LaboratuvarUid;
+            Assert.AreEqual(personel.Uid, service.TCNoVarmi(new BasvuruYeterlikLaboratuvarPersoneliRequest { Uid = laboratuvarUid, Guncelleyen = 1, TCNo = personel.TCNo }).Items.Single().Uid);
+
+            var sgkUid = Dosya("sgk.pdf");
+            Ok(service.AddPersonelSGKBelgeleriDosya(new PersonelSGKBelgeleriRequest { Uid = NewUid(), Guncelleyen = 1, PersonelUid = personel.Uid, DosyaUid = sgkUid, DosyaAdi = "sgk.pdf" }).Status);
+            Ok(service.AddPersonelSertifikaDosya(new PersonelSertifikaRequest { Uid = NewUid(), Guncelleyen = 1, PersonelUid = personel.Uid, DosyaUid = Dosya("s.pdf"), DosyaAdi = "s.pdf" }).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, service.AddPersonelEgitimDosya(new PersonelEgitimRequest { Uid = NewUid(), Guncelleyen = 1, PersonelUid = NewUid() }).Status);
+            Ok(service.UpdatePersonelDosyasi(new PersonelSGKBelgeleriRequest { Guncelleyen = 1, PersonelUid = personel.Uid, DosyaUid = sgkUid }).Status);
+            Assert.IsTrue(TestDatabase.Context.Set<PersonelSGKBelgeleri>().Single(x => x.DosyaUid == sgkUid).IsDeleted);
+
+            Ok(service.DeleteYeterlikLaboratuvarPersoneli(kisi).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.GetBasvuruLaboratuvarPersoneli(kisi).Status);
+            Assert.IsEmpty(service.GetBasvuruLaboratuvarPersoneliGorevi(new BasvuruYeterlikLaboratuvarPersoneliGoreviRequest { Uid = personel.Uid, Guncelleyen = 1, PersonelUid = personel.Uid }).Items);
+            Assert.AreEqual("En az 1 tane Laboratuvar Cihazi , Laboratuvar Personeli Eklemelisiniz...", service.YeterlikTamamlaGenelKontrol(new BasvuruTamamlaRequest { Uid = taslak.Uid, Guncelleyen = 1 }));
+
+            var ikinci = BasvuruYeterlikLaboratuvarPersoneliHelper.GetBasvuruYeterlikLaboratuvarPersoneliRequest();
+            ikinci.BasvuruUid = taslak.Uid;
+            ikinci.Gorevler = ikinci.Unvanlar = new List<string>();
+            Ok(service.AddYeterlikLaboratuvarPersoneli(ikinci).Status);
+            Ok(service.DeleteBasvuruLaboratuvarPersoneli(ikinci).Status);
+            Assert.IsEmpty(service.GetBasvuru(new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 }).Item.LaboratuvarPersonelleri);
+        }
+
+        [Test]
+        public void B1_Devices_InUseWindowSerialNumberAndRemoval()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var taslak = Taslak(service);
+            var kullanilan = BasvuruYeterlikLaboratuvarCihaziHelper.GetBasvuruYeterlikLaboratuvarCihaziRequest();
+            kullanilan.BasvuruUid = taslak.Uid;
+            kullanilan.KullanimBaslangic = DateTime.Today.AddYears(-1);
+            kullanilan.KullanimBitis = DateTime.Today.AddYears(1);
+            var biten = BasvuruYeterlikLaboratuvarCihaziHelper.GetBasvuruYeterlikLaboratuvarCihaziRequest();
+            biten.BasvuruUid = taslak.Uid;
+            biten.KullanimBaslangic = DateTime.Today.AddYears(-2);
+            biten.KullanimBitis = DateTime.Today.AddYears(-1);
+            BasvuruYeterlikLaboratuvarCihaziHelper.AssertBasvuruYeterlikLaboratuvarCihaziDto(service.AddYeterlikLaboratuvarCihazi(kullanilan), kullanilan);
+            Ok(service.AddYeterlikLaboratuvarCihazi(biten).Status);
+
+            var cihazlar = service.GetBasvuruLaboratuvarCihazlari(new BasvuruYeterlikLaboratuvarCihaziRequest { Uid = taslak.Uid, Guncelleyen = 1 });
+            Assert.AreEqual(kullanilan.Uid, cihazlar.Items.Single().Uid);
+            Assert.AreEqual("Test Marka", service.GetBasvuruLaboratuvarCihazi(kullanilan).Item.Marka);
+            Assert.AreEqual(2, service.CihazSeriNoVarmi(kullanilan).Items.Count);
+
+            Ok(service.DeleteYeterlikLaboratuvarCihazi(kullanilan).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.GetBasvuruLaboratuvarCihazi(kullanilan).Status);
+            Ok(service.DeleteBasvuruLaboratuvarCihazi(biten).Status);
+            Assert.IsEmpty(service.GetBasvuru(new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 }).Item.LaboratuvarCihazlari);
+        }
+
+        [Test]
+        public void B1_Scope_DevicesFilesListsUpdateAndDelete()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var taslak = Taslak(service);
+            var cihaz = BasvuruYeterlikLaboratuvarCihaziHelper.GetBasvuruYeterlikLaboratuvarCihaziRequest();
+            cihaz.BasvuruUid = taslak.Uid;
+            Ok(service.AddYeterlikLaboratuvarCihazi(cihaz).Status);
+            var mkpm = Mkpm("Kapsam Yönetmeliği " + NewUid());
+
+            var parametre = BasvuruYeterlikBelgeParametresiHelper.GetBasvuruYeterlikBelgeParametresiRequest();
+            parametre.BasvuruUid = taslak.Uid;
+            parametre.MKPMUid = NewUid();
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddYeterlikBelgeParametresi(parametre).Status);
+            parametre.MKPMUid = mkpm.Uid;
+            parametre.LaboratuvarCihazlari = new List<string> { NewUid() };
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, service.AddYeterlikBelgeParametresi(parametre).Status);
+            parametre.LaboratuvarCihazlari = new List<string> { cihaz.Uid };
+            parametre.GuncellemeUid = parametre.Uid;
+            BasvuruYeterlikBelgeParametresiHelper.AssertBasvuruResponseForYeterlikBelgeParametresi(service.AddYeterlikBelgeParametresi(parametre), parametre);
+            var cihazlari = new BasvuruYeterlikParametreCihaziRequest { BasvuruUid = taslak.Uid, BelgeParametresiUid = parametre.Uid, Guncelleyen = 1 };
+            Assert.AreEqual(cihaz.Uid, service.GetParametreCihazlari(cihazlari).Items.Single().CihazUid);
+
+            parametre.Ustlimit = "14";
+            parametre.LaboratuvarCihazlari = null;
+            Ok(service.UpdateYeterlikBelgeParametresi(parametre).Status);
+            Assert.AreEqual("14", service.GetBasvuruBelgeParametresi(parametre).Item.Ustlimit);
+            Assert.IsEmpty(service.GetParametreCihazlari(cihazlari).Items);
+            Assert.AreEqual(ResponseStatus.NotFound, service.UpdateYeterlikBelgeParametresi(new BasvuruYeterlikBelgeParametresiRequest { Uid = NewUid(), Guncelleyen = 1, GuncellemeUid = NewUid() }).Status);
+
+            var talimat = new BelgeParamDeneyTalimatlariRequest { Uid = NewUid(), Guncelleyen = 1, BasvuruUid = taslak.Uid, BelgeParametresiUid = parametre.Uid, DosyaUid = Dosya("talimat.pdf"), DosyaAdi = "talimat.pdf" };
+            Ok(service.AddBasvuruBelgeParametresiDeneyTalimatlariDosya(talimat).Status);
+            var belirsizlik = new BelgeParamOlcumBelirsizligiRequest { Uid = NewUid(), Guncelleyen = 1, BasvuruUid = taslak.Uid, BelgeParametresiUid = parametre.Uid, DosyaUid = Dosya("belirsizlik.pdf"), DosyaAdi = "belirsizlik.pdf" };
+            Ok(service.AddBasvuruBelgeParametresiOlcumBelirsizligiDosya(belirsizlik).Status);
+            Assert.AreEqual(1, service.GetBelgeParamDeneyTalimatlariDosya(talimat).Items.Count);
+            Ok(service.UpdateBelgeParamDosyasi(new BelgeParamDeneyTalimatlariRequest { Guncelleyen = 1, BasvuruUid = taslak.Uid, BelgeParametresiUid = parametre.Uid, DosyaUid = belirsizlik.DosyaUid }).Status);
+            Assert.IsEmpty(service.GetBelgeParamOlcumBelirsizligiDosya(belirsizlik).Items);
+
+            var liste = new BasvuruYeterlikBelgeParametresiRequest { Uid = taslak.Uid, BasvuruUid = taslak.Uid, Guncelleyen = 1, KapsamUid = mkpm.KapsamUid };
+            Assert.AreEqual(mkpm.Kapsam, service.GetBasvuruKapsam(liste).Single().Value);
+            Assert.AreEqual(1, service.GetBasvuruParametreByKapsam(liste).Items.Count);
+            Assert.AreEqual(1, service.GetBasvuruBelgeParametresi(liste, 1, "ELEKTRO", null, mkpm.KapsamUid, null, null, null).Result.TotalCount);
+            Assert.AreEqual(0, service.GetBasvuruBelgeParametresi(liste, 1, "yok", null, null, null, null, null).Result.TotalCount);
+
+            var silinecek = new BasvuruYeterlikBelgeParametresiRequest { Uid = parametre.Uid, BasvuruUid = taslak.Uid, Guncelleyen = 1 };
+            Ok(service.DeleteYeterlikBelgeParametresi(silinecek).Status);
+            Assert.AreEqual(0, service.GetBasvuruBelgeParametresi(liste, 1, null, null, null, null, null, null).Result.TotalCount);
+            Assert.AreEqual(ResponseStatus.NotFound, service.DeleteYeterlikBelgeParametresi(new BasvuruYeterlikBelgeParametresiRequest { Uid = NewUid(), BasvuruUid = taslak.Uid, Guncelleyen = 1 }).Status);
+
+            Ok(service.AddYeterlikBelgeParametreleri(new BasvuruYeterlikBelgeParametreleriRequest { Uid = taslak.Uid, Guncelleyen = 1, Mevzuatlar = new List<string> { mkpm.MevzuatUid } }).Status);
+            Ok(service.DeleteToplamKayittanYeterlikBelgeParametresi(new BasvuruYeterlikBelgeParametresiRequest { Uid = taslak.Uid, Guncelleyen = 1 }, "pH", mkpm.MevzuatUid, null, null, null).Status);
+            Assert.AreEqual(0, service.GetBasvuruBelgeParametresi(liste, 1, null, null, null, null, null, null).Result.TotalCount);
+        }
+
+        [Test]
+        public void B1_Cooperation_LaboratoryParametersAndRemoval()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var taslak = Taslak(service);
+            var lab = Laboratuvar();
+            var isbirligi = new BasvuruYeterlikIsbirligiParametresiRequest { Uid = NewUid(), Guncelleyen = 1, BasvuruUid = taslak.Uid, IsbirligiTipiId = 1, LaboratuvarUid = lab.Laboratuvar.Uid, LaboratuvarMKPMleri = new List<string> { NewUid() }, BaslangicTarihi = DateTime.Today, BitisTarihi = DateTime.Today.AddYears(1) };
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddIsbirligiParametresi(isbirligi).Status);
+
+            isbirligi.LaboratuvarMKPMleri = new List<string> { lab.Mkpm.Uid };
+            var eklenen = service.AddIsbirligiParametresi(isbirligi);
+            Ok(eklenen.Status);
+            var satir = eklenen.Item.IsbirligiParametreleri.Single();
+            Assert.AreEqual(lab.Mkpm.ParametreUid, satir.ParametreUid);
+            Assert.AreEqual(lab.Laboratuvar.Uid, satir.LaboratuvarUid);
+
+            var silinen = service.DeleteIsbirligiParametresi(new BasvuruYeterlikIsbirligiParametresiRequest { Uid = satir.Uid, BasvuruUid = taslak.Uid, Guncelleyen = 1 });
+            Ok(silinen.Status);
+            Assert.IsEmpty(silinen.Item.IsbirligiParametreleri);
+            var yurtDisi = new BasvuruYeterlikIsbirligiParametresiRequest { Uid = NewUid(), Guncelleyen = 1, BasvuruUid = taslak.Uid, IsbirligiTipiId = 2, YurtDisiLaboratuvarAdi = "Lab GmbH" };
+            Ok(service.AddIsbirligiParametresi(yurtDisi).Status);
+            Ok(service.DeleteBasvuruIsbirligiParametresi(yurtDisi).Status);
+            Assert.IsEmpty(service.GetBasvuru(new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 }).Item.IsbirligiParametreleri);
+        }
+
+        [Test]
+        public void B1_Complete_RefusedUntilTheApplicationIsWhole()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var taslak = Taslak(service);
+            var tamamla = new BasvuruTamamlaRequest { Uid = taslak.Uid, Guncelleyen = 1 };
+            Assert.AreEqual(ResponseStatus.InvalidRequest, service.YeterlikTamamlaKontrol(new BasvuruTamamlaRequest { Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.YeterlikTamamlaKontrol(new BasvuruTamamlaRequest { Uid = NewUid(), Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.Invalid, service.YeterlikTamamlaKontrol(tamamla).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.YeterlikTamamla(tamamla).Status);
+
+            // all but one required file: the check still refuses
+            foreach (var tur in Enumeration.GetAll<LaboratuvarDosyaTuru>().Where(x => x.Value <= 11))
+            {
+                var dosya = BasvuruYeterlikLaboratuvarDosyasiHelper.GetBasvuruYeterlikLaboratuvarDosyasiRequest();
+                dosya.BasvuruUid = taslak.Uid;
+                dosya.DosyaUid = Dosya("dosya.pdf");
+                dosya.DosyaTuruId = tur.Value;
+                Ok(service.AddYeterlikLaboratuvarDosyasi(dosya).Status);
+            }
+            var personel = BasvuruYeterlikLaboratuvarPersoneliHelper.GetBasvuruYeterlikLaboratuvarPersoneliRequest();
+            personel.BasvuruUid = taslak.Uid;
+            personel.Gorevler = personel.Unvanlar = new List<string>();
+            Ok(service.AddYeterlikLaboratuvarPersoneli(personel).Status);
+            var cihaz = BasvuruYeterlikLaboratuvarCihaziHelper.GetBasvuruYeterlikLaboratuvarCihaziRequest();
+            cihaz.BasvuruUid = taslak.Uid;
+            Ok(service.AddYeterlikLaboratuvarCihazi(cihaz).Status);
+            var mkpm = Mkpm("Tamamlama Yönetmeliği " + NewUid());
+            Ok(service.AddYeterlikBelgeParametreleri(new BasvuruYeterlikBelgeParametreleriRequest { Uid = taslak.Uid, Guncelleyen = 1, Mevzuatlar = new List<string> { mkpm.MevzuatUid } }).Status);
+            Assert.AreEqual(LaboratuvarDosyaTuru.PersonelYetkiGorevveSorumlulukListesi.DisplayName, service.YeterlikTamamlaDosyaKontrol(tamamla));
+            Assert.AreEqual(ResponseStatus.Invalid, service.YeterlikTamamlaKontrol(tamamla).Status);
+        }
+
+        [Test]
+        public void B9_DeleteApplication_OnlyDraftsAndValidRequests()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var taslak = Taslak(service);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, service.DeleteBasvuru(new BasvuruRequest { Uid = taslak.Uid }).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.DeleteBasvuru(new BasvuruRequest { Uid = NewUid(), Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, service.GetBasvuru(new BasvuruRequest { Uid = "", Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.StatuGuncelle(new BasvuruYeterlikGenelBilgilerRequest { Uid = NewUid(), Guncelleyen = 1, StatuId = 3 }).Status);
+
+            Ok(service.StatuGuncelle(new BasvuruYeterlikGenelBilgilerRequest { Uid = taslak.Uid, Guncelleyen = 1, StatuId = BasvuruStatusu.BasvuruIncelemeSureci.Value }).Status);
+            Assert.Throws<Syvaza.Contract.Exceptions.DeleteBasvuruException>(() => service.DeleteBasvuru(new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 }));
+        }
+
+        [Test]
+        public void B2_B8_ApplicationsForALaboratory_RefusedForUnknownLaboratoryOrStaff()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var lab = Laboratuvar();
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddOrUpdateBelgeYenileme(BasvuruBelgeYenilemeHelper.GetBasvuruBelgeYenilemeRequest("", lab.Sorumlu.Uid)).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, service.AddOrUpdateBelgeYenileme(BasvuruBelgeYenilemeHelper.GetBasvuruBelgeYenilemeRequest("", lab.Sorumlu.Uid, "", lab.Laboratuvar.Uid, lab.Personel.Uid)).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddBelgeYenilemeMevcutOlmayan(new BasvuruBelgeYenilemeRequest { LaboratuvarUid = NewUid(), Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, service.AddBelgeYenilemeMevcutOlmayan(new BasvuruBelgeYenilemeRequest { Guncelleyen = 1 }).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddOrUpdateKapsamDuzenleme(BasvuruKapsamDuzenlemeHelper.GetBasvuruKapsamDuzenlemeRequest("", "", "", lab.Laboratuvar.Uid)).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddOrUpdateAdresDegisikligi(BasvuruAdresDegisikligiHelper.GetBasvuruAdresDegisikligiRequest()).Status);
+            var adres = BasvuruAdresDegisikligiHelper.GetBasvuruAdresDegisikligiRequest(lab.Sorumlu.Uid, lab.Laboratuvar.Uid, lab.Personel.Uid);
+            adres.IlId = 999;
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, service.AddOrUpdateAdresDegisikligi(adres).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddOrUpdateUnvanDegisikligi(BasvuruUnvanDegisikligiHelper.GetBasvuruUnvanDegisikligiRequest("", "", lab.Laboratuvar.Uid)).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddOrUpdateBelgeIptal(BasvuruBelgeIptalHelper.GetBasvuruBelgeIptalRequest()).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddOrUpdateBelgeAski(BasvuruBelgeAskiHelper.GetBasvuruBelgeAskiRequest("", "", lab.Laboratuvar.Uid)).Status);
+            var aski = BasvuruKapsamAskiHelper.GetBasvuruKapsamAskiRequest("", "", lab.Laboratuvar.Uid, lab.Personel.Uid);
+            aski.CikarilacakBelgeParametreleri.Add(new BasvuruCikarilacakBelgeParametresiDto { MevzuatUid = NewUid() });
+            Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, service.AddOrUpdateKapsamAski(aski).Status);
+            var iptal = BasvuruBelgeIptalHelper.GetBasvuruBelgeIptalRequest();
+            iptal.Guncelleyen = 0;
+            Assert.AreEqual(ResponseStatus.InvalidRequest, service.AddOrUpdateBelgeIptal(iptal).Status);
+        }
+
+        [Test]
+        public void B7_UpdatingAnApplicationChangesTheSameRecord()
+        {
+            var service = TestDatabase.Service<BasvuruService>();
+            var lab = Laboratuvar();
+            var request = BasvuruBelgeAskiHelper.GetBasvuruBelgeAskiRequest("", lab.Sorumlu.Uid, lab.Laboratuvar.Uid, lab.Personel.Uid);
+            var ilk = service.AddOrUpdateBelgeAski(request);
+            Ok(ilk.Status);
+            Assert.AreEqual("Y-0/" + lab.Laboratuvar.Id + "/" + DateTime.Today.Year, ilk.Item.BasvuruNumarasi);
+
+            request.BasvuruNumarasi = ilk.Item.BasvuruNumarasi;
+            request.IslemBitisTarihi = DateTime.Today.AddMonths(3);
+            request.SuresizMi = false;
+            var guncel = service.AddOrUpdateBelgeAski(request);
+            Ok(guncel.Status);
+            Assert.AreEqual(ilk.Item.BasvuruNumarasi, guncel.Item.BasvuruNumarasi);
+            Assert.AreEqual(request.IslemBitisTarihi, guncel.Item.IslemBitisTarihi);
+            Assert.IsFalse(guncel.Item.SuresizMi);
+            Assert.AreEqual(1, TestDatabase.Context.Basvuru.Count(x => x.Uid == request.Uid));
+        }
     }
 }
