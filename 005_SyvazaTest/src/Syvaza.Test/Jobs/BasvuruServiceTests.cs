@@ -79,14 +79,14 @@ namespace Syvaza.Test.Jobs
             Il(34, "İSTANBUL", 5, "ÜSKÜDAR");
 
             var genel = BasvuruYeterlikGenelBilgilerHelper.GetBasvuruYeterlikGenelBilgilerRequest();
-            genel.TesisId = 5001;
+            genel.TesisId = 7701;
             genel.AkreditasyonBelgeStatusuId = AkreditasyonBelgeStatusu.Aktif.Value;
             var created = service.AddOrUptadeYeterlik(genel);
             Ok(created.Status);
             BasvuruYeterlikGenelBilgilerHelper.AssertBasvuruYeterlikGenelBilgilerDto(created, genel);
             Assert.AreEqual(BasvuruStatusu.Taslak.Value, created.Item.StatuId);
             Assert.IsEmpty(service.UnvanVarmiBasvuru(genel).Items);
-            Assert.IsTrue(service.AktifYeterlikBasvurusuVarMi(new BasvuruRequest { TesisId = 5001 }));
+            Assert.IsTrue(service.AktifYeterlikBasvurusuVarMi(new BasvuruRequest { TesisId = 7701 }));
 
             var adres = BasvuruYeterlikAdresBilgisiHelper.GetBasvuruYeterlikAdresBilgisiRequest();
             adres.Uid = adres.BasvuruUid = genel.Uid;
@@ -169,7 +169,7 @@ namespace Syvaza.Test.Jobs
         {
             var context = TestDatabase.Context;
             var lab = new Lab { Mkpm = Mkpm("Hava Kalitesi Yönetmeliği " + NewUid()) };
-            lab.Laboratuvar = context.Laboratuvar.Add(new Laboratuvar { Uid = NewUid(), Ad = "Çevre Lab " + NewUid(), IlId = 34, Il = "İSTANBUL", LaboratuvarTuruId = 1, LaboratuvarTuru = "Özel", BasvuruNumarasi = "Y-34/1/2020", TesisId = 7001 });
+            lab.Laboratuvar = context.Laboratuvar.Add(new Laboratuvar { Uid = NewUid(), Ad = "Çevre Lab " + NewUid(), IlId = 34, Il = "İSTANBUL", LaboratuvarTuruId = 1, LaboratuvarTuru = "Özel", BasvuruNumarasi = "Y-34/1/2020" });
             lab.Sorumlu = context.Kullanici.Add(new Kullanici { Uid = NewUid(), Ad = "Ayşe", Soyad = "Yılmaz" });
             context.SaveChanges();
             lab.Personel = context.LaboratuvarPersoneli.Add(new LaboratuvarPersoneli { Uid = NewUid(), Ad = "Mehmet", Soyad = "Demir", LaboratuvarId = lab.Laboratuvar.Id, LaboratuvarUid = lab.Laboratuvar.Uid, PersonelIseBaslangicTarihi = DateTime.Today });
@@ -191,7 +191,7 @@ namespace Syvaza.Test.Jobs
         {
             Il(34, "İSTANBUL", 5, "ÜSKÜDAR");
             var genel = BasvuruYeterlikGenelBilgilerHelper.GetBasvuruYeterlikGenelBilgilerRequest();
-            genel.TesisId = 5002;
+            genel.TesisId = 7702;
             genel.LaboratuvarAdi = "Deney Lab " + NewUid();
             genel.AkreditasyonBelgeStatusuId = AkreditasyonBelgeStatusu.Aktif.Value;
             Ok(service.AddOrUptadeYeterlik(genel).Status);
@@ -364,7 +364,7 @@ namespace Syvaza.Test.Jobs
             var mkpm = Mkpm("Gürültü Yönetmeliği " + NewUid());
             Ok(service.AddYeterlikBelgeParametreleri(new BasvuruYeterlikBelgeParametreleriRequest { Uid = taslak.Uid, Guncelleyen = 1, Mevzuatlar = new List<string> { mkpm.MevzuatUid } }).Status);
 
-            var page = service.GetBasvurular(new BasvuruRequest { Guncelleyen = 1, TesisId = 5002 }, 1, null, taslak.LaboratuvarAdi, null, DateTime.Today.ToShortDateString(), DateTime.Today.ToShortDateString(), BasvuruTipi.Yeterlik.Value, BasvuruStatusu.Taslak.Value).Result;
+            var page = service.GetBasvurular(new BasvuruRequest { Guncelleyen = 1, TesisId = 7702 }, 1, null, taslak.LaboratuvarAdi, null, DateTime.Today.ToShortDateString(), DateTime.Today.ToShortDateString(), BasvuruTipi.Yeterlik.Value, BasvuruStatusu.Taslak.Value).Result;
             Assert.AreEqual(taslak.Uid, page.Items.Single().Uid);
 
             var request = new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 };
@@ -387,7 +387,7 @@ namespace Syvaza.Test.Jobs
             var mkpm = Mkpm("Atık Su Yönetmeliği " + NewUid());
             Ok(service.AddYeterlikBelgeParametreleri(new BasvuruYeterlikBelgeParametreleriRequest { Uid = taslak.Uid, Guncelleyen = 1, Mevzuatlar = new List<string> { mkpm.MevzuatUid } }).Status);
 
-            var basvurular = service.GetBasvurularExcel(new BasvuruRequest { Guncelleyen = 1, TesisId = 5002 }, null, null, DateTime.Today.ToShortDateString(), null, BasvuruTipi.Yeterlik.Value, 0);
+            var basvurular = service.GetBasvurularExcel(new BasvuruRequest { Guncelleyen = 1, TesisId = 7702 }, null, null, DateTime.Today.ToShortDateString(), null, BasvuruTipi.Yeterlik.Value, 0);
             Ok(basvurular.Status);
             Assert.IsTrue(basvurular.Items.Any(x => x.Laboratuvar == taslak.LaboratuvarAdi));
 
