@@ -21,7 +21,7 @@ namespace Syvaza.Business
     {
         public object InsertEklenecekBelgeParam(string mkpmUid, BasvuruKapsamDuzenlemeRequest request, Data.Entity.Basvuru entity, List<BasvuruBelgeParametresiDto> belgeParametreleri)
         {
-            var response = new BasvuruResponse();
+            var response = new BasvuruResponse { Status = ResponseStatus.Success };
             if (!string.IsNullOrWhiteSpace(mkpmUid))
             {
                 var mkpmEntitiy = _mkpmRepository.SelectFirst(x => x.Uid == mkpmUid);

@@ -244,6 +244,13 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(yeni.Uid, eklenecek.Items.Single().MKPMUid);
             var cikarilacak = service.GetBasvuruCikarilacakBelgeParametresi(new BasvuruYeterlikCikarilacakBelgeParametresiRequest { Uid = request.Uid, Guncelleyen = 1 });
             Assert.AreEqual(lab.Mkpm.Uid, cikarilacak.Items.Single().MKPMUid);
+
+            // saved again with the same parameter to add: it is kept once
+            request.YeniCikanParametreler.Clear();
+            Ok(service.AddOrUpdateKapsamDuzenleme(request).Status);
+            Assert.AreEqual(1, service.GetBasvuruEklenecekBelgeParametresi(new BasvuruYeterlikBelgeParametresiRequest { Uid = request.Uid, Guncelleyen = 1 }).Items.Count);
+            request.YeniCikanParametreler.Add(lab.Mkpm.Uid);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, service.AddOrUpdateKapsamDuzenleme(request).Status);
         }
 
         [Test]
@@ -421,6 +428,23 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(taslak.BelgeNumarasi, dys.Item.BelgeNumarasi);
             Assert.AreEqual(taslak.LaboratuvarAdi, dys.Item.Laboratuvar);
             Assert.AreEqual("Ayşe", dys.Item.DosyaSorumlusuAdi);
+        }
+
+        [Test]
+        public void D1_InvalidRequestAndUnknownApplicationOrOwner()
+        {
+            var service = TestDatabase.Service<DYSService>();
+            var request = DYSHelper.GetDYSRequest();
+            request.Guncelleyen = 0;
+            Assert.AreEqual(ResponseStatus.InvalidRequest, service.AddDYSUpdateBasvuru(request).Status);
+            Assert.AreEqual(ResponseStatus.InvalidRequest, service.GetDYS(request).Status);
+
+            request.Guncelleyen = 1;
+            request.BasvuruUid = NewUid();
+            Assert.AreEqual(ResponseStatus.NotFound, service.AddDYSUpdateBasvuru(request).Status);
+            Assert.AreEqual(ResponseStatus.NotFound, service.GetDYS(request).Status);
+            request.BasvuruUid = Taslak(TestDatabase.Service<BasvuruService>()).Uid;
+            Assert.AreEqual(ResponseStatus.NotFound, service.GetDYS(request).Status);
         }
     
         [Test]
@@ -677,6 +701,20 @@ namespace Syvaza.Test.Jobs
             Ok(service.AddYeterlikBelgeParametreleri(new BasvuruYeterlikBelgeParametreleriRequest { Uid = taslak.Uid, Guncelleyen = 1, Mevzuatlar = new List<string> { mkpm.MevzuatUid } }).Status);
             Assert.AreEqual(LaboratuvarDosyaTuru.PersonelYetkiGorevveSorumlulukListesi.DisplayName, service.YeterlikTamamlaDosyaKontrol(tamamla));
             Assert.AreEqual(ResponseStatus.Invalid, service.YeterlikTamamlaKontrol(tamamla).Status);
+
+            // the last file: the check passes, and an application with a file owner goes straight into review
+            var son = BasvuruYeterlikLaboratuvarDosyasiHelper.GetBasvuruYeterlikLaboratuvarDosyasiRequest();
+            son.BasvuruUid = taslak.Uid;
+            son.DosyaUid = Dosya("liste.pdf");
+            son.DosyaTuruId = LaboratuvarDosyaTuru.PersonelYetkiGorevveSorumlulukListesi.Value;
+            Ok(service.AddYeterlikLaboratuvarDosyasi(son).Status);
+            Ok(service.YeterlikTamamlaKontrol(tamamla).Status);
+            var sorumlu = TestDatabase.Context.Kullanici.Add(new Kullanici { Uid = NewUid(), Ad = "Ali", Soyad = "Kaya" });
+            TestDatabase.Context.SaveChanges();
+            taslak.TesisId = 0;
+            taslak.DosyaSorumlusu = sorumlu.Uid;
+            Ok(service.AddOrUptadeYeterlik(taslak).Status);
+            Assert.AreEqual(BasvuruStatusu.BasvuruIncelemeSureci.Value, service.YeterlikTamamla(tamamla).Item.StatuId);
         }
 
         [Test]
