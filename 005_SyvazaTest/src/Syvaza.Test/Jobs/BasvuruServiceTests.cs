@@ -30,7 +30,9 @@ namespace Syvaza.Test.Jobs
 
         private static string NewUid() => Guid.NewGuid().ToNoDashString();
 
-        // Province rows the services read through their Oracle SQL.
+        // Province rows the services read through their Oracle SQL, under numbers of these tests' own.
+        private const int Istanbul = 9734, Uskudar = 97459, Ankara = 9706, Cankaya = 97064;
+
         private static void Il(int ilId, string il, int ilceId, string ilce)
         {
             using (var connection = new NpgsqlConnection(TestDatabase.Context.Database.Connection.ConnectionString))
@@ -76,7 +78,7 @@ namespace Syvaza.Test.Jobs
         public void B1_SubmitCompetenceApplication()
         {
             var service = TestDatabase.Service<BasvuruService>();
-            Il(34, "İSTANBUL", 5, "ÜSKÜDAR");
+            Il(Istanbul, "İSTANBUL", Uskudar, "ÜSKÜDAR");
 
             var genel = BasvuruYeterlikGenelBilgilerHelper.GetBasvuruYeterlikGenelBilgilerRequest();
             genel.TesisId = 7701;
@@ -90,11 +92,13 @@ namespace Syvaza.Test.Jobs
 
             var adres = BasvuruYeterlikAdresBilgisiHelper.GetBasvuruYeterlikAdresBilgisiRequest();
             adres.Uid = adres.BasvuruUid = genel.Uid;
+            adres.IlId = Istanbul;
+            adres.IlceId = Uskudar;
             adres.BelgeNumarasi = genel.BelgeNumarasi;
             var adresli = service.AddOrUpdateAdresBilgisi(adres);
             Ok(adresli.Status);
             BasvuruYeterlikAdresBilgisiHelper.AssertBasvuruYeterlikAdresBilgisiDto(adresli, adres);
-            Assert.AreEqual("Y-34/0/" + DateTime.Today.Year, adresli.Item.BasvuruNumarasi);
+            Assert.AreEqual("Y-" + Istanbul + "/0/" + DateTime.Today.Year, adresli.Item.BasvuruNumarasi);
 
             foreach (var tur in Enumeration.GetAll<LaboratuvarDosyaTuru>().Where(x => x.Value <= 12))
             {
@@ -169,7 +173,7 @@ namespace Syvaza.Test.Jobs
         {
             var context = TestDatabase.Context;
             var lab = new Lab { Mkpm = Mkpm("Hava Kalitesi Yönetmeliği " + NewUid()) };
-            lab.Laboratuvar = context.Laboratuvar.Add(new Laboratuvar { Uid = NewUid(), Ad = "Çevre Lab " + NewUid(), IlId = 34, Il = "İSTANBUL", LaboratuvarTuruId = 1, LaboratuvarTuru = "Özel", BasvuruNumarasi = "Y-34/1/2020" });
+            lab.Laboratuvar = context.Laboratuvar.Add(new Laboratuvar { Uid = NewUid(), Ad = "Çevre Lab " + NewUid(), IlId = Istanbul, Il = "İSTANBUL", LaboratuvarTuruId = 1, LaboratuvarTuru = "Özel", BasvuruNumarasi = "Y-34/1/2020" });
             lab.Sorumlu = context.Kullanici.Add(new Kullanici { Uid = NewUid(), Ad = "Ayşe", Soyad = "Yılmaz" });
             context.SaveChanges();
             lab.Personel = context.LaboratuvarPersoneli.Add(new LaboratuvarPersoneli { Uid = NewUid(), Ad = "Mehmet", Soyad = "Demir", LaboratuvarId = lab.Laboratuvar.Id, LaboratuvarUid = lab.Laboratuvar.Uid, PersonelIseBaslangicTarihi = DateTime.Today });
@@ -189,7 +193,7 @@ namespace Syvaza.Test.Jobs
         // A draft competence application with its address, as B1 starts it.
         private static BasvuruYeterlikGenelBilgilerRequest Taslak(BasvuruService service)
         {
-            Il(34, "İSTANBUL", 5, "ÜSKÜDAR");
+            Il(Istanbul, "İSTANBUL", Uskudar, "ÜSKÜDAR");
             var genel = BasvuruYeterlikGenelBilgilerHelper.GetBasvuruYeterlikGenelBilgilerRequest();
             genel.TesisId = 7702;
             genel.LaboratuvarAdi = "Deney Lab " + NewUid();
@@ -197,6 +201,8 @@ namespace Syvaza.Test.Jobs
             Ok(service.AddOrUptadeYeterlik(genel).Status);
             var adres = BasvuruYeterlikAdresBilgisiHelper.GetBasvuruYeterlikAdresBilgisiRequest();
             adres.Uid = adres.BasvuruUid = genel.Uid;
+            adres.IlId = Istanbul;
+            adres.IlceId = Uskudar;
             Ok(service.AddOrUpdateAdresBilgisi(adres).Status);
             return genel;
         }
@@ -258,15 +264,15 @@ namespace Syvaza.Test.Jobs
         {
             var service = TestDatabase.Service<BasvuruService>();
             var lab = Laboratuvar();
-            Il(6, "ANKARA", 60, "ÇANKAYA");
+            Il(Ankara, "ANKARA", Cankaya, "ÇANKAYA");
 
             var request = BasvuruAdresDegisikligiHelper.GetBasvuruAdresDegisikligiRequest(lab.Sorumlu.Uid, lab.Laboratuvar.Uid, lab.Personel.Uid);
-            request.IlId = 6;
-            request.IlceId = 60;
+            request.IlId = Ankara;
+            request.IlceId = Cankaya;
             var response = service.AddOrUpdateAdresDegisikligi(request);
             Ok(response.Status);
             Assert.AreEqual(BasvuruTipi.AdresDegisikligi.Value, response.Item.TipId);
-            Assert.AreEqual("Y-6/" + lab.Laboratuvar.Id + "/" + DateTime.Today.Year, response.Item.BasvuruNumarasi);
+            Assert.AreEqual("Y-" + Ankara + "/" + lab.Laboratuvar.Id + "/" + DateTime.Today.Year, response.Item.BasvuruNumarasi);
             var basvuru = TestDatabase.Context.Basvuru.Single(x => x.Uid == request.Uid);
             Assert.AreEqual("ANKARA", basvuru.Il);
             Assert.AreEqual("ÇANKAYA", basvuru.Ilce);
@@ -463,7 +469,7 @@ namespace Syvaza.Test.Jobs
             var il = service.AddOrUpdateAdresBilgisi(adres).Status;
             Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, il);
             Assert.AreEqual("il tanımlı değil", il.InnerDescription);
-            adres.IlId = 34;
+            adres.IlId = Istanbul;
             adres.IlceId = 999;
             Assert.AreEqual("ilce tanımlı değil", service.AddOrUpdateAdresBilgisi(adres).Status.InnerDescription);
 
