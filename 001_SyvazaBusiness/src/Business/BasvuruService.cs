@@ -231,6 +231,7 @@ namespace Syvaza.Business
                 return response;
             }
 
+            response.Status = ResponseStatus.Success;
             if (response.Status.IsSuccess)
             {
                 response.Item = BasvuruMapper.Map(entity);
@@ -378,7 +379,7 @@ namespace Syvaza.Business
             }
 
             var toGet = _basvuruLaboratuvarPersoneliRepository
-                .SelectAll(x => x.TCNo == request.TCNo && x.Aktif && basvuruUids.Contains(x.Uid)).ToList();
+                .SelectAll(x => x.TCNo == request.TCNo && x.Aktif && basvuruUids.Contains(x.BasvuruUid)).ToList();
 
             if (toGet is null)
             {
