@@ -915,13 +915,9 @@ namespace Syvaza.Business
                 ? ResponseStatus.Success
                 : ResponseStatus.InvalidDatabase;
 
-                response.Status = _analizLaboratuvarBelgeParametresiRepository.SaveChanges()
-               ? ResponseStatus.Success
-               : ResponseStatus.InvalidDatabase;
+                _analizLaboratuvarBelgeParametresiRepository.SaveChanges();
 
-                response.Status = _kayitLogRepository.SaveChanges()
-                      ? ResponseStatus.Success
-                      : ResponseStatus.InvalidDatabase;
+                _kayitLogRepository.SaveChanges();
             }
             #endregion
 
