@@ -96,7 +96,7 @@ namespace Syvaza.Business
             }
             else
             {
-                var before = _analizOlcumRepository.SelectLast().Numara;
+                var before = _analizOlcumRepository.SelectLast()?.Numara ?? $"AN-06/00000/{DateTime.Today.Year}";
                 var beforeNumara = before.Split('/')[1];
                 var lastYear = before.Split('/')[2];
                 lastYear = lastYear.Substring(0, 4);

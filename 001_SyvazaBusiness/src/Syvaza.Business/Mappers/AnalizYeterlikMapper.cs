@@ -47,7 +47,7 @@ namespace Syvaza.Business.Mappers
             return entity;
         }
 
-        public static AnalizYeterlik MapRequest(AnalizYeterlikRequest request, AnalizYeterlik entity = null, AnalizYeterlik laboratuvar = null)
+        public static AnalizYeterlik MapRequest(AnalizYeterlikRequest request, AnalizYeterlik entity = null, Laboratuvar laboratuvar = null)
         {
             if (entity == null)
             {
@@ -65,9 +65,9 @@ namespace Syvaza.Business.Mappers
 
             if (laboratuvar != null)
             {
-                entity.LaboratuvarId = laboratuvar.LaboratuvarId;
-                entity.LaboratuvarUid = laboratuvar.LaboratuvarUid;
-                entity.Laboratuvar = laboratuvar.Laboratuvar;
+                entity.LaboratuvarId = laboratuvar.Id;
+                entity.LaboratuvarUid = laboratuvar.Uid;
+                entity.Laboratuvar = laboratuvar.Ad;
             }
 
             return entity;

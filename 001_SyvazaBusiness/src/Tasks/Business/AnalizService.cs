@@ -211,7 +211,7 @@ namespace Syvaza.Business
                 return response;
             }
 
-            var analizLaboratuvar = _analizYeterlikRepository.SelectFirst(x => x.Uid == request.LaboratuvarUid);
+            var analizLaboratuvar = _laboratuvarRepository.SelectFirst(x => x.Uid == request.LaboratuvarUid);
             if (analizLaboratuvar == null)
             {
                 response.Status = ResponseStatus.NotFound;
