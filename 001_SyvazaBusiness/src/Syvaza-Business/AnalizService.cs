@@ -204,7 +204,7 @@ namespace Syvaza.Business
             var sablon = _sablonRepository.SelectFirst(x => x.Uid == "B05E9EEF53C74FAC91D7C2F820C16290"); // SU NUMUNESİ ŞABLONU
             SablonResponse response = new SablonResponse();
             response.Item = SablonMapper.Map(sablon);
-            object file = $@"{HostingEnvironment.MapPath("/App_Data/Files/")}\{response.Item.DosyaYolu}";
+            object file = Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"), response.Item.DosyaYolu);
             Application wordApp = new Application();
             Microsoft.Office.Interop.Word.Document aDoc = new Microsoft.Office.Interop.Word.Document();
             try
@@ -343,8 +343,8 @@ namespace Syvaza.Business
 
 
 
-                var numuneCinsi = analizLaboratuvar.NumuneCinsi;
-                var dosyaYolu = $@"{HostingEnvironment.MapPath("/App_Data/Files/")}\{numuneCinsi + "_Lab.doc"}";
+                var numuneCinsi = analizLaboratuvar.NumuneCinsi.Replace("/", "-");
+                var dosyaYolu = Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"), numuneCinsi + "_Lab.doc");
                 object kayitYolu = dosyaYolu;
                 aDoc.SaveAs(ref kayitYolu);
                 wordApp.Application.Quit(ref m, ref m, ref m);

@@ -20,7 +20,7 @@ namespace Syvaza.Business
             {
                 Item = Mappers.SablonMapper.Map(sablon)
             };
-            object templatePath = $"{System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/")}\\{sablonResponse.Item.DosyaYolu}";
+            object templatePath = System.IO.Path.Combine(System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/"), sablonResponse.Item.DosyaYolu);
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
             Document document = new Document();
             try
@@ -90,7 +90,7 @@ namespace Syvaza.Business
                     }
                 }
 
-                var hazirlanacakDosyaNumGor = analizLaboratuvar.NumuneCinsi;
+                var hazirlanacakDosyaNumGor = analizLaboratuvar.NumuneCinsi.Replace("/", "-");
                 object fileSaveAs = KayitYolu(hazirlanacakDosyaNumGor + "_Lab.doc");
                 document.SaveAs(ref fileSaveAs, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
                 word.Application.Quit(ref missing, ref missing, ref missing);
@@ -110,7 +110,7 @@ namespace Syvaza.Business
             {
                 Item = Mappers.SablonMapper.Map(sablon)
             };
-            object templatePath = $"{System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/")}\\{sablonResponse.Item.DosyaYolu}";
+            object templatePath = System.IO.Path.Combine(System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/"), sablonResponse.Item.DosyaYolu);
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
             Document document = new Document();
             try
@@ -204,7 +204,7 @@ namespace Syvaza.Business
             {
                 Item = Mappers.SablonMapper.Map(sablon)
             };
-            object templatePath = $"{System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/")}\\{sablonResponse.Item.DosyaYolu}";
+            object templatePath = System.IO.Path.Combine(System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/"), sablonResponse.Item.DosyaYolu);
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
             Document document = new Document();
             try
@@ -328,7 +328,7 @@ namespace Syvaza.Business
             {
                 Item = Mappers.SablonMapper.Map(sablon)
             };
-            object templatePath = $"{System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/")}\\{sablonResponse.Item.DosyaYolu}";
+            object templatePath = System.IO.Path.Combine(System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/"), sablonResponse.Item.DosyaYolu);
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
             Document document = new Document();
             try
@@ -448,8 +448,8 @@ namespace Syvaza.Business
         private static string KayitYolu(string dosyaAdi)
         {
             var klasor = System.IO.Path.GetFullPath(System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/"));
-            var yol = System.IO.Path.GetFullPath($"{klasor}\\{dosyaAdi}");
-            if (!yol.StartsWith(klasor.TrimEnd('\\') + "\\", StringComparison.OrdinalIgnoreCase))
+            var yol = System.IO.Path.GetFullPath(System.IO.Path.Combine(klasor, dosyaAdi));
+            if (!yol.StartsWith(klasor.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
                 throw new ArgumentException("Geçersiz dosya adı.", nameof(dosyaAdi));
             return yol;
         }

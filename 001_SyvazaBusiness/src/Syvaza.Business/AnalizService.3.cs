@@ -35,9 +35,9 @@ namespace Syvaza.Business
             };
 
             object path = KlasorIcindekiYol(HostingEnvironment.MapPath("/App_Data/Files/"), sablonRequest.Item.DosyaYolu);
-            Application word = (Application)(Activator.CreateInstance(wordType));
+            Application word = new Application();
 
-            Document document = (Document)(Activator.CreateInstance(docType));
+            Document document = new Document();
             try
             {
                 document = word.Documents.Add(ref path, ref missing, ref missing, ref missing);
@@ -172,8 +172,8 @@ namespace Syvaza.Business
 
         private static string KlasorIcindekiYol(string klasor, string dosya)
         {
-            var yol = string.Format("{0}\\{1}", klasor, dosya);
-            var tamKlasor = Path.GetFullPath(klasor).TrimEnd('\\', '/') + "\\";
+            var yol = Path.Combine(klasor, dosya);
+            var tamKlasor = Path.GetFullPath(klasor).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             var tamYol = Path.GetFullPath(yol);
 
             if (!tamYol.StartsWith(tamKlasor, StringComparison.OrdinalIgnoreCase))

@@ -34,7 +34,7 @@ namespace Syvaza.Business
             var sablon = new SablonResponse();
             sablon.Item = SablonMapper.Map(xx);
 
-            object templatePathObj = String.Format("{0}\\{1}", HostingEnvironment.MapPath("/App_Data/Files/"),sablon.Item.DosyaYolu);
+            object templatePathObj = System.IO.Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"),sablon.Item.DosyaYolu);
             var wordApp = new Microsoft.Office.Interop.Word.Application();
             var wordDoc = new Microsoft.Office.Interop.Word.Document();
             try
@@ -198,8 +198,8 @@ namespace Syvaza.Business
         private static string RaporDosyaYolu(string raporAdi)
         {
             var klasor = HostingEnvironment.MapPath("/App_Data/Files/");
-            var yol = String.Format("{0}\\{1}", klasor, raporAdi + "_Lab.doc");
-            var tamKlasor = System.IO.Path.GetFullPath((klasor ?? String.Empty).TrimEnd('\\', '/') + "\\");
+            var yol = System.IO.Path.Combine(klasor, raporAdi + "_Lab.doc");
+            var tamKlasor = System.IO.Path.GetFullPath((klasor ?? String.Empty).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar);
             var tamYol = System.IO.Path.GetFullPath(yol);
             if (!tamYol.StartsWith(tamKlasor, StringComparison.OrdinalIgnoreCase))
                 throw new ArgumentException("Rapor adı geçersiz.", "raporAdi");
@@ -226,7 +226,7 @@ namespace Syvaza.Business
             var sablon = new SablonResponse();
             sablon.Item = SablonMapper.Map(xx);
 
-            object templatePathObj = String.Format("{0}\\{1}",HostingEnvironment.MapPath("/App_Data/Files/"),sablon.Item.DosyaYolu);
+            object templatePathObj = System.IO.Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"),sablon.Item.DosyaYolu);
             var wordApp = new Microsoft.Office.Interop.Word.Application();
             var wordDoc = new Microsoft.Office.Interop.Word.Document();
             try
@@ -372,7 +372,7 @@ namespace Syvaza.Business
             var sablon = new SablonResponse();
             sablon.Item = SablonMapper.Map(xx);
 
-            object templatePathObj = String.Format("{0}\\{1}",HostingEnvironment.MapPath("/App_Data/Files/"),sablon.Item.DosyaYolu);
+            object templatePathObj = System.IO.Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"),sablon.Item.DosyaYolu);
             var wordApp = new Microsoft.Office.Interop.Word.Application();
             var wordDoc = new Microsoft.Office.Interop.Word.Document();
             try
