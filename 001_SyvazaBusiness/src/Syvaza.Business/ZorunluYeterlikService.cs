@@ -118,7 +118,7 @@ namespace Syvaza.Business
 
             response.Status = _zorunluYeterlikAtamasiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
-            var zorunluYeterlik = _zorunluYeterlikRepository.SelectFirst(x => x.Uid == request.Uid);
+            var zorunluYeterlik = _zorunluYeterlikRepository.SelectFirst(x => x.Uid == request.BasvuruUid);
 
             if (!response.Status.IsSuccess)
                 return response;
@@ -153,7 +153,33 @@ namespace Syvaza.Business
 
         public ZorunluYeterlikResponse DeleteYeterlikAtamasi(ZorunluYeterlikAtamasiRequest request)
         {
-            throw new NotSupportedException();
+            ZorunluYeterlikResponse response = new ZorunluYeterlikResponse();
+
+            if (request.IsNotValid())
+            {
+                response.Status = ResponseStatus.InvalidRequest;
+                return response;
+            }
+
+            ZorunluYeterlikAtamasi entity = _zorunluYeterlikAtamasiRepository.SelectFirst(x => x.Uid == request.Uid);
+
+            if (entity == null)
+            {
+                response.Status = ResponseStatus.NotFound;
+                return response;
+            }
+
+            // atamayla listeye eklenen ve henüz analiz kaydı seçmemiş laboratuvarlar da listeden çıkar
+            _zorunluYeterlikLaboratuvarBilgisiRepository.Delete(x => x.BasvuruUid == entity.BasvuruUid && !x.Aktif
+                                                                    && (x.KapsamUid == entity.KapsamUid || x.ParametreUid == entity.ParametreUid));
+            _zorunluYeterlikAtamasiRepository.Delete(x => x.Uid == entity.Uid);
+
+            response.Status = _zorunluYeterlikAtamasiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+
+            if (!response.Status.IsSuccess)
+                return response;
+
+            return GetZorunluYeterlikResponse(GetZorunluYeterlikRequest(entity.BasvuruUid, request.Guncelleyen));
         }
 
         public ZorunluYeterlikResponse GetZorunluYeterlik(ZorunluYeterlikRequest request)
@@ -382,7 +408,7 @@ namespace Syvaza.Business
                 }
             }
 
-            _analizYeterlikRepository.SaveChanges();
+            response.Status = _analizYeterlikRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
             _analizYeterlikBelgeParametresiRepository.SaveChanges();
 
             return response;
