@@ -915,9 +915,13 @@ namespace Syvaza.Business
                 ? ResponseStatus.Success
                 : ResponseStatus.InvalidDatabase;
 
-                _analizLaboratuvarBelgeParametresiRepository.SaveChanges();
+                response.Status = _analizLaboratuvarBelgeParametresiRepository.SaveChanges()
+               ? ResponseStatus.Success
+               : ResponseStatus.InvalidDatabase;
 
-                _kayitLogRepository.SaveChanges();
+                response.Status = _kayitLogRepository.SaveChanges()
+                      ? ResponseStatus.Success
+                      : ResponseStatus.InvalidDatabase;
             }
             #endregion
 

@@ -90,7 +90,7 @@ namespace Syvaza.Test.Jobs
             var u = service.UpdateNumune(request); Assert.IsTrue(u.Status.IsSuccess, "update " + u.Status + u.Status.InnerDescription);
             NumuneGenelBilgilerHelper.AssertNumuneGenelBilgilerDto(service.GetNumune(request), request);
 
-            service.DeleteNumune(request);
+            Assert.IsTrue(service.DeleteNumune(request).Status.IsSuccess);
             Assert.AreEqual(ResponseStatus.NotFound, service.GetNumune(request).Status);
         }
     
