@@ -29,7 +29,8 @@ namespace Syvaza.Business.Mappers
                 SikayetiBildirenLaboratuvar = item.SikayetiBildirenLaboratuvar,
                 SikayetiBildirenLaboratuvarUid = item.SikayetiBildirenLaboratuvarUid,
                 DenetimNumarasi = item.DenetimNumarasi,
-                DenetimNumarasiUid = item.DenetimNumarasiUid
+                DenetimNumarasiUid = item.DenetimNumarasiUid,
+                ToplamPuan = item.ToplamPuan
             };
             if (puanlar != null)
             {
