@@ -1,3 +1,5 @@
+// Settings of the integration stand-in program (stands in for DYS, the FBS sign-in services and the facility registry):
+// read from IntegrationStandIn.exe.config.
 using System;
 using System.Collections.Generic;
 using System.Linq;
