@@ -94,15 +94,6 @@ namespace ZalraRia.Api.Test
         {
             return Data<RecordDto>(Api().Record(Customer, recordId)).Values.FirstOrDefault(x => x.FieldPublicId == field.PublicId);
         }
-
-        private class File_ : HttpPostedFileBase
-        {
-            private readonly byte[] _content;
-            public File_(string name, byte[] content) { FileName = name; _content = content; }
-            public override string FileName { get; }
-            public override int ContentLength => _content.Length;
-            public override Stream InputStream => new MemoryStream(_content);
-        }
     }
 
     [TestFixture]
