@@ -24,14 +24,21 @@ namespace Syvaza.Data.Test
             { "AnalizYeterlikBelgeParametresi", "AnalizYeterlikBelgeParam" },
         };
 
-        // What DBCreator's Main does, without the wait for a key.
+        // DBCreator's Main as the program runs it, with the key it waits for already typed.
         private static void RunDbCreator()
         {
             TestDatabase.Name = DbName;
-            Database.SetInitializer(new CreateDatabaseIfNotExists<SyvazaDbContext>());
-            using (var context = new SyvazaDbContext())
+            var main = System.Reflection.Assembly.Load("DBCreator").GetType("DBCreator.Program")
+                .GetMethod("Main", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            var input = System.Console.In;
+            System.Console.SetIn(new System.IO.StringReader(System.Environment.NewLine));
+            try
             {
-                context.Database.Initialize(true);
+                main.Invoke(null, new object[] { new string[0] });
+            }
+            finally
+            {
+                System.Console.SetIn(input);
             }
         }
 
