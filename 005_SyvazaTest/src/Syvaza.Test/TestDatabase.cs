@@ -21,23 +21,19 @@ namespace Syvaza.Test
         public void CreateDatabase()
         {
             var settings = ConfigurationManager.ConnectionStrings["SyvazaDbContext"];
-            var port = Environment.GetEnvironmentVariable("SYVAZA_PG_PORT");
-            if (!string.IsNullOrEmpty(port) && !settings.ConnectionString.Contains("Port=" + port + ";"))
-            {
-                foreach (var name in new[] { "_bReadOnly", "readOnly" })
-                    typeof(ConfigurationElement).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(settings, false);
-                settings.ConnectionString = new NpgsqlConnectionStringBuilder(settings.ConnectionString) { Port = int.Parse(port) }.ConnectionString;
-            }
-
             var builder = new NpgsqlConnectionStringBuilder(settings.ConnectionString);
+            var port = Environment.GetEnvironmentVariable("SYVAZA_PG_PORT");
+            if (!string.IsNullOrEmpty(port))
+                builder.Port = int.Parse(port);
             var database = Environment.GetEnvironmentVariable("SYVAZA_TEST_DB");
-            if (!string.IsNullOrEmpty(database) && database != builder.Database)
+            if (!string.IsNullOrEmpty(database))
+                builder.Database = database;
+            if (builder.ConnectionString != new NpgsqlConnectionStringBuilder(settings.ConnectionString).ConnectionString)
             {
                 foreach (var name in new[] { "_bReadOnly", "readOnly" })
                     typeof(ConfigurationElement).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(settings, false);
-                settings.ConnectionString = new NpgsqlConnectionStringBuilder(settings.ConnectionString) { Database = database }.ConnectionString;
+                settings.ConnectionString = builder.ConnectionString;
             }
-            builder = new NpgsqlConnectionStringBuilder(settings.ConnectionString);
             database = builder.Database;
             builder.Database = "postgres";
             using (var connection = new NpgsqlConnection(builder.ConnectionString))
