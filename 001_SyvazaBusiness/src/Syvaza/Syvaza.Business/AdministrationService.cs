@@ -1885,7 +1885,7 @@ namespace Syvaza.Business
                 return response;
             }
 
-            var entities = _yetkiRepository.SelectAll(x => x.GrupUid == request.GrupUid && x.YetkiTuruId != request.YetkiTuruId && x.YetkiEylemiId == request.YetkiEylemiId);
+            var entities = _yetkiRepository.SelectAll(x => x.GrupUid == request.GrupUid && x.YetkiTuruId == request.YetkiTuruId && x.YetkiEylemiId == request.YetkiEylemiId);
             if (entities == null)
             {
                 response.Status = ResponseStatus.NotFound;

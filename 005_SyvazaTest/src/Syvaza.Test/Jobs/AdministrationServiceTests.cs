@@ -227,8 +227,8 @@ namespace Syvaza.Test.Jobs
             var grup = AddGrup(service);
             service.AddYetki(YetkiRequest(grup, YetkiTuru.Nobet, YetkiEylemi.Okuma));
 
-            Assert.AreEqual(1, service.YetkiVarmi(YetkiRequest(grup, YetkiTuru.Emisyon, YetkiEylemi.Okuma)).Items.Count);
-            Assert.AreEqual(0, service.YetkiVarmi(YetkiRequest(grup, YetkiTuru.Nobet, YetkiEylemi.Okuma)).Items.Count);
+            Assert.AreEqual(1, service.YetkiVarmi(YetkiRequest(grup, YetkiTuru.Nobet, YetkiEylemi.Okuma)).Items.Count);
+            Assert.AreEqual(0, service.YetkiVarmi(YetkiRequest(grup, YetkiTuru.Emisyon, YetkiEylemi.Okuma)).Items.Count);
             Assert.AreEqual(ResponseStatus.NotFound, service.AddYetki(YetkiRequest(new GrupRequest { Uid = Guid.NewGuid().ToNoDashString() }, YetkiTuru.Nobet, YetkiEylemi.Okuma)).Status);
             Assert.IsFalse(yetkilendirme.YetkiKontrol(new YetkiKontrolRequest { Guncelleyen = 1, YetkiTuru = YetkiTuru.Nobet }));
             Assert.AreEqual(ResponseStatus.InvalidRequest, yetkilendirme.YetkiKontrolView(new YetkiRequest()).Status);
