@@ -74,6 +74,15 @@ namespace Syvaza.Business.Mappers
             entity.Olusturan = request.Guncelleyen;
             entity.GurultuTitresimUid = request.GurultuTitresimUid;
             entity.Deger1 = request.Deger1;
+            entity.Deger2 = request.Deger2;
+            entity.Deger3 = request.Deger3;
+            entity.Deger4 = request.Deger4;
+            if (gurultuTitresimOlcumBilgisi != null)
+            {
+                entity.OlcumYeriId = gurultuTitresimOlcumBilgisi.KaynakId;
+                entity.OlcumYeriUid = gurultuTitresimOlcumBilgisi.KaynakUid;
+                entity.OlcumYeri = gurultuTitresimOlcumBilgisi.Kaynak;
+            }
 
             if (mkpm != null)
             {

@@ -119,6 +119,7 @@ namespace Syvaza.Business
             if (eskyenis == 2)
             {
                 _emisyonBelgeParametresiRepository.Delete(x => x.EmisyonUid == entity.Uid);
+                _isbirligiBelgeParametresiRepository.Delete(x => x.ReferansUid == entity.Uid);
             }
             foreach (var dto in request.EklenicekBelgeParametreleri)
             {
@@ -130,6 +131,36 @@ namespace Syvaza.Business
                     response.Status.InnerDescription = "Metot Bulunamadı (liste için) > " + dto.MKPMUid;
                     return response;
                 }
+
+                //isbirligi
+                var entityIsbirligi = _laboratuvarIsbirligiParametresiRepository.SelectFirst(x => x.LaboratuvarUid == dto.LaboratuvarUid && x.MKPMUid == dto.MKPMUid);
+                if (entityIsbirligi != null)
+                {
+                    var ilab = _laboratuvarRepository.SelectFirst(x => x.Uid == entityIsbirligi.IsBirligiLaboratuvarUid);
+                    var requestIsbirligi = new IsbirligiRequest
+                    {
+                        Uid = StringHelper.ToNoDashString(Guid.NewGuid()),
+                        ReferansUid = entity.Uid,
+                        ReferansTablo = "Emisyon",
+                        KullanimBaslangicTarihi = entityIsbirligi.BaslangicTarihi,
+                        KullanimBitisTarihi = entityIsbirligi.BitisTarihi,
+                    };
+                    if (_isbirligiRepository.SelectFirst(x => x.ReferansUid == entity.Uid && x.LaboratuvarUid == entityIsbirligi.IsBirligiLaboratuvarUid) == null)
+                    {
+                        _isbirligiRepository.Insert(IsbirligiMapper.MapRequest(requestIsbirligi, null, ilab, laboratuvar), request.Guncelleyen);
+                    }
+                    var requestIsbirligiBelge = new IsbirligiBelgeParametresiRequest
+                    {
+                        Uid = StringHelper.ToNoDashString(Guid.NewGuid()),
+                        ReferansUid = entity.Uid,
+                        ReferansTablo = "Emisyon",
+                        KullanimBaslangicTarihi = entityIsbirligi.BaslangicTarihi,
+                        KullanimBitisTarihi = entityIsbirligi.BitisTarihi,
+                    };
+                    _isbirligiBelgeParametresiRepository.Insert(IsbirligiBelgeParametresiMapper.MapRequest(requestIsbirligiBelge, null, mkpm, ilab, laboratuvar), request.Guncelleyen);
+                    response.Status = _isbirligiBelgeParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                }
+
                 var belgeParametresiEntity = new EmisyonBelgeParametresi
                 {
                     Uid = StringHelper.ToNoDashString(Guid.NewGuid()),

@@ -225,7 +225,7 @@ namespace Syvaza.Test.Jobs
             request.YakitTurleri = new List<string> { YakitTuru.Komur.Value.ToString(), YakitTuru.DogalGaz.Value.ToString() };
             request.FirmaId = new Random().Next(100000, int.MaxValue);
             KaynakHelper.AssertKaynakDto(_service.AddKaynak(request), request);
-            Assert.AreEqual(2, _service.GetKaynakYakitTurleri(new KaynakYakitTuruRequest { Guncelleyen = 1, KaynakUid = request.Uid }).Items.Count);
+            CollectionAssert.AreEquivalent(new[] { "Kömür", "Doğal Gaz" }, _service.GetKaynakYakitTurleri(new KaynakYakitTuruRequest { Guncelleyen = 1, KaynakUid = request.Uid }).Items.Select(x => x.YakitTuru));
 
             KaynakHelper.UpdateKaynakRequest(request);
             KaynakHelper.AssertKaynakDtoForUpdate(_service.UpdateKaynak(request), request);
@@ -339,12 +339,13 @@ namespace Syvaza.Test.Jobs
         [Test]
         public void E8_SubcontractedMeasurement_PartnerStaffAndDevicesAssigned()
         {
-            var plan = Kaydet(Plan(DateTime.Today.AddDays(90)));
             var ortak = OlcumVerisi.Laboratuvar();
             var ortakPersonel = OlcumVerisi.Personel(ortak);
             var ortakCihaz = OlcumVerisi.Cihaz(ortak);
-            OlcumVerisi.Ekle(new Isbirligi { ReferansUid = plan.Uid, ReferansTablo = "Emisyon", LaboratuvarId = ortak.Id, LaboratuvarUid = ortak.Uid, Laboratuvar = ortak.Ad, IsteyenLaboratuvarUid = _laboratuvar.Uid, KullanimBaslangicTarihi = DateTime.Today, KullanimBitisTarihi = DateTime.Today.AddYears(1) });
-            OlcumVerisi.Ekle(new IsbirligiBelgeParametresi { ReferansUid = plan.Uid, ReferansTablo = "Emisyon", LaboratuvarUid = ortak.Uid, IsteyenLaboratuvarUid = _laboratuvar.Uid, MKPMUid = _mkpm.Uid, MKPM = _mkpm.Ad, KullanimBaslangicTarihi = DateTime.Today, KullanimBitisTarihi = DateTime.Today.AddYears(1) });
+            // the laboratory takes the plan's parameter from its partner (the lab's cooperation step)
+            Assert.IsTrue(TestDatabase.Service<LaboratuvarService>().AddLaboratuvarIsbirligiParametresi(new LaboratuvarDetayAdim5Request { Uid = Guid.NewGuid().ToNoDashString(), Guncelleyen = 1, Aktif = true, LaboratuvarUid = _laboratuvar.Uid, IsbirligiLaboratuvarUid = ortak.Uid, IsbirligiTipiId = IsbirligiTipi.Yurtici.Value, BaslangicTarihi = DateTime.Today, BitisTarihi = DateTime.Today.AddYears(1), LaboratuvarMKPMleri = new List<string> { _mkpm.Uid } }).Status.IsSuccess);
+            var plan = Kaydet(Plan(DateTime.Today.AddDays(90)));
+            Assert.IsTrue(_service.AddOrUptadeEmisyon(plan).Status.IsSuccess);
 
             Assert.AreEqual(plan.Uid, _service.GetIsbirlikleri(new IsbirligiRequest { Guncelleyen = 1, LaboratuvarUid = ortak.Uid }).Items.Single().ReferansUid);
             Assert.AreEqual(_mkpm.Uid, _service.GetIsbirligiParametreleri(new IsbirligiBelgeParametresiRequest { Guncelleyen = 1, Uid = plan.Uid, LaboratuvarUid = ortak.Uid }).Items.Single().MKPMUid);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using NUnit.Framework;
 using Syvaza.Business;
@@ -123,7 +124,7 @@ namespace Syvaza.Test.Jobs
         public void G1_PlanUpdated_AndCooperationParametersRecorded()
         {
             var ortak = OlcumVerisi.Laboratuvar();
-            OlcumVerisi.Ekle(new LaboratuvarIsbirligiParametresi { LaboratuvarUid = _laboratuvar.Uid, IsBirligiLaboratuvarUid = ortak.Uid, MKPMUid = _mkpm.Uid, BaslangicTarihi = DateTime.Today, BitisTarihi = DateTime.Today.AddYears(1) });
+            TestDatabase.Service<LaboratuvarService>().AddLaboratuvarIsbirligiParametresi(new LaboratuvarDetayAdim5Request { Uid = Guid.NewGuid().ToNoDashString(), Guncelleyen = 1, Aktif = true, LaboratuvarUid = _laboratuvar.Uid, IsbirligiLaboratuvarUid = ortak.Uid, IsbirligiTipiId = IsbirligiTipi.Yurtici.Value, BaslangicTarihi = DateTime.Today, BitisTarihi = DateTime.Today.AddYears(1), LaboratuvarMKPMleri = new List<string> { _mkpm.Uid } });
             var plan = Kaydet(Plan(DateTime.Today.AddDays(20)));
             GurultuTitresimGenelBilgilerHelper.UpdateGurultuTitresimRequest(plan);
 
@@ -154,11 +155,13 @@ namespace Syvaza.Test.Jobs
             var olcum = GurultuTitresimOlcumBilgisiHelper.GetGurultuTitresimOlcumBilgisiRequest(kaynak.Uid);
             olcum.EmisyonUid = plan.Uid;
             _service.AddGurultuOlcumBilgisi(olcum);
-            var deger = new GurultuTitresimOlcumDegeriRequest { Uid = Guid.NewGuid().ToNoDashString(), Guncelleyen = 1, GurultuTitresimUid = plan.Uid, OlcumYeriUid = olcum.Uid, ParametreUid = _mkpm.MetotUid, Deger1 = "52" };
+            var deger = new GurultuTitresimOlcumDegeriRequest { Uid = Guid.NewGuid().ToNoDashString(), Guncelleyen = 1, GurultuTitresimUid = plan.Uid, OlcumYeriUid = olcum.Uid, ParametreUid = _mkpm.MetotUid, Deger1 = "52", Deger2 = "54" };
             var added = _service.AddGurultuTitresimOlcumDegeri(deger);
             Assert.IsTrue(added.Status.IsSuccess);
             Assert.AreEqual(_mkpm.Uid, added.Item.MKPMUid);
             Assert.AreEqual("52", added.Item.Deger1);
+            // the value belongs to the place of its session, and is read back with the place's values
+            Assert.AreEqual("54", _service.GetOlcumDegeriMKPM(new GurultuTitresimOlcumDegeriRequest { GurultuTitresimUid = plan.Uid, OlcumYeriUid = kaynak.Uid }).Items.Single(x => x.Uid == deger.Uid).Deger2);
             deger.ParametreUid = Guid.NewGuid().ToNoDashString();
             Assert.AreEqual(ResponseStatus.NotFound, _service.AddGurultuTitresimOlcumDegeri(deger).Status);
 

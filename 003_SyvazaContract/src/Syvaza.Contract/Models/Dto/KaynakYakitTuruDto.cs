@@ -15,7 +15,7 @@ namespace Syvaza.Contract.Models.Dto
         public string Kaynak { get; set; }
         public string KaynakUid { get; set; }
         public int YakitTuruId { get; set; }
-        public string YakitTuru => YakitTuruId > 0 ? Enumeration.FromValue<NumuneCinsi>(YakitTuruId).DisplayName : string.Empty;
+        public string YakitTuru => YakitTuruId > 0 ? Enumeration.FromValue<YakitTuru>(YakitTuruId).DisplayName : string.Empty;
 
         #endregion Properties
     }
