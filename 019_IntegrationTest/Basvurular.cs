@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
-using W = DocumentFormat.OpenXml.Wordprocessing;
+using Npgsql;
+using NUnit.Framework;
 using Syvaza.Contract.Enumerations;
 using Syvaza.Core.Helpers;
 using Syvaza.Data;
@@ -14,30 +14,17 @@ namespace Syvaza.Test.Integration
     // Applications as they stand when their certificate goes to DYS, and the certificate template.
     public static class Basvurular
     {
-        public const string SablonUid = "97B4A83162944A249CA658D1450713DD";
-
+        // the templates as they ship (001_SyvazaBusiness/src/App_Data): the files in the site's App_Data/Files, the rows of Sablon.sql
         public static void Sablon()
         {
-            using (var context = new SyvazaDbContext())
+            var appData = Path.Combine(TestContext.CurrentContext.TestDirectory, "../../../../001_SyvazaBusiness/src/App_Data");
+            foreach (var sablon in Directory.GetFiles(Path.Combine(appData, "Files")))
+                File.Copy(sablon, Path.Combine(WebSite.Files, Path.GetFileName(sablon)), true);
+            using (var connection = new NpgsqlConnection(TestDatabase.Context.Database.Connection.ConnectionString))
+            using (var command = new NpgsqlCommand(File.ReadAllText(Path.Combine(appData, "Sablon.sql")), connection))
             {
-                if (!context.Set<Sablon>().Any(x => x.Uid == SablonUid))
-                {
-                    context.Set<Sablon>().Add(new Sablon { Uid = SablonUid, Ad = "Yeterlik Belgesi", DosyaYolu = "yeterlikbelgesi.docx" });
-                    context.SaveChanges();
-                }
-            }
-            // the service joins the folder and the file name with '\'
-            var yol = WebSite.Files + "/\\yeterlikbelgesi.docx";
-            if (File.Exists(yol))
-                return;
-            using (var belge = WordprocessingDocument.Create(yol, WordprocessingDocumentType.Document))
-            {
-                var govde = new W.Body();
-                foreach (var alan in new[] { "BELGE_NUMARASI", "LAB_ADI", "ADRES", "KAPSAM", "DYS_ONAY_TARIHI", "BELGE_BITIS_TARIHI", "YENILEME_NO", "DUZENLEME_TARIHI" })
-                    govde.Append(new W.Paragraph(new W.Run(new W.Text(alan + ": ") { Space = SpaceProcessingModeValues.Preserve }),
-                        new W.SimpleField(new W.Run(new W.Text("«" + alan + "»"))) { Instruction = " MERGEFIELD " + alan + " \\* MERGEFORMAT " }));
-                govde.Append(new W.SectionProperties());
-                belge.AddMainDocumentPart().Document = new W.Document(govde);
+                connection.Open();
+                command.ExecuteNonQuery();
             }
         }
 

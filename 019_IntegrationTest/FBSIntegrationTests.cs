@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using NUnit.Framework;
 using Syvaza.Business.Integration.FBS;
@@ -16,11 +17,15 @@ namespace Syvaza.Test.Integration
         [Test]
         public void F2_SignedInUser_CreatedWithRoleGroup_ExistingUserFacilityRekeyed()
         {
-            TestDatabase.Context.Set<Grup>().Add(new Grup { Uid = Uid(), Ad = "Merkez" });
-            TestDatabase.Context.Set<Kullanici>().Add(new Kullanici { Uid = Uid(), Ad = "Mehmet", TCNO = "22222222220", FBSKullaniciId = 9003, TesisId = 100411 });
             var basvuruUid = Uid();
-            TestDatabase.Context.Set<Basvuru>().Add(new Basvuru { Uid = basvuruUid, TesisId = 100411, BasvuruTarihi = System.DateTime.Now });
-            TestDatabase.Context.SaveChanges();
+            // a returning user: read from the database (its FBS id a numeric(18,2) column), not from the service's context
+            using (var context = new SyvazaDbContext())
+            {
+                context.Set<Grup>().Add(new Grup { Uid = Uid(), Ad = "Merkez" });
+                context.Set<Kullanici>().Add(new Kullanici { Uid = Uid(), Ad = "Mehmet", TCNO = "22222222220", FBSKullaniciId = 9003, TesisId = 100411 });
+                context.Set<Basvuru>().Add(new Basvuru { Uid = basvuruUid, TesisId = 100411, BasvuruTarihi = System.DateTime.Now });
+                context.SaveChanges();
+            }
             var service = TestDatabase.Service<FBSIntegrationService>();
 
             Assert.AreEqual("9001", service.ControlFBSUser("OTURUM-MERKEZ"));
@@ -64,6 +69,13 @@ namespace Syvaza.Test.Integration
             // the asmx client of the older service runs where its address is configured: in the web application
             CollectionAssert.AreEqual(new[] { "Ege Tekstil Boyahanesi;İzmir;100411" }, WebSite.Current.Tesisler("GetTesisBilgileriByTesisIdOld", 100411, null));
             Assert.AreEqual(1, WebSite.Current.Tesisler("GetTesisBilgileriByVergiNoOld", 0, "2345678901").Length);
+
+            // every facility of the registry's data, by its ÇKN and by its tax number
+            foreach (var satir in File.ReadAllLines(Path.Combine(TestContext.CurrentContext.TestDirectory, "tesisler.csv")).Skip(1).Select(x => x.Split(';')))
+            {
+                Assert.AreEqual(satir[3], service.GetTesisBilgileriByTesisId(new TesisRequest { TesisId = decimal.Parse(satir[1]) }).Item.Ad);
+                Assert.IsTrue(service.GetTesisBilgileriByVergiNo(new TesisRequest { VergiNo = satir[2] }).Items.Any(x => x.TesisId == decimal.Parse(satir[0])));
+            }
         }
     }
 }

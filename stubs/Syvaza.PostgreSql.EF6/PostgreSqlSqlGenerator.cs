@@ -211,7 +211,24 @@ namespace Syvaza.PostgreSql.EF6
             {
                 return "SELECT " + Sql(query);
             }
-            return SelectOf(Relation(query));
+            var rel = Relation(query);
+            var row = ((CollectionType)query.ResultType.EdmType).TypeUsage.EdmType as RowType;
+            if (row == null || !row.Properties.Any(IsDecimal) || rel.Shape.Members.Any(m => m.Value.Column == null))
+            {
+                return SelectOf(rel);
+            }
+            // Oracle gives NUMBER values back without trailing zeros, PostgreSQL with the column's scale (7102.00 in
+            // numeric(18,2)): the decimal columns of the results lose their trailing zeros, as Oracle's would.
+            var alias = NextAlias();
+            var columns = rel.Shape.Members.Select(m => IsDecimal(row.Properties[m.Key])
+                ? "trim_scale(" + alias + "." + Quote(m.Value.Column) + ") AS " + Quote(m.Value.Column)
+                : alias + "." + Quote(m.Value.Column));
+            return "SELECT " + string.Join(", ", columns) + " FROM (" + SelectOf(rel) + ") AS " + alias;
+        }
+
+        private static bool IsDecimal(EdmProperty property)
+        {
+            return (property.TypeUsage.EdmType as PrimitiveType)?.PrimitiveTypeKind == PrimitiveTypeKind.Decimal;
         }
 
         private string SelectOf(Rel rel)

@@ -51,7 +51,7 @@ namespace Syvaza.Business.Integration.DYS
             var sablon = _sablonRepository.SelectFirst(x => x.Uid== "97B4A83162944A249CA658D1450713DD");
             var sablonResult = new SablonResponse { Item = SablonMapper.Map(sablon) };
 
-            object filename = string.Format("{0}\\{1}", HostingEnvironment.MapPath("/App_Data/Files/"), sablonResult.Item.DosyaYolu);
+            object filename = System.IO.Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"), sablonResult.Item.DosyaYolu);
 
             // Microsoft Word’ü açmak için nesne (Application) oluşturmamız gerekiyor
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
@@ -202,7 +202,7 @@ namespace Syvaza.Business.Integration.DYS
             var sablon = _sablonRepository.SelectFirst(x => x.Uid == "97B4A83162944A249CA658D1450713DD");
             var sablonResult = new SablonResponse { Item = SablonMapper.Map(sablon) };
 
-            object filename = string.Format("{0}\\{1}", HostingEnvironment.MapPath("/App_Data/Files/"), sablonResult.Item.DosyaYolu);
+            object filename = System.IO.Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"), sablonResult.Item.DosyaYolu);
 
             // Microsoft Word’ü açmak için nesne (Application) oluşturmamız gerekiyor
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
