@@ -19,6 +19,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return response;
             }
 
             var laboratuvarBelgeParametresis = _laboratuvarBelgeParametresiRepository.SelectAll(x => x.LaboratuvarUid == request.Uid);
@@ -95,6 +96,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return new List<Core.Models.KeyValue>();
             }
             var kapsamIds = _laboratuvarBelgeParametresiRepository.SelectAll(x => x.LaboratuvarUid == request.Uid).Select(x => x.KapsamUid).Distinct().ToList();
             var kapsam = _kapsamRepository.SelectAll(x => kapsamIds.Contains(x.Uid)).Select(x => new Core.Models.KeyValue { Key = x.Uid, Value = x.Ad }).ToList();
