@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Syvaza.Business.Mappers;
@@ -89,6 +90,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 analizLaboratuvarResponse.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<AnalizLaboratuvar>(pageNumber, 100, 0, new List<AnalizLaboratuvar>()));
             }
             var analizLaboratuvarEntities = _analizLaboratuvarRepository.SelectAll();
 
