@@ -167,6 +167,10 @@ namespace Syvaza.Business
             response.Status = _analizLaboratuvarRepository.SaveChanges()
                 ? ResponseStatus.Success
                 : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess)
+            {
+                return response;
+            }
             _analizLaboratuvarBelgeParametresiRepository.Delete(x => x.AnalizLaboratuvarUid == request.Uid);
             response.Status = _analizLaboratuvarBelgeParametresiRepository.SaveChanges()
                 ? ResponseStatus.Success
@@ -258,6 +262,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<AnalizLaboratuvar>(pageNumber, 100, 0, Enumerable.Empty<AnalizLaboratuvar>().ToList()));
             }
 
             var analizLaboratuvarlar = _analizLaboratuvarRepository.SelectAll(x => x.NumuneStatusuId == 2);
@@ -305,6 +310,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<AnalizLaboratuvar>(pageNumber, 100, 0, Enumerable.Empty<AnalizLaboratuvar>().ToList()));
             }
 
             var analizLaboratuvarlar = request.Uids.Any() ? _analizLaboratuvarRepository.SelectAll(x => request.Uids.Contains(x.Uid) && x.NumuneStatusuId == 2) : _analizLaboratuvarRepository.SelectAll(x => x.NumuneStatusuId == 2);
