@@ -306,6 +306,8 @@ namespace Syvaza.Business
 
             response.Status = _basvuruLaboratuvarDosyasiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
+            if (!response.Status.IsSuccess) return response;
+
             var basvuruRequest = GetBasvuruRequest(request.BasvuruUid, request.Guncelleyen);
             var basvuruResponse = GetBasvuruResponse(basvuruRequest);
 
