@@ -197,7 +197,7 @@ namespace Syvaza.Business
                     MetotAciklama = mkpm.MetotAciklama
                 });
                 _emisyonBelgeParametresiRepository.Insert(emisyonBelgeParamEntity, request.Guncelleyen);
-                response.Status = _emisyonBelgeParametresiRepository.SaveChanges()
+                response.Status = _emisyonBelgeParametresiRepository.SaveChanges() && response.Status.IsSuccess
                     ? ResponseStatus.Success
                     : ResponseStatus.InvalidDatabase;
             }
@@ -218,7 +218,7 @@ namespace Syvaza.Business
 
                 _emisyonTarihRepository.Insert(entityEmisyonTarih, request.Guncelleyen);
 
-                response.Status = _emisyonTarihRepository.SaveChanges()
+                response.Status = _emisyonTarihRepository.SaveChanges() && response.Status.IsSuccess
                     ? ResponseStatus.Success
                     : ResponseStatus.InvalidDatabase;
             }
@@ -237,7 +237,7 @@ namespace Syvaza.Business
                 requestEmisyonTarih.Uid = entityTarih.Uid;
                 entityTarih = EmisyonTarihMapper.MapRequest(requestEmisyonTarih, entityTarih);
                 _emisyonTarihRepository.Update(entityTarih, request.Guncelleyen);
-                response.Status = _emisyonTarihRepository.SaveChanges()
+                response.Status = _emisyonTarihRepository.SaveChanges() && response.Status.IsSuccess
                     ? ResponseStatus.Success
                     : ResponseStatus.InvalidDatabase;
             }
@@ -312,10 +312,10 @@ namespace Syvaza.Business
                 }
             }
 
-            response.Status = _emisyonLaboratuvarPersoneliRepository.SaveChanges()
+            response.Status = _emisyonLaboratuvarPersoneliRepository.SaveChanges() && response.Status.IsSuccess
                 ? ResponseStatus.Success
                 : ResponseStatus.InvalidDatabase;
-            response.Status = _emisyonLaboratuvarCihaziRepository.SaveChanges()
+            response.Status = _emisyonLaboratuvarCihaziRepository.SaveChanges() && response.Status.IsSuccess
                 ? ResponseStatus.Success
                 : ResponseStatus.InvalidDatabase;
 
@@ -665,12 +665,12 @@ namespace Syvaza.Business
 
             if (request.TesisId != 0)
             {
-                entities = _imisyonRepository.SelectAll(x => x.TesisId == request.TesisId).OrderByDescending(x => x.Id);
+                entities = entities.Where(x => x.TesisId == request.TesisId);
             }
 
             if (request.IlId != 0)
             {
-                entities = _imisyonRepository.SelectAll(x => x.IlMudurluguId == request.IlId).OrderByDescending(x => x.Id);
+                entities = entities.Where(x => x.IlMudurluguId == request.IlId);
             }
 
             if (!string.IsNullOrEmpty(iParametre))
@@ -749,12 +749,12 @@ namespace Syvaza.Business
 
             if (request.TesisId != 0)
             {
-                entities = _imisyonRepository.SelectAll(x => x.TesisId == request.TesisId).OrderByDescending(x => x.Id);
+                entities = entities.Where(x => x.TesisId == request.TesisId);
             }
 
             if (request.IlId != 0)
             {
-                entities = _imisyonRepository.SelectAll(x => x.IlMudurluguId == request.IlId).OrderByDescending(x => x.Id);
+                entities = entities.Where(x => x.IlMudurluguId == request.IlId);
             }
 
             if (!string.IsNullOrEmpty(iParametre))
@@ -853,8 +853,7 @@ namespace Syvaza.Business
 
             var entityTarih = _imisyonOlcumBilgisiRepository.SelectAll(x =>
                 (x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi
-                 && ((x.OlcumBaslangicTarihi >= request.OlcumBaslangicTarihi && x.OlcumBaslangicTarihi <= request.OlcumBitisTarihi)
-                     || (x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi && x.OlcumBitisTarihi <= request.OlcumBitisTarihi)))
+                 && x.OlcumBaslangicTarihi <= request.OlcumBitisTarihi)
             );
             if (entityTarih == null)
             {
@@ -867,13 +866,13 @@ namespace Syvaza.Business
                 var entity = _emisyonLaboratuvarCihaziRepository.SelectFirst(x => x.EmisyonUid == imisyonOlcumBilgisi.ImisyonUid && x.LaboratuvarCihaziUid == request.LaboratuvarCihaziUid);
                 if (entity == null)
                 {
-                    response.Status = ResponseStatus.NotFound;
-                    return response;
+                    continue;
                 }
                 response.Item = EmisyonLaboratuvarCihaziMapper.Map(entity);
                 response.Status = ResponseStatus.Success;
                 return response;
             }
+            response.Status = ResponseStatus.NotFound;
             return response;
         }
 
