@@ -25,7 +25,10 @@ namespace Syvaza.Business
             var response = new LaboratuvarResponse();
 
             if (request.IsBaseNotValid())
+            {
                 response.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<Laboratuvar>(1, 0, 0, new List<Laboratuvar>()));
+            }
 
             IOrderedQueryable<Laboratuvar> by = !StringHelper.IsUid(request.Uid) ? _laboratuvarRepository.SelectAll(x => x.Aktif).OrderByDescending(x => x.Id) : _laboratuvarRepository.SelectAll(x => x.Uid == request.Uid && x.Aktif).OrderByDescending(x => x.Id);
             if (request.TesisId != 0)
@@ -122,6 +125,9 @@ namespace Syvaza.Business
             if (!StringHelper.IsUid(request.Uid))
                 response.Status = ResponseStatus.InvalidRequest;
 
+            if (response.Status != null)
+                return Task.FromResult(new PagedList<Laboratuvar>(1, 0, 0, new List<Laboratuvar>()));
+
             var lab = _laboratuvarRepository.SelectFirst(x => x.TesisId == request.TesisId && x.Aktif);
 
             if (lab != null)
@@ -142,7 +148,10 @@ namespace Syvaza.Business
             LaboratuvarExportResponse response = new LaboratuvarExportResponse();
 
             if (request.IsBaseNotValid())
+            {
                 response.Status = ResponseStatus.InvalidRequest;
+                return response;
+            }
 
             IOrderedQueryable<Laboratuvar> entities = !StringHelper.IsUid(request.Uid) ? _laboratuvarRepository.SelectAll(x => x.Aktif).OrderByDescending(x => x.Id) : _laboratuvarRepository.SelectAll(x => x.Uid == request.Uid && x.Aktif).OrderByDescending(x => x.Id);
             if (request.TesisId != 0)
@@ -209,7 +218,10 @@ namespace Syvaza.Business
             };
 
             if (entities == null)
+            {
                 response.Status = ResponseStatus.NotFound;
+                return response;
+            }
 
 
 
