@@ -393,7 +393,6 @@ namespace Syvaza.Business.Mappers
             {
                 entity.DenetimNumarasi = denetimNumarasi.DenetimNumarasi;
                 entity.DenetimNumarasiUid = denetimNumarasi.Uid;
-                entity.BankaDekontu = denetimNumarasi.Ad;
             }
 
             return entity;
