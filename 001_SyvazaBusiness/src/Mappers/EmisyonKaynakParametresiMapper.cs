@@ -14,6 +14,8 @@ namespace Syvaza.Business.Mappers
             {
                 Uid = item.Uid,
                 Guncelleyen = item.Guncelleyen,
+                Aktif = item.Aktif,
+                Aciklama = item.Aciklama,
                 EmisyonUid = item.EmisyonUid,
                 KaynakUid = item.KaynakUid,
                 Kaynak = item.Kaynak,
