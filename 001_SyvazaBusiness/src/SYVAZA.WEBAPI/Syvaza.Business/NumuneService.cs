@@ -153,9 +153,9 @@ namespace Syvaza.Business
                     NumuneCinsi = entity.NumuneCinsi,
                     NumuneninAlinisAmaciId = entity.NumuneninAlinisAmaciId,
                     NumuneninAlinisAmaci = entity.NumuneninAlinisAmaci,
-                    LaboratuvarPersoneliId = grupkullanici.KullaniciId,
-                    LaboratuvarPersoneliUid = grupkullanici.KullaniciUid,
-                    LaboratuvarPersoneli = grupkullanici.Kullanici
+                    LaboratuvarPersoneliId = grupkullanici != null ? grupkullanici.KullaniciId : 0,
+                    LaboratuvarPersoneliUid = grupkullanici?.KullaniciUid,
+                    LaboratuvarPersoneli = grupkullanici?.Kullanici
                 };
 
                 var analizLaboratuvarEntity = AnalizLaboratuvarMapper.MapRequest(analizLaboratuvarRequest, null);
@@ -210,9 +210,9 @@ namespace Syvaza.Business
                     NumuneCinsi = entity.NumuneCinsi,
                     NumuneninAlinisAmaciId = entity.NumuneninAlinisAmaciId,
                     NumuneninAlinisAmaci = entity.NumuneninAlinisAmaci,
-                    LaboratuvarPersoneliId = grupkullanici.KullaniciId,
-                    LaboratuvarPersoneliUid = grupkullanici.KullaniciUid,
-                    LaboratuvarPersoneli = grupkullanici.Kullanici
+                    LaboratuvarPersoneliId = grupkullanici != null ? grupkullanici.KullaniciId : 0,
+                    LaboratuvarPersoneliUid = grupkullanici?.KullaniciUid,
+                    LaboratuvarPersoneli = grupkullanici?.Kullanici
                 };
 
                 var analizLaboratuvarEntityGuncelle = _analizLaboratuvarRepository.SelectFirst(x => x.Uid == entity.AnalizLaboratuvarUid);
@@ -668,10 +668,10 @@ namespace Syvaza.Business
 
             var numuneEntityGuncelle = _numuneRepository.SelectFirst(x => x.Uid == request.NumuneUid);
 
-            NumuneNumarasiOlustur(numuneEntityGuncelle);
-
             if (numuneEntityGuncelle != null)
             {
+                NumuneNumarasiOlustur(numuneEntityGuncelle);
+
                 var requestEntityNumune = new NumuneRequest { Uid = request.NumuneUid, NumuneStatusuId = request.NumuneStatusuId, NumuneNumarasi = numuneEntityGuncelle.NumuneNumarasi };
 
                 numuneEntityGuncelle = NumuneMapper.MapRequestStatuGuncelleme(requestEntityNumune, numuneEntityGuncelle);//Numune statusunu onayla bir numune numarası oluştur.
@@ -690,7 +690,7 @@ namespace Syvaza.Business
 
             var entityAnalizLaboratuvar = _analizLaboratuvarRepository.SelectFirst(x => x.Uid == request.AnalizLaboratuvarUid);
 
-            if (entityAnalizLaboratuvar != null)
+            if (entityAnalizLaboratuvar != null && numuneEntityGuncelle != null)
             {
                 var analizLaboratuvarRequest1 = new AnalizLaboratuvarRequest()
                 {
