@@ -52,6 +52,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
 
             var result = _laboratuvarPersoneliRepository.SelectAll(x => request.Uids.Contains(x.Uid)).Select(xx => new KeyValue()
@@ -147,7 +148,7 @@ namespace Syvaza.Business
                 return response;
             }
             var result = StringHelper.IsUid(request.LaboratuvarUid) ? _laboratuvarPersoneliRepository.SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.Aktif && x.IrtibatKurulacakKisi && x.PersonelIseBaslangicTarihi <= DateTime.Now && (x.PersonelIstenCikisTarihi >= DateTime.Now || x.PersonelIstenCikisTarihi == null)) :
-                                                                      _laboratuvarPersoneliRepository.SelectAll(x => x.Aktif && x.PersonelIseBaslangicTarihi <= DateTime.Now && (x.PersonelIstenCikisTarihi >= DateTime.Now || x.PersonelIstenCikisTarihi == null));
+                                                                      _laboratuvarPersoneliRepository.SelectAll(x => x.Aktif && x.IrtibatKurulacakKisi && x.PersonelIseBaslangicTarihi <= DateTime.Now && (x.PersonelIstenCikisTarihi >= DateTime.Now || x.PersonelIstenCikisTarihi == null));
 
             if (result == null)
             {
