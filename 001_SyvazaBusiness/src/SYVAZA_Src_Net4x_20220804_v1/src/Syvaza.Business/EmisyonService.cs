@@ -29,12 +29,12 @@ namespace Syvaza.Business
             if (request.TesisId != 0)
             {
                 emisyonEntities =
-                    _emisyonRepository.SelectAll(x => x.TesisId == request.TesisId, false)
+                    emisyonEntities.Where(x => x.TesisId == request.TesisId)
                         .OrderByDescending(x => x.Id);
             }
 
             if (request.IlId != 0)
-                emisyonEntities = _emisyonRepository.SelectAll(x => x.IlMudurluguId == request.IlId, false).OrderByDescending(x => x.Id);
+                emisyonEntities = emisyonEntities.Where(x => x.IlMudurluguId == request.IlId).OrderByDescending(x => x.Id);
 
 
             if (!string.IsNullOrEmpty(iParametre))
@@ -238,7 +238,7 @@ namespace Syvaza.Business
             if (request.IlId != 0)
             {
                 emisyonEntities =
-                    _olcumKaydiIptalBasvurusuRepository.SelectAll(x => x.IlMudurluguId == request.IlId, false)
+                    emisyonEntities.Where(x => x.IlMudurluguId == request.IlId)
                         .OrderByDescending(x => x.Id);
             }
 
