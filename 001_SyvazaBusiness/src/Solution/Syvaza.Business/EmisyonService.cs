@@ -181,8 +181,10 @@ namespace Syvaza.Business
                     }
                     _emisyonOlcumDegeriRepository.Insert(_eOlcumDegeri, request.Guncelleyen);
                 }
+            }
 
                 response.Status = _emisyonKaynakParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                if (!response.Status.IsSuccess) return response;
                 response.Status = _emisyonOlcumDegeriRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
                 if (!response.Status.IsSuccess) return response;
                 if (response.Status.IsSuccess)
@@ -198,7 +200,6 @@ namespace Syvaza.Business
                         response.Item = EmisyonKaynakParametresiMapper.Map(_emisyonKaynakParametresi);
                     }
                 }
-            }
             return response;
         }
         public EmisyonKaynakParametresiResponse DeleteEmisyonKaynakParametresi(EmisyonKaynakParametresiRequest request)
