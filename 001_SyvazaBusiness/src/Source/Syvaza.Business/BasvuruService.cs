@@ -228,6 +228,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<Basvuru>(pageNumber, 100, 0, Enumerable.Empty<Basvuru>().ToList()));
             }
 
             IQueryable<Basvuru> basvurular = _basvuruRepository.SelectAll().OrderByDescending(x => x.BasvuruTarihi);
