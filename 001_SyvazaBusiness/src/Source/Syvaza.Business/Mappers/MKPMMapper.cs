@@ -104,7 +104,8 @@ namespace Syvaza.Business.Mappers
                 };
             }
 
-            entity.Uid = StringHelper.ToNoDashString(System.Guid.NewGuid());
+            if (string.IsNullOrEmpty(entity.Uid))
+                entity.Uid = StringHelper.ToNoDashString(System.Guid.NewGuid());
 
             if (metot != null)
             {
