@@ -185,9 +185,10 @@ namespace Syvaza.Business
             catch (Exception ex)
             {
                 _logger.Error("Çıkarılacak parametre hataya düştü: " + ex.Message);
+                response.Status = ResponseStatus.InvalidDatabase;
             }
 
-            response.Status = ResponseStatus.Success;
+            response.Status = response.Status ?? ResponseStatus.Success;
 
             return new { response, cikarilacakBelgeParametreleri = cikarilacakParametreler };
         }
