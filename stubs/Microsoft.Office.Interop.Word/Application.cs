@@ -72,6 +72,8 @@ namespace Microsoft.Office.Interop.Word
 
         public IEnumerator GetEnumerator() => _open.ToList().GetEnumerator();
 
+        internal void Remove(DocumentClass document) => _open.Remove(document);
+
         internal void CloseAll()
         {
             _open.ForEach(d => d.Close());

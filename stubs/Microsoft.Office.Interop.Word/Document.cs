@@ -22,6 +22,7 @@ namespace Microsoft.Office.Interop.Word
         Sections Sections { get; }
         Bookmarks Bookmarks { get; }
         void SaveAs([Optional] ref object FileName, [Optional] ref object FileFormat, [Optional] ref object LockComments, [Optional] ref object Password, [Optional] ref object AddToRecentFiles, [Optional] ref object WritePassword, [Optional] ref object ReadOnlyRecommended, [Optional] ref object EmbedTrueTypeFonts, [Optional] ref object SaveNativePictureFormat, [Optional] ref object SaveFormsData, [Optional] ref object SaveAsAOCELetter, [Optional] ref object Encoding, [Optional] ref object InsertLineBreaks, [Optional] ref object AllowSubstitutions, [Optional] ref object LineEnding, [Optional] ref object AddBiDiMarks);
+        void Close([Optional] ref object SaveChanges, [Optional] ref object OriginalFormat, [Optional] ref object RouteDocument);
     }
 
     [ComImport, Guid("0002096B-0000-0000-C000-000000000046"), CoClass(typeof(DocumentClass))]
@@ -80,6 +81,13 @@ namespace Microsoft.Office.Interop.Word
             using (Package.Clone(file))
             {
             }
+        }
+
+        // unsaved changes are dropped; what was saved with SaveAs stays
+        public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
+        {
+            ((DocumentsClass)Application.Documents).Remove(this);
+            Close();
         }
 
         internal void Close()

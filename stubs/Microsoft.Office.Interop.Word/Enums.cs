@@ -19,6 +19,11 @@ namespace Microsoft.Office.Interop.Word
         wdHeaderFooterEvenPages = 3
     }
 
+    public enum WdSaveOptions
+    {
+        wdDoNotSaveChanges = 0
+    }
+
     public enum WdCellVerticalAlignment
     {
         wdCellAlignVerticalTop = 0,

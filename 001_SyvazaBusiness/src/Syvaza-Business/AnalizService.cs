@@ -206,7 +206,7 @@ namespace Syvaza.Business
             response.Item = SablonMapper.Map(sablon);
             object file = Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"), response.Item.DosyaYolu);
             Application wordApp = new Application();
-            Microsoft.Office.Interop.Word.Document aDoc = new Microsoft.Office.Interop.Word.Document();
+            Microsoft.Office.Interop.Word.Document aDoc = null;
             try
             {
                 aDoc = wordApp.Documents.Add(ref file, ref m, ref m, ref m);
@@ -347,12 +347,17 @@ namespace Syvaza.Business
                 var dosyaYolu = Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"), numuneCinsi + "_Lab.doc");
                 object kayitYolu = dosyaYolu;
                 aDoc.SaveAs(ref kayitYolu);
-                wordApp.Application.Quit(ref m, ref m, ref m);
                 wordApp.Quit(ref m, ref m, ref m);
+                wordApp = null;
                 return File.ReadAllBytes(dosyaYolu);
             }
             finally
             {
+                if (wordApp != null)
+                {
+                    object kaydetme = WdSaveOptions.wdDoNotSaveChanges;
+                    wordApp.Quit(ref kaydetme, ref m, ref m);
+                }
 
 
 
