@@ -22,7 +22,7 @@ namespace Syvaza.Business
             };
             object templatePath = System.IO.Path.Combine(System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/"), sablonResponse.Item.DosyaYolu);
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
-            Document document = new Document();
+            Document document = null;
             try
             {
                 document = word.Documents.Add(ref templatePath, ref missing, ref missing, ref missing);
@@ -93,12 +93,13 @@ namespace Syvaza.Business
                 var hazirlanacakDosyaNumGor = analizLaboratuvar.NumuneCinsi.Replace("/", "-");
                 object fileSaveAs = KayitYolu(hazirlanacakDosyaNumGor + "_Lab.doc");
                 document.SaveAs(ref fileSaveAs, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
-                word.Application.Quit(ref missing, ref missing, ref missing);
-                word.Quit(ref missing, ref missing, ref missing);
+                document.Close(ref missing, ref missing, ref missing);
                 return System.IO.File.ReadAllBytes(fileSaveAs.ToString());
             }
             finally
             {
+                object kaydetme = WdSaveOptions.wdDoNotSaveChanges;
+                word.Quit(ref kaydetme, ref missing, ref missing);
             }
         }
 
@@ -112,7 +113,7 @@ namespace Syvaza.Business
             };
             object templatePath = System.IO.Path.Combine(System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/"), sablonResponse.Item.DosyaYolu);
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
-            Document document = new Document();
+            Document document = null;
             try
             {
                 document = word.Documents.Add(ref templatePath, ref missing, ref missing, ref missing);
@@ -184,15 +185,16 @@ namespace Syvaza.Business
                     }
                 }
 
-                var hazirlanacakDosyaNumGor = analizLaboratuvar.NumuneCinsi;
+                var hazirlanacakDosyaNumGor = analizLaboratuvar.NumuneCinsi.Replace("/", "-");
                 object fileSaveAs = KayitYolu(hazirlanacakDosyaNumGor + "_Lab.doc");
                 document.SaveAs(ref fileSaveAs, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
-                word.Application.Quit(ref missing, ref missing, ref missing);
-                word.Quit(ref missing, ref missing, ref missing);
+                document.Close(ref missing, ref missing, ref missing);
                 return System.IO.File.ReadAllBytes(fileSaveAs.ToString());
             }
             finally
             {
+                object kaydetme = WdSaveOptions.wdDoNotSaveChanges;
+                word.Quit(ref kaydetme, ref missing, ref missing);
             }
         }
 
@@ -206,7 +208,7 @@ namespace Syvaza.Business
             };
             object templatePath = System.IO.Path.Combine(System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/"), sablonResponse.Item.DosyaYolu);
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
-            Document document = new Document();
+            Document document = null;
             try
             {
                 document = word.Documents.Add(ref templatePath, ref missing, ref missing, ref missing);
@@ -308,15 +310,16 @@ namespace Syvaza.Business
                 }
                 catch
                 { }
-                var hazirlanacakDosyaNumGor = analizLaboratuvar.NumuneCinsi;
+                var hazirlanacakDosyaNumGor = analizLaboratuvar.NumuneCinsi.Replace("/", "-");
                 object fileSaveAs = KayitYolu(hazirlanacakDosyaNumGor + "_Lab.doc");
                 document.SaveAs(ref fileSaveAs, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
-                word.Application.Quit(ref missing, ref missing, ref missing);
-                word.Quit(ref missing, ref missing, ref missing);
+                document.Close(ref missing, ref missing, ref missing);
                 return System.IO.File.ReadAllBytes(fileSaveAs.ToString());
             }
             finally
             {
+                object kaydetme = WdSaveOptions.wdDoNotSaveChanges;
+                word.Quit(ref kaydetme, ref missing, ref missing);
             }
         }
 
@@ -330,7 +333,7 @@ namespace Syvaza.Business
             };
             object templatePath = System.IO.Path.Combine(System.Web.Hosting.HostingEnvironment.MapPath("/App_Data/Files/"), sablonResponse.Item.DosyaYolu);
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
-            Document document = new Document();
+            Document document = null;
             try
             {
                 document = word.Documents.Add(ref templatePath, ref missing, ref missing, ref missing);
@@ -433,15 +436,16 @@ namespace Syvaza.Business
                 }
                 catch
                 { }
-                var hazirlanacakDosyaNumGor = analizLaboratuvar.NumuneCinsi;
+                var hazirlanacakDosyaNumGor = analizLaboratuvar.NumuneCinsi.Replace("/", "-");
                 object fileSaveAs = KayitYolu(hazirlanacakDosyaNumGor + "_Lab.doc");
                 document.SaveAs(ref fileSaveAs, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
-                word.Application.Quit(ref missing, ref missing, ref missing);
-                word.Quit(ref missing, ref missing, ref missing);
+                document.Close(ref missing, ref missing, ref missing);
                 return System.IO.File.ReadAllBytes(fileSaveAs.ToString());
             }
             finally
             {
+                object kaydetme = WdSaveOptions.wdDoNotSaveChanges;
+                word.Quit(ref kaydetme, ref missing, ref missing);
             }
         }
 
