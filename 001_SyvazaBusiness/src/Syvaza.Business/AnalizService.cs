@@ -73,6 +73,15 @@ namespace Syvaza.Business
         response.Status = _analizOlcumRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
         // //Önceden girlmiş belge parametreleri varsa önce hepsini siliyor sonra tekrardan gelen listeyi insert ediyor.
+        foreach (AnalizOlcumBelgeParametresiDto dto in request.AnalizOlcumBelgeParametreleri)
+        {
+          if (_mkpmRepository.SelectFirst(m => m.Uid == dto.MKPMUid) == null)
+          {
+            response.Status = ResponseStatus.InvalidRelatedEntity;
+            response.Status.InnerDescription = "MKPM Bulunamadı (liste için) > " + dto.MKPMUid;
+            return response;
+          }
+        }
         var analizOlcumBelgeParametreleriEntity = _analizOlcumBelgeParametresiRepository.SelectFirst(x => x.AnalizOlcumUid == request.Uid); //Mevcut parametre listesi.
         if (analizOlcumBelgeParametreleriEntity != null)
         {
