@@ -200,6 +200,10 @@ namespace Syvaza.Business
             }
 
             response.Status = _laboratuvarPersoneliRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess)
+            {
+                return response;
+            }
 
             //Personel Görevi
             var entityPGorev = _laboratuvarPersoneliGoreviRepository.SelectFirst(x => x.LaboratuvarUid == entity.LaboratuvarUid && x.PersonelUid == entity.Uid);
@@ -212,7 +216,7 @@ namespace Syvaza.Business
 
             foreach (string gorev in request.Gorevler)
             {
-                var entityGorevi = _laboratuvarPersoneliGoreviRepository.SelectFirst(x => x.PersonelUid == entity.Uid);
+                var entityGorevi = _laboratuvarPersoneliGoreviRepository.SelectFirst(x => x.LaboratuvarUid == entity.LaboratuvarUid && x.PersonelUid == entity.Uid);
                 LaboratuvarPersoneliGoreviRequest lPersoneliGoreviRequest = new LaboratuvarPersoneliGoreviRequest { Guncelleyen = 1, GorevId = Convert.ToInt32(gorev) };
                 if (entityGorevi != null)
                 {
@@ -227,6 +231,10 @@ namespace Syvaza.Business
             }
 
             response.Status = _laboratuvarPersoneliGoreviRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess)
+            {
+                return response;
+            }
 
             //Personel Unvanı
             var entityPUnvan = _laboratuvarPersoneliUnvaniRepository.SelectFirst(x => x.LaboratuvarUid == entity.LaboratuvarUid && x.PersonelUid == entity.Uid);
@@ -239,7 +247,7 @@ namespace Syvaza.Business
 
             foreach (string unvan in request.Unvanlar)
             {
-                var entityUnvani = _laboratuvarPersoneliUnvaniRepository.SelectFirst(x => x.PersonelUid == entity.Uid);
+                var entityUnvani = _laboratuvarPersoneliUnvaniRepository.SelectFirst(x => x.LaboratuvarUid == entity.LaboratuvarUid && x.PersonelUid == entity.Uid);
                 LaboratuvarPersoneliUnvaniRequest lPersoneliUnvaniRequest = new LaboratuvarPersoneliUnvaniRequest { Guncelleyen = 1, UnvanId = Convert.ToInt32(unvan) };
                 if (entityUnvani != null)
                 {
