@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Syvaza.Contract;
 using Syvaza.Core.Helpers;
 using Syvaza.Data;
@@ -25,6 +26,7 @@ namespace Syvaza.Business
 	if (request.IsBaseNotValid())
 	{
 		mkpmResponse.Status = Core.Enumerations.ResponseStatus.InvalidRequest;
+		return Task.FromResult(new PagedList<BasvuruBelgeParametresi>(pageNumber, 100, 0L, new List<BasvuruBelgeParametresi>()));
 	}
 	var items = _basvuruBelgeParametresiRepository.SelectAll(x => x.BasvuruUid == request.BasvuruUid && x.IsDeleted == false);
 	if (!string.IsNullOrEmpty(iSearchString))
@@ -76,6 +78,7 @@ namespace Syvaza.Business
 			if (request.IsBaseNotValid())
             {
                 response.Status = Core.Enumerations.ResponseStatus.InvalidRequest;
+                return response;
             }
                     var items = _basvuruBelgeParametresiRepository.SelectAll(x => x.BasvuruUid == request.BasvuruUid && x.IsDeleted == false);
             if (!string.IsNullOrEmpty(iSearchString))
