@@ -94,7 +94,7 @@ namespace Syvaza.Business
                     {
                         if (!string.IsNullOrEmpty(yeni.DeneyTalimatlariUid) || !string.IsNullOrEmpty(yeni.OlcumBelirsizligiveMetotTeyidiUid))
                         {
-                            var list = eklenecekparametreler.Items.Where(x => x.MKPMUid == yeni.MKPMUid && (x.DeneyTalimatlariUid.Contains(yeni.DeneyTalimatlariUid) || (yeni.OlcumBelirsizligiveMetotTeyidiUid != null && x.OlcumBelirsizligiveMetotTeyidiUid.Contains(yeni.OlcumBelirsizligiveMetotTeyidiUid)))).ToList();
+                            var list = eklenecekparametreler.Items.Where(x => x.MKPMUid == yeni.MKPMUid && ((yeni.DeneyTalimatlariUid != null && x.DeneyTalimatlariUid != null && x.DeneyTalimatlariUid.Contains(yeni.DeneyTalimatlariUid)) || (yeni.OlcumBelirsizligiveMetotTeyidiUid != null && x.OlcumBelirsizligiveMetotTeyidiUid != null && x.OlcumBelirsizligiveMetotTeyidiUid.Contains(yeni.OlcumBelirsizligiveMetotTeyidiUid)))).ToList();
                             if (list.Count() > 0)
                             {
                                 continue;
