@@ -253,7 +253,7 @@ namespace Syvaza.Business
                     _basvuruCikarilacakBelgeParametresiRepository.Insert(item, request.Guncelleyen);
                 }
 
-                response.Status = _basvuruCikarilacakBelgeParametresiRepository.SaveChanges()
+                response.Status = response.Status.IsSuccess && _basvuruCikarilacakBelgeParametresiRepository.SaveChanges()
                     ? ResponseStatus.Success
                     : ResponseStatus.InvalidDatabase;
             }
