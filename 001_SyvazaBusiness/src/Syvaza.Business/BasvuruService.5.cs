@@ -117,6 +117,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = Core.Enumerations.ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
 
             var kapsamIds = _basvuruBelgeParametresiRepository.SelectAll(x => x.BasvuruUid == request.Uid).Select(x => x.KapsamUid).Distinct().ToList();
@@ -188,6 +189,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = Core.Enumerations.ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
 
             var mevzuatUids = _basvuruBelgeParametresiRepository.SelectAll(x => x.BasvuruUid == request.Uid && x.IsDeleted == false).Select(x => x.MevzuatUid).Distinct().ToList();
@@ -206,6 +208,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = Core.Enumerations.ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
 
             var kapsamUids = _basvuruBelgeParametresiRepository.SelectAll(x => x.BasvuruUid == request.Uid && x.IsDeleted == false).Select(x => x.KapsamUid).Distinct().ToList();
@@ -224,6 +227,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = Core.Enumerations.ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
 
             var parametreUids = _basvuruBelgeParametresiRepository.SelectAll(x => x.BasvuruUid == request.Uid && x.IsDeleted == false).Select(x => x.ParametreUid).Distinct().ToList();
@@ -242,6 +246,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = Core.Enumerations.ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
 
             var metotUids = _basvuruBelgeParametresiRepository.SelectAll(x => x.BasvuruUid == request.Uid && x.IsDeleted == false).Select(x => x.MetotUid).Distinct().ToList();
@@ -260,6 +265,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = Core.Enumerations.ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
 
             var metotUids = _basvuruBelgeParametresiRepository.SelectAll(x => x.BasvuruUid == request.Uid && x.IsDeleted == false).Select(x => x.MetotUid).Distinct().ToList();
