@@ -322,6 +322,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
 
             var basvuruUids = _basvuruBelgeParametresiRepository.SelectAll(x => x.MKPMUid == request.Uid && x.IsDeleted == false).Select(x => x.BasvuruUid).Distinct().ToList();
