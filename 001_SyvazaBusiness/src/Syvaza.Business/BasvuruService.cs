@@ -51,15 +51,33 @@ namespace Syvaza.Business
 
             }
             rs.Status = _basvuruBelgeParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!rs.Status.IsSuccess)
+            {
+                return rs;
+            }
 
             var belgeParametreDelete = _basvuruParametreCihaziRepository.SelectFirst(x => x.BasvuruUid == request.BasvuruUid && x.BelgeParametresiUid == request.GuncellemeUid);            
 
             if (request.LaboratuvarCihazlari != null)
             {
+                foreach (string cihazUid in request.LaboratuvarCihazlari)
+                {
+                    if (_basvuruLaboratuvarCihaziRepository.SelectFirst(x => x.Uid == cihazUid) == null)
+                    {
+                        rs.Status = ResponseStatus.InvalidRelatedEntity;
+                        rs.Status.InnerDescription = "Laboratuvar Cihazı Bulunamadı (liste için) > " + cihazUid;
+                        return rs;
+                    }
+                }
+
                 if (belgeParametreDelete != null)
                 {
                     _basvuruParametreCihaziRepository.Delete(x => x.BasvuruUid == request.BasvuruUid && x.BelgeParametresiUid == request.GuncellemeUid);
                     rs.Status = _basvuruParametreCihaziRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                    if (!rs.Status.IsSuccess)
+                    {
+                        return rs;
+                    }
                 }
 
                 foreach (string cihazUid in request.LaboratuvarCihazlari)
@@ -76,6 +94,10 @@ namespace Syvaza.Business
                     var belgeParametreCihazi = BasvuruParametreCihaziMapper.MapRequest(pcReqest, belgeParamKayit, null, mkmp, laboratuvarCihazi);
                     _basvuruParametreCihaziRepository.Insert(belgeParametreCihazi, request.Guncelleyen);
                     rs.Status = _basvuruParametreCihaziRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                    if (!rs.Status.IsSuccess)
+                    {
+                        return rs;
+                    }
                 }
 
             }
