@@ -198,10 +198,13 @@ namespace Syvaza.Business
             }
 
             Denetim entityDenetim = _denetimRepository.SelectFirst(x => x.Uid == entity.DenetimUid);
-            LaboratuvarBelgeParametresi labBelgeParametresi = _laboratuvarBelgeParametresiRepository.SelectFirst(x => x.MKPMUid == entityMkpm.Uid && x.LaboratuvarUid == entityDenetim.LaboratuvarUid);
-            labBelgeParametresi.Gorus = entity.Gorus;
-            _laboratuvarBelgeParametresiRepository.Update(labBelgeParametresi, request.Guncelleyen);
-            _laboratuvarBelgeParametresiRepository.SaveChanges();
+            LaboratuvarBelgeParametresi labBelgeParametresi = entityDenetim == null ? null : _laboratuvarBelgeParametresiRepository.SelectFirst(x => x.MKPMUid == entityMkpm.Uid && x.LaboratuvarUid == entityDenetim.LaboratuvarUid);
+            if (labBelgeParametresi != null)
+            {
+                labBelgeParametresi.Gorus = entity.Gorus;
+                _laboratuvarBelgeParametresiRepository.Update(labBelgeParametresi, request.Guncelleyen);
+                _laboratuvarBelgeParametresiRepository.SaveChanges();
+            }
 
             response.Status = _denetimBelgeyeAitKapsamRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
@@ -262,10 +265,13 @@ namespace Syvaza.Business
             _denetimBasvuruyaAitKapsamRepository.Insert(entity, request.Guncelleyen);      
 
             Denetim entityDenetim = _denetimRepository.SelectFirst(x=> x.Uid == entity.DenetimUid);
-            BasvuruBelgeParametresi basBelgeParametresi = _basvuruBelgeParametresiRepository.SelectFirst(x => x.MKPMUid == entityMkpm.Uid && x.BasvuruUid == entityDenetim.BasvuruUid);
-            basBelgeParametresi.Gorus = entity.Gorus;
-            _basvuruBelgeParametresiRepository.Update(basBelgeParametresi, request.Guncelleyen);
-            _basvuruBelgeParametresiRepository.SaveChanges();
+            BasvuruBelgeParametresi basBelgeParametresi = entityDenetim == null ? null : _basvuruBelgeParametresiRepository.SelectFirst(x => x.MKPMUid == entityMkpm.Uid && x.BasvuruUid == entityDenetim.BasvuruUid);
+            if (basBelgeParametresi != null)
+            {
+                basBelgeParametresi.Gorus = entity.Gorus;
+                _basvuruBelgeParametresiRepository.Update(basBelgeParametresi, request.Guncelleyen);
+                _basvuruBelgeParametresiRepository.SaveChanges();
+            }
 
 
             response.Status = _denetimBasvuruyaAitKapsamRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
@@ -466,6 +472,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return response;
             }
 
             var entities = StringHelper.IsUid(request.LaboratuvarUid)
