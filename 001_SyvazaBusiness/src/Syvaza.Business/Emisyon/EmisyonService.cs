@@ -23,7 +23,10 @@ namespace Syvaza.Business
                 pageNumber = 1;
             var response = new DenetimEmisyonImisyonResponse();
             if (request.IsBaseNotValid())
+            {
                 response.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<DenetimEmisyonImisyon>(1, 100, 0, Enumerable.Empty<DenetimEmisyonImisyon>().ToList()));
+            }
 
             IQueryable<DenetimEmisyonImisyon> queryable = _denetimEmisyonImisyonRepository.SelectAll().OrderByDescending(x => x.Id);
 
@@ -178,17 +181,20 @@ namespace Syvaza.Business
                 pageNumber = 1;
             var response = new EmisyonResponse();
             if (request.IsBaseNotValid())
+            {
                 response.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<Emisyon>(1, 100, 0, Enumerable.Empty<Emisyon>().ToList()));
+            }
                         
             IQueryable<Emisyon> queryable = StringHelper.IsUid(request.Uid) ? _emisyonRepository.SelectAll(n => n.Uid == request.Uid).OrderByDescending(x => x.Id) : _emisyonRepository.SelectAll().OrderByDescending(x => x.Id);
             
             if (request.TesisId != 0)
             {
-                queryable = _emisyonRepository.SelectAll(n => n.TesisId == request.TesisId).OrderByDescending(x => x.Id);
+                queryable = queryable.Where(n => n.TesisId == request.TesisId);
             }
             if (request.IlId != 0)
             {
-                queryable = _emisyonRepository.SelectAll(n => n.IlMudurluguId == request.IlId).OrderByDescending(x => x.Id);
+                queryable = queryable.Where(n => n.IlMudurluguId == request.IlId);
             }
             if (!String.IsNullOrEmpty(iParametre))
             {                
