@@ -260,10 +260,10 @@ namespace Syvaza.Business
         {
             EmisyonLaboratuvarPersoneliResponse response = new EmisyonLaboratuvarPersoneliResponse();
             
-            var entityList = _emisyonOlcumBilgisiRepository.SelectAll(x => x.EmisyonUid != request.EmisyonUid && 
+            var entityList = _emisyonOlcumBilgisiRepository.SelectAll(x => x.EmisyonUid != request.EmisyonUid && (
             x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi && x.OlcumBaslangicTarihi >= request.OlcumBaslangicTarihi && 
             x.OlcumBaslangicTarihi <= request.OlcumBitisTarihi || x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi && 
-            x.OlcumBitisTarihi <= request.OlcumBitisTarihi).ToList();
+            x.OlcumBitisTarihi <= request.OlcumBitisTarihi)).ToList();
 
             
             if (entityList == null)
@@ -279,7 +279,7 @@ namespace Syvaza.Business
                 if (entity == null) 
                 {
                     response.Status = ResponseStatus.NotFound;
-                    return response;
+                    continue;
                 }
                 response.Item = EmisyonLaboratuvarPersoneliMapper.Map(entity);
                 response.Status = ResponseStatus.Success;
