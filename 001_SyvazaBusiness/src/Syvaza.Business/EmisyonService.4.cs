@@ -21,7 +21,9 @@ namespace Syvaza.Business
             if (request.OlcumBaslangicTarihi.Day == request.OlcumBitisTarihi.Day)
             {
 
-                var entityTarihs = _emisyonOlcumBilgisiRepository.SelectAll(x => x.OlcumBaslangicTarihi.Day == request.OlcumBaslangicTarihi.Day || x.OlcumBitisTarihi.Day == request.OlcumBaslangicTarihi.Day);
+                var gunBaslangic = request.OlcumBaslangicTarihi.Date;
+                var gunBitis = gunBaslangic.AddDays(1);
+                var entityTarihs = _emisyonOlcumBilgisiRepository.SelectAll(x => (x.OlcumBaslangicTarihi >= gunBaslangic && x.OlcumBaslangicTarihi < gunBitis) || (x.OlcumBitisTarihi >= gunBaslangic && x.OlcumBitisTarihi < gunBitis));
                 if (entityTarihs == null)
                     return 0;
                 foreach (var entityTarih in entityTarihs)
@@ -29,8 +31,7 @@ namespace Syvaza.Business
                     var isLaboratuvar = _emisyonKullanilanLaboratuvarPersoneliRepository.SelectFirst(x => x.EmisyonUid == entityTarih.EmisyonUid && x.LaboratuvarPersoneliUid == request.LaboratuvarPersoneliUid);
                     if (isLaboratuvar == null)
                     {
-                        toplamSure = 0;
-                        break;
+                        continue;
                     }
 
                     var bitisTarihi = entityTarih.OlcumBitisTarihi;
@@ -43,26 +44,28 @@ namespace Syvaza.Business
 
 
 
-                    if (request.OlcumBaslangicTarihi.Day == request.OlcumBitisTarihi.Day)
-                        toplamSure = toplamSure + (request.OlcumBitisTarihi - request.OlcumBaslangicTarihi).TotalHours;
-                    else
-                        toplamSure = toplamSure + ((request.OlcumBitisTarihi - request.OlcumBaslangicTarihi).TotalHours - request.OlcumBitisTarihi.Hour);
-                    return toplamSure;
-
                 };
+
+                if (request.OlcumBaslangicTarihi.Day == request.OlcumBitisTarihi.Day)
+                    toplamSure = toplamSure + (request.OlcumBitisTarihi - request.OlcumBaslangicTarihi).TotalHours;
+                else
+                    toplamSure = toplamSure + ((request.OlcumBitisTarihi - request.OlcumBaslangicTarihi).TotalHours - request.OlcumBitisTarihi.Hour);
+                return toplamSure;
                 
 
             }
             else
             {
-                var entityTarihs1 = _emisyonOlcumBilgisiRepository.SelectAll(x => x.OlcumBaslangicTarihi.Day == request.OlcumBaslangicTarihi.Day || x.OlcumBitisTarihi.Day == request.OlcumBaslangicTarihi.Day);
+                var gunBaslangic = request.OlcumBaslangicTarihi.Date;
+                var gunBitis = gunBaslangic.AddDays(1);
+                var entityTarihs1 = _emisyonOlcumBilgisiRepository.SelectAll(x => (x.OlcumBaslangicTarihi >= gunBaslangic && x.OlcumBaslangicTarihi < gunBitis) || (x.OlcumBitisTarihi >= gunBaslangic && x.OlcumBitisTarihi < gunBitis));
                 if (entityTarihs1 == null)
                     return 0;
                 foreach (var entityTarih in entityTarihs1)
                 {
                     var isLaboratuvar = _emisyonKullanilanLaboratuvarPersoneliRepository.SelectFirst(x => x.EmisyonUid == entityTarih.EmisyonUid && x.LaboratuvarPersoneliUid == request.LaboratuvarPersoneliUid);
                     if (isLaboratuvar == null)
-                        return 0;
+                        continue;
 
                     var bitisTarihi = entityTarih.OlcumBitisTarihi;
                     var basTarihi = entityTarih.OlcumBaslangicTarihi;
@@ -87,7 +90,9 @@ namespace Syvaza.Business
                 };
                 if (toplamSure == 0)
                 {
-                    var entityTarihs2 = _emisyonOlcumBilgisiRepository.SelectAll(x => x.OlcumBaslangicTarihi.Day == request.OlcumBitisTarihi.Day || x.OlcumBitisTarihi == request.OlcumBitisTarihi);
+                    var sonGunBaslangic = request.OlcumBitisTarihi.Date;
+                    var sonGunBitis = sonGunBaslangic.AddDays(1);
+                    var entityTarihs2 = _emisyonOlcumBilgisiRepository.SelectAll(x => (x.OlcumBaslangicTarihi >= sonGunBaslangic && x.OlcumBaslangicTarihi < sonGunBitis) || (x.OlcumBitisTarihi >= sonGunBaslangic && x.OlcumBitisTarihi < sonGunBitis));
                     if (entityTarihs2 == null)
                         return 0;
                     foreach (var entityTarih in entityTarihs2)
@@ -95,8 +100,7 @@ namespace Syvaza.Business
                         var isLaboratuvar = _emisyonKullanilanLaboratuvarPersoneliRepository.SelectFirst(x => x.EmisyonUid == entityTarih.EmisyonUid && x.LaboratuvarPersoneliUid == request.LaboratuvarPersoneliUid);
                         if (isLaboratuvar == null)
                         {
-                            toplamSure = 0;
-                            break;
+                            continue;
                         }
 
                         var bitisTarihi = entityTarih.OlcumBitisTarihi;
@@ -113,7 +117,6 @@ namespace Syvaza.Business
                             toplamSure = toplamSure + (bitisTarihi - basTarihi).TotalHours;
                         else
                             toplamSure = toplamSure + (request.OlcumBitisTarihi.Hour);
-                        return toplamSure;
 
                     };
                 }
@@ -126,9 +129,7 @@ namespace Syvaza.Business
         {
             var response = new EmisyonLaboratuvarCihaziResponse();
             var emisyonBilgileri = _emisyonOlcumBilgisiRepository.SelectAll(x => x.EmisyonUid != request.EmisyonUid
-                && (x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi && x.OlcumBaslangicTarihi >= request.OlcumBaslangicTarihi
-                && x.OlcumBaslangicTarihi <= request.OlcumBitisTarihi || x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi
-                && x.OlcumBitisTarihi <= request.OlcumBitisTarihi)).ToList();
+                && (x.OlcumBaslangicTarihi <= request.OlcumBitisTarihi && x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi)).ToList();
             if (emisyonBilgileri == null)
             {
                 response.Status = ResponseStatus.NotFound;
@@ -141,7 +142,7 @@ namespace Syvaza.Business
                 if (isLaboratuvar == null)
                 {
                     response.Status = ResponseStatus.NotFound;
-                    return response;
+                    continue;
                 }
                 response.Item = EmisyonLaboratuvarCihaziMapper.Map(isLaboratuvar);
                 response.Status = ResponseStatus.Success;
@@ -220,9 +221,7 @@ namespace Syvaza.Business
         {
             var response = new EmisyonLaboratuvarCihaziResponse();
             var emisyonBilgileri = _emisyonTarihRepository.SelectAll(x => x.EmisyonUid != request.EmisyonUid
-                && (x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi && x.OlcumBaslangicTarihi >= request.OlcumBaslangicTarihi
-                && x.OlcumBaslangicTarihi <= request.OlcumBitisTarihi || x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi
-                && x.OlcumBitisTarihi <= request.OlcumBitisTarihi)).ToList();
+                && (x.OlcumBaslangicTarihi <= request.OlcumBitisTarihi && x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi)).ToList();
 
             if (emisyonBilgileri == null)
             {
