@@ -74,9 +74,39 @@ namespace Syvaza.Business
                 return response;
             }
 
+            if (request.LaboratuvarCihazlari != null)
+            {
+                foreach (var cihazUid in request.LaboratuvarCihazlari)
+                {
+                    if (_laboratuvarCihaziRepository.SelectFirst(x => x.Uid == cihazUid) == null)
+                    {
+                        response.Status = ResponseStatus.InvalidRelatedEntity;
+                        response.Status.InnerDescription = "Laboratuvar Cihazı Bulunamadı (liste için) > " + cihazUid;
+                        return response;
+                    }
+                }
+            }
+
+            if (request.LaboratuvarPersonelleri != null)
+            {
+                foreach (var personelUid in request.LaboratuvarPersonelleri)
+                {
+                    if (_laboratuvarPersoneliRepository.SelectFirst(x => x.Uid == personelUid) == null)
+                    {
+                        response.Status = ResponseStatus.InvalidRelatedEntity;
+                        response.Status.InnerDescription = "Laboratuvar Personeli Bulunamadı (liste için) > " + personelUid;
+                        return response;
+                    }
+                }
+            }
+
             EmisyonOlcumBilgisi emisyonOlcumBilgisi = EmisyonOlcumBilgisiMapper.MapRequest(request, null, kaynak, laboratuvar);
             _emisyonOlcumBilgisiRepository.Insert(emisyonOlcumBilgisi, request.Guncelleyen);
             response.Status = _emisyonOlcumBilgisiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess)
+            {
+                return response;
+            }
 
             if (request.LaboratuvarCihazlari != null)
             {
@@ -108,6 +138,10 @@ namespace Syvaza.Business
             response.Status = _emisyonKullanilanLaboratuvarCihaziRepository.SaveChanges()
     ? ResponseStatus.Success
     : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess)
+            {
+                return response;
+            }
 
             if (request.LaboratuvarPersonelleri != null)
             {
