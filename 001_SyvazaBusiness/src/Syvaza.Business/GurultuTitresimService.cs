@@ -151,7 +151,7 @@ namespace Syvaza.Business
                     var ilab = _laboratuvarRepository.SelectFirst(x => x.Uid == entityIsbirligi.IsBirligiLaboratuvarUid);
                     var entityIsbirligiBelge = IsbirligiBelgeParametresiMapper.MapRequest(requestIsbirligi, null, mkpm, ilab, lab);
                     _isbirligiBelgeParametresiRepository.Insert(entityIsbirligiBelge, request.Guncelleyen);
-                    response.Status = _isbirligiBelgeParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                    response.Status = _isbirligiBelgeParametresiRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
                 }
 
                 //belge parametresi
@@ -202,7 +202,7 @@ namespace Syvaza.Business
                     MetotAciklama = mkpm.MetotAciklama
                 });
                 _emisyonBelgeParametresiRepository.Insert(belge, request.Guncelleyen);
-                response.Status = _emisyonBelgeParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                response.Status = _emisyonBelgeParametresiRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
             }
           
@@ -219,7 +219,7 @@ namespace Syvaza.Business
             };
             var entityEmisyonTarih = EmisyonTarihMapper.MapRequest(requestEmisyonTarih, null);
             _emisyonTarihRepository.Insert(entityEmisyonTarih, request.Guncelleyen);
-            response.Status = _emisyonTarihRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _emisyonTarihRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
             if (request.LaboratuvarPersonelleri!=null)
             {
@@ -286,8 +286,8 @@ namespace Syvaza.Business
                     _emisyonLaboratuvarCihaziRepository.Insert(entityEmisyonCihaz, request.Guncelleyen);
                 }
             }
-            response.Status = _emisyonLaboratuvarPersoneliRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
-            response.Status = _emisyonLaboratuvarCihaziRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _emisyonLaboratuvarPersoneliRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _emisyonLaboratuvarCihaziRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
             if (response.Status.IsSuccess)
             {
                 response.Item = GurultuTitresimMapper.Map(entity);
@@ -457,18 +457,19 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<GurultuTitresim>(1, 100, 0, new List<GurultuTitresim>()));
             }
 
             IQueryable<GurultuTitresim> entity = StringHelper.IsUid(request.Uid) ? _gurultuTitresimRepository.SelectAll(x => x.Uid == request.Uid).OrderByDescending(x => x.Id) : _gurultuTitresimRepository.SelectAll().OrderByDescending(x => x.Id);
 
             if (request.TesisId != 0)
             {
-                entity = _gurultuTitresimRepository.SelectAll(x => x.TesisId == request.TesisId).OrderByDescending(x => x.Id);
+                entity = entity.Where(x => x.TesisId == request.TesisId);
             }
 
             if (request.IlId != 0)
             {
-                entity = _gurultuTitresimRepository.SelectAll(x => x.IlMudurluguId == request.IlId).OrderByDescending(x => x.Id);
+                entity = entity.Where(x => x.IlMudurluguId == request.IlId);
             }
 
             if (!string.IsNullOrEmpty(iParametre))
@@ -545,6 +546,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return response;
             }
 
             IQueryable<GurultuTitresim> entity = StringHelper.IsUid(request.Uid) ? _gurultuTitresimRepository.SelectAll(x => x.Uid == request.Uid).OrderByDescending(x => x.Id) : _gurultuTitresimRepository.SelectAll().OrderByDescending(x => x.Id);
@@ -840,7 +842,7 @@ namespace Syvaza.Business
 
             _gurultuOlcumYeriParametresiRepository.Insert(entityGurultuOlcumYeriParametresi, request.Guncelleyen);
             response.Status = _gurultuOlcumYeriParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
-            response.Status = _gurultuTitresimOlcumDegeriRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _gurultuTitresimOlcumDegeriRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
             if (!response.Status.IsSuccess) return response;
 
