@@ -54,6 +54,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
 
             var laboratuvarUids = _laboratuvarBelgeParametresiRepository.SelectAll(x => x.MKPMUid == request.Uid).Select(x => x.LaboratuvarUid).Distinct().ToList();
