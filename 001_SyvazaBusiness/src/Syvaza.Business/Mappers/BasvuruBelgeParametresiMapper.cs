@@ -90,6 +90,8 @@ namespace Syvaza.Business.Mappers
                 Aciklama = item.Aciklama,
                 MKPMUid = item.MKPMUid,
                 MKPM = item.MKPM,
+                MevzuatUid = item.MevzuatUid,
+                Mevzuat = item.Mevzuat,
                 KapsamUid = item.KapsamUid,
                 Kapsam = item.Kapsam,
                 ParametreUid = item.ParametreUid,
