@@ -38,6 +38,7 @@ namespace Syvaza.Business.Mappers
                 Aciklama = item.Aciklama,
                 Puan = item.Puan,
                 CezaSonucuTuruId = item.CezaSonucuTuruId,
+                CezaSonucuTuru = item.CezaSonucuTuru,
                 CezaKonusu = item.CezaKonusu,
                 CezaKonusuUid = item.CezaKonusuUid
             };
