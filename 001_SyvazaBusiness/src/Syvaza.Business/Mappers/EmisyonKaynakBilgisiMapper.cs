@@ -65,10 +65,10 @@ namespace Syvaza.Business.Mappers
         public static EmisyonKaynakBilgisi MapRequest(EmisyonKaynakBilgisiRequest request, EmisyonKaynakBilgisi entity = null,Kaynak kaynak=null)
         {           
             if (entity == null)
-                entity = new EmisyonKaynakBilgisi { Uid = request.Uid };
+                entity = new EmisyonKaynakBilgisi { Uid = request.Uid, Olusturan = request.Guncelleyen };
 
             entity.EmisyonUid = request.EmisyonUid;
-            entity.Olusturan = request.Guncelleyen;
+            entity.Guncelleyen = request.Guncelleyen;
 			entity.KaynakNumarasi= request.KaynakNumarasi;
 			entity.CografiKoordinatX= request.CografiKoordinatX;
 			entity.CografiKoordinatY= request.CografiKoordinatY;
