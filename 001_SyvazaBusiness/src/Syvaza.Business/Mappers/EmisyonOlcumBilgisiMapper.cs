@@ -68,9 +68,9 @@ namespace Syvaza.Business.Mappers
         public static EmisyonOlcumBilgisi MapRequest(EmisyonOlcumBilgisiRequest request, EmisyonOlcumBilgisi entity = null,Kaynak kaynak=null, Laboratuvar laboratuvar=null)
         {           
             if (entity == null)
-                entity = new EmisyonOlcumBilgisi { Uid = request.Uid };
+                entity = new EmisyonOlcumBilgisi { Uid = request.Uid, Olusturan = request.Guncelleyen };
 
-            entity.Olusturan = request.Guncelleyen;
+            entity.Guncelleyen = request.Guncelleyen;
 			entity.EmisyonUid= request.EmisyonUid;
 			entity.GazSicakligi= request.GazSicakligi;
 			entity.Oksijen= request.Oksijen;
