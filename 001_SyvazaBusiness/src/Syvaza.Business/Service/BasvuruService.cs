@@ -56,6 +56,8 @@ namespace Syvaza.Business
             }
             response.Status = _basvuruLaboratuvarPersoneliRepository.SaveChanges()
                 ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess)
+                return response;
 
             foreach (var gorevId in request.Gorevler)
             {
@@ -78,6 +80,8 @@ namespace Syvaza.Business
             }
             response.Status = _basvuruLaboratuvarPersoneliGoreviRepository.SaveChanges()
                 ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess)
+                return response;
 
             foreach (var unvanId in request.Unvanlar)
             {
@@ -194,9 +198,13 @@ namespace Syvaza.Business
             _basvuruLaboratuvarPersoneliRepository.Delete(x => x.Uid == request.Uid);
             response.Status = _basvuruLaboratuvarPersoneliRepository.SaveChanges()
                 ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess)
+                return response;
             _basvuruLaboratuvarPersoneliGoreviRepository.Delete(x => x.PersonelUid == request.Uid);
             response.Status = _basvuruLaboratuvarPersoneliGoreviRepository.SaveChanges()
                 ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess)
+                return response;
             _basvuruLaboratuvarPersoneliUnvaniRepository.Delete(x => x.PersonelUid == request.Uid);
             response.Status = _basvuruLaboratuvarPersoneliUnvaniRepository.SaveChanges()
                 ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
