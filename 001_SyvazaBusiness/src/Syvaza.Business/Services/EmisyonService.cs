@@ -37,6 +37,11 @@ namespace Syvaza.Business
 
 			response.Status = _emisyonOlcumBilgisiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
+			if (!response.Status.IsSuccess)
+			{
+				return response;
+			}
+
 			return GetEmisyonResponse(GetEmisyonRequest(request.EmisyonUid, request.Guncelleyen));
 		}
 
