@@ -106,7 +106,7 @@ namespace Syvaza.Business
 
             foreach (var laboratuvarBelgeParametresi in laboratuvarBelgeParametreleri)
             {
-                response.Item = LaboratuvarBelgeParametresiMapper.Map(laboratuvarBelgeParametresi);
+                response.Items.Add(LaboratuvarBelgeParametresiMapper.Map(laboratuvarBelgeParametresi));
             }
 
             response.Status = ResponseStatus.Success;
@@ -143,7 +143,7 @@ namespace Syvaza.Business
 
             foreach (var laboratuvarIsbirligiParametresi in laboratuvarIsbirligiParametreleri)
             {
-                response.Item = LaboratuvarIsbirligiParametresiMapper.Map(laboratuvarIsbirligiParametresi);
+                response.Items.Add(LaboratuvarIsbirligiParametresiMapper.Map(laboratuvarIsbirligiParametresi));
             }
 
             response.Status = ResponseStatus.Success;
@@ -180,7 +180,7 @@ namespace Syvaza.Business
 
             foreach (var laboratuvarPersoneli in laboratuvarPersonelleri)
             {
-                response.Item = LaboratuvarPersoneliMapper.Map(laboratuvarPersoneli);
+                response.Items.Add(LaboratuvarPersoneliMapper.Map(laboratuvarPersoneli));
             }
 
             response.Status = ResponseStatus.Success;
@@ -207,7 +207,7 @@ namespace Syvaza.Business
             }
 
             var laboratuvarCihazlari =
-                _laboratuvarCihaziRepository.SelectAll(x => x.Uid == request.Uid);
+                _laboratuvarCihaziRepository.SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid);
 
             if (laboratuvarCihazlari == null)
             {
@@ -217,7 +217,7 @@ namespace Syvaza.Business
 
             foreach (var laboratuvarCihazi in laboratuvarCihazlari)
             {
-                response.Item = LaboratuvarCihaziMapper.Map(laboratuvarCihazi);
+                response.Items.Add(LaboratuvarCihaziMapper.Map(laboratuvarCihazi));
             }
 
             response.Status = ResponseStatus.Success;

@@ -76,10 +76,10 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(lab.Ad, _service.GetLaboratuvarDetayAdim1(new LaboratuvarDetayAdim1Request { Uid = lab.Uid, Guncelleyen = 1 }).Item.Ad);
             Assert.AreEqual(lab.Uid, _service.GetLaboratuvarDetayAdim2(new LaboratuvarDetayAdim2Request { Uid = lab.Uid, Guncelleyen = 1 }).Item.Uid);
             Assert.IsTrue(_service.GetLaboratuvarDetayAdim3(new LaboratuvarDetayAdim3Request { Uid = lab.Uid, LaboratuvarUid = lab.Uid, Guncelleyen = 1 }).Status.IsSuccess);
-            Assert.AreEqual(mkpm.Uid, _service.GetLaboratuvarDetayAdim4(new LaboratuvarDetayAdim4Request { Uid = lab.Uid, LaboratuvarUid = lab.Uid, Guncelleyen = 1 }).Item.MKPMUid);
+            Assert.AreEqual(mkpm.Uid, _service.GetLaboratuvarDetayAdim4(new LaboratuvarDetayAdim4Request { Uid = lab.Uid, LaboratuvarUid = lab.Uid, Guncelleyen = 1 }).Items.Single().MKPMUid);
             Assert.IsTrue(_service.GetLaboratuvarDetayAdim5(new LaboratuvarDetayAdim5Request { Uid = lab.Uid, LaboratuvarUid = lab.Uid, Guncelleyen = 1 }).Status.IsSuccess);
-            Assert.AreEqual(personel.Uid, _service.GetLaboratuvarDetayAdim6(new LaboratuvarPersoneliRequest { Uid = lab.Uid, LaboratuvarUid = lab.Uid, Guncelleyen = 1 }).Item.Uid);
-            Assert.AreEqual(cihaz.SeriNo, _service.GetLaboratuvarDetayAdim7(new LaboratuvarCihaziRequest { Uid = cihaz.Uid, LaboratuvarUid = lab.Uid, Guncelleyen = 1 }).Item.SeriNo);
+            Assert.AreEqual(personel.Uid, _service.GetLaboratuvarDetayAdim6(new LaboratuvarPersoneliRequest { Uid = lab.Uid, LaboratuvarUid = lab.Uid, Guncelleyen = 1 }).Items.Single().Uid);
+            Assert.AreEqual(cihaz.SeriNo, _service.GetLaboratuvarDetayAdim7(new LaboratuvarCihaziRequest { Uid = cihaz.Uid, LaboratuvarUid = lab.Uid, Guncelleyen = 1 }).Items.Single().SeriNo);
         }
 
         [Test]
@@ -229,7 +229,7 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(0, _service.GetLaboratuvarIsbirligiMKPMForGurultu(byLab).Items.Count);
             Assert.AreEqual(0, _service.GetLaboratuvarIsbirligiMKPMForImisyon(byLab).Items.Count);
             Assert.AreEqual(3, _service.GetMkpmIsbirligi(byLab).Items.Count);
-            Assert.AreEqual(request.Uid, _service.GetLaboratuvarDetayAdim5(byLab).Item.Uid);
+            Assert.AreEqual(request.Uid, _service.GetLaboratuvarDetayAdim5(byLab).Items.Single().Uid);
             Assert.AreEqual(request.Uid, _service.GetLaboratuvarMKPMandIsbirligi(new LaboratuvarDetayAdim4Request { Uid = NewUid(), LaboratuvarUid = lab.Uid, Guncelleyen = 1 }).Items.Single().Uid);
             Assert.AreEqual(mkpm.Uid, _service.GetLaboratuvarIsbirligiSelectlistMKPM(request).Items.Single().Uid);
 
