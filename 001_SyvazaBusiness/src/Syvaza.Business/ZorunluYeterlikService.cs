@@ -123,6 +123,9 @@ namespace Syvaza.Business
             if (!response.Status.IsSuccess)
                 return response;
 
+            if (entity == null)
+                return GetZorunluYeterlikResponse(GetZorunluYeterlikRequest(request.BasvuruUid, request.Guncelleyen));
+
             var belgeParametreleri = _laboratuvarBelgeParametresiRepository.SelectAll(x => x.KapsamUid == entity.KapsamUid || x.ParametreUid == entity.ParametreUid);
             if (belgeParametreleri != null)
             {
