@@ -1204,6 +1204,10 @@ namespace Syvaza.Business
                 _tabloParametresiRepository.Update(entity, request.Guncelleyen);
             }
             response.Status = _tabloParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess)
+            {
+                return response;
+            }
             //Labaratuvar tablo parametreleri güncelleniyor
             var labTblPrm = new List<LabTabloParametresiDto>();
             if (request.LabTabloParametreleri.Count > 0)
@@ -1276,8 +1280,10 @@ namespace Syvaza.Business
                     }
                     else
                     {
+                        labTabloParametresi.KapsamId = kapsam.Id;
                         labTabloParametresi.KapsamUid = kapsam.Uid;
                         labTabloParametresi.Kapsam = kapsam.Ad;
+                        labTabloParametresi.ParametreId = parametre.Id;
                         labTabloParametresi.ParametreUid = parametre.Uid;
                         labTabloParametresi.Parametre = parametre.Ad;
                         labTabloParametresi.LimitBirimiId = dto.LimitBirimiId;
