@@ -36,7 +36,7 @@ namespace Syvaza.Business
 
             object templatePathObj = System.IO.Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"),sablon.Item.DosyaYolu);
             var wordApp = new Microsoft.Office.Interop.Word.Application();
-            var wordDoc = new Microsoft.Office.Interop.Word.Document();
+            Microsoft.Office.Interop.Word.Document wordDoc = null;
             try
             {
                 wordDoc = wordApp.Documents.Add(ref templatePathObj, ref oMissing, ref oMissing, ref oMissing);
@@ -187,11 +187,13 @@ namespace Syvaza.Business
                 var rprPath = RaporDosyaYolu(rprRaporAdi);
                 wordDoc.SaveAs(rprPath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 wordApp.Application.Quit(Type.Missing, Type.Missing,Type.Missing);
-                wordApp.Quit(Type.Missing, Type.Missing,Type.Missing);
+                wordApp = null;
                 return System.IO.File.ReadAllBytes(rprPath);
             }
             finally
             {
+                if (wordApp != null)
+                    wordApp.Quit(WdSaveOptions.wdDoNotSaveChanges, Type.Missing, Type.Missing);
             }
         }
 
@@ -344,11 +346,14 @@ namespace Syvaza.Business
                 var rprPath = RaporDosyaYolu(rprRaporAdi);
                 wordDoc.SaveAs(rprPath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 wordApp.Application.Quit(Type.Missing, Type.Missing,Type.Missing);
-                wordApp.Quit(Type.Missing, Type.Missing,Type.Missing);
+                wordApp = null;
                 return System.IO.File.ReadAllBytes(rprPath);
             }
             finally
-            {}
+            {
+                if (wordApp != null)
+                    wordApp.Quit(WdSaveOptions.wdDoNotSaveChanges, Type.Missing, Type.Missing);
+            }
         }
 
         #endregion
@@ -495,11 +500,14 @@ namespace Syvaza.Business
                 var rprPath = RaporDosyaYolu(rprRaporAdi);
                 wordDoc.SaveAs(rprPath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 wordApp.Application.Quit(Type.Missing, Type.Missing, Type.Missing);
-                wordApp.Quit(Type.Missing, Type.Missing, Type.Missing);
+                wordApp = null;
                 return System.IO.File.ReadAllBytes(rprPath);
             }
             finally
-            {}
+            {
+                if (wordApp != null)
+                    wordApp.Quit(WdSaveOptions.wdDoNotSaveChanges, Type.Missing, Type.Missing);
+            }
         }
         #endregion
     }
