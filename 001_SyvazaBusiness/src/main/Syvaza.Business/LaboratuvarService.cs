@@ -419,7 +419,7 @@ namespace Syvaza.Business
 
                     var newParametreCihaziEntity = _laboratuvarParametreCihaziRepository.SelectFirst(x => x.LaboratuvarUid == cihazUid);
 
-                    var parametreRequest = new LaboratuvarParametreCihaziRequest { Guncelleyen = 1, BelgeParametresiUid = belgeParametresiEntity.Uid };
+                    var parametreRequest = new LaboratuvarParametreCihaziRequest { Guncelleyen = 1, BelgeParametresiUid = request.GuncellemeUid };
 
 
                     if (newParametreCihaziEntity != null)
