@@ -158,7 +158,7 @@ namespace Syvaza.Business
                         KullanimBitisTarihi = entityIsbirligi.BitisTarihi,
                     };
                     _isbirligiBelgeParametresiRepository.Insert(IsbirligiBelgeParametresiMapper.MapRequest(requestIsbirligiBelge, null, mkpm, ilab, laboratuvar), request.Guncelleyen);
-                    response.Status = _isbirligiBelgeParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                    if (!_isbirligiBelgeParametresiRepository.SaveChanges()) response.Status = ResponseStatus.InvalidDatabase;
                 }
 
                 var belgeParametresiEntity = new EmisyonBelgeParametresi
@@ -210,7 +210,7 @@ namespace Syvaza.Business
                     MetotAciklama = mkpm.MetotAciklama
                 });
                 _emisyonBelgeParametresiRepository.Insert(belgeParametresiEntity, request.Guncelleyen);
-                response.Status = _emisyonBelgeParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                if (!_emisyonBelgeParametresiRepository.SaveChanges()) response.Status = ResponseStatus.InvalidDatabase;
             }
 
             //EmisyonTarih Entity Ekle
@@ -226,7 +226,7 @@ namespace Syvaza.Business
                 };
                 var emisyonTarihEntity = EmisyonTarihMapper.MapRequest(emisyonTarihRequest, null);
                 _emisyonTarihRepository.Insert(emisyonTarihEntity, request.Guncelleyen);
-                response.Status = _emisyonTarihRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                if (!_emisyonTarihRepository.SaveChanges()) response.Status = ResponseStatus.InvalidDatabase;
             }
             if (eskyenis == 2)
             {
@@ -238,10 +238,12 @@ namespace Syvaza.Business
                     LaboratuvarUid = entity.LaboratuvarUid
                 };
                 var emisyonTarihEntity = _emisyonTarihRepository.SelectFirst(x => x.EmisyonUid == entity.Uid);
-                emisyonTarihRequest.Uid = emisyonTarihEntity.Uid;
+                var yeniTarih = emisyonTarihEntity == null;
+                emisyonTarihRequest.Uid = yeniTarih ? StringHelper.ToNoDashString(Guid.NewGuid()) : emisyonTarihEntity.Uid;
                 emisyonTarihEntity = EmisyonTarihMapper.MapRequest(emisyonTarihRequest, emisyonTarihEntity);
-                _emisyonTarihRepository.Update(emisyonTarihEntity, request.Guncelleyen);
-                response.Status = _emisyonTarihRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                if (yeniTarih) _emisyonTarihRepository.Insert(emisyonTarihEntity, request.Guncelleyen);
+                else _emisyonTarihRepository.Update(emisyonTarihEntity, request.Guncelleyen);
+                if (!_emisyonTarihRepository.SaveChanges()) response.Status = ResponseStatus.InvalidDatabase;
             }
 
             //LaboratuvarPersonelleri
@@ -307,8 +309,8 @@ namespace Syvaza.Business
             }
 
 
-            response.Status = _emisyonLaboratuvarPersoneliRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
-            response.Status = _emisyonLaboratuvarCihaziRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!_emisyonLaboratuvarPersoneliRepository.SaveChanges()) response.Status = ResponseStatus.InvalidDatabase;
+            if (!_emisyonLaboratuvarCihaziRepository.SaveChanges()) response.Status = ResponseStatus.InvalidDatabase;
 
             if (response.Status.IsSuccess)
             {
