@@ -46,11 +46,12 @@ namespace Syvaza.Business.Mappers
             {
                 entity = new GurultuTitresimKaynakBilgisi
                 {
-                    Uid = request.Uid
+                    Uid = request.Uid,
+                    Olusturan = request.Guncelleyen
                 };
             }
 
-            entity.Olusturan = request.Guncelleyen;
+            entity.Guncelleyen = request.Guncelleyen;
             entity.EmisyonUid = request.EmisyonUid;
             entity.KoordinatX = request.KoordinatX;
             entity.KoordinatY = request.KoordinatY;
