@@ -76,11 +76,12 @@ namespace Syvaza.Business.Mappers
             {
                 entity = new GurultuTitresim
                 {
-                    Uid = request.Uid
+                    Uid = request.Uid,
+                    Olusturan = request.Guncelleyen
                 };
             }
 
-            entity.Olusturan = request.Guncelleyen;
+            entity.Guncelleyen = request.Guncelleyen;
             entity.FBSdeYok = request.FBSdeYok;
             entity.FirmaAdi = request.FirmaAdi;
             entity.FirmaAdresBilgileri = request.FirmaAdresBilgileri;
@@ -120,11 +121,12 @@ namespace Syvaza.Business.Mappers
             {
                 entity = new GurultuTitresim
                 {
-                    Uid = request.Uid
+                    Uid = request.Uid,
+                    Olusturan = request.Guncelleyen
                 };
             }
 
-            entity.Olusturan = request.Guncelleyen;
+            entity.Guncelleyen = request.Guncelleyen;
             entity.EmisyonStatusuId = request.EmisyonStatusuId;
             entity.EmisyonStatusu = Enumeration.FromValue<EmisyonStatusu>(request.EmisyonStatusuId).DisplayName;
             return entity;
