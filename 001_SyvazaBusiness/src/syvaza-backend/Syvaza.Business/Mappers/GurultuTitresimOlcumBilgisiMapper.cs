@@ -14,6 +14,8 @@ namespace Syvaza.Business.Mappers
             {
                 Uid = item.Uid,
                 Guncelleyen = item.Guncelleyen,
+                Aktif = item.Aktif,
+                Aciklama = item.Aciklama,
                 EmisyonUid = item.EmisyonUid,
                 OlcumSirasiId = item.OlcumSirasiId,
                 KaynakUid = item.KaynakUid,
