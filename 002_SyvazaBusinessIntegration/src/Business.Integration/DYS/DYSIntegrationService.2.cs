@@ -55,7 +55,7 @@ namespace Syvaza.Business.Integration.DYS
 
             // Microsoft Word’ü açmak için nesne (Application) oluşturmamız gerekiyor
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
-            Microsoft.Office.Interop.Word.Document doc = new Microsoft.Office.Interop.Word.Document();
+            Microsoft.Office.Interop.Word.Document doc = null;
 
             try
             {
@@ -174,19 +174,16 @@ namespace Syvaza.Business.Integration.DYS
                     laboratuvar.Uid + "yeterlikbasvurusu.doc");
 
                 doc.SaveAs(ref newFilename);
-                word.Application.Quit(ref missing, ref missing, ref missing);
-
-
-
-                word.Quit(ref missing, ref missing, ref missing);
 
                 return laboratuvar.Uid + "yeterlikbasvurusu.doc";
 
             }
             finally
             {
+                object doNotSave = WdSaveOptions.wdDoNotSaveChanges;
+                word.Quit(ref doNotSave, ref missing, ref missing);
                 if (System.Runtime.InteropServices.Marshal.IsComObject(word)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(word);
-                if (System.Runtime.InteropServices.Marshal.IsComObject(doc)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(doc);
+                if (doc != null && System.Runtime.InteropServices.Marshal.IsComObject(doc)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(doc);
                 System.GC.Collect();
                 System.GC.WaitForPendingFinalizers();
                 System.GC.Collect();
@@ -206,7 +203,7 @@ namespace Syvaza.Business.Integration.DYS
 
             // Microsoft Word’ü açmak için nesne (Application) oluşturmamız gerekiyor
             Microsoft.Office.Interop.Word.Application word = new Microsoft.Office.Interop.Word.Application();
-            Microsoft.Office.Interop.Word.Document doc = new Microsoft.Office.Interop.Word.Document();
+            Microsoft.Office.Interop.Word.Document doc = null;
 
             try
             {
@@ -325,19 +322,16 @@ namespace Syvaza.Business.Integration.DYS
                     laboratuvar.Uid + "yeterlikbasvurusu.doc");
 
                 doc.SaveAs(ref newFilename);
-                word.Application.Quit(ref missing, ref missing, ref missing);
-
-
-
-                word.Quit(ref missing, ref missing, ref missing);
 
                 return laboratuvar.Uid + "yeterlikbasvurusu.doc";
 
             }
             finally
             {
+                object doNotSave = WdSaveOptions.wdDoNotSaveChanges;
+                word.Quit(ref doNotSave, ref missing, ref missing);
                 if (System.Runtime.InteropServices.Marshal.IsComObject(word)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(word);
-                if (System.Runtime.InteropServices.Marshal.IsComObject(doc)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(doc);
+                if (doc != null && System.Runtime.InteropServices.Marshal.IsComObject(doc)) System.Runtime.InteropServices.Marshal.FinalReleaseComObject(doc);
                 System.GC.Collect();
                 System.GC.WaitForPendingFinalizers();
                 System.GC.Collect();
