@@ -43,7 +43,7 @@ namespace Syvaza.Business.Integration.DYS
             return range.Information[WdInformation.wdActiveEndPageNumber];
         }
 
-        private static string EkBelgeBas(Syvaza.Data.Entity.Basvuru laboratuvar, List<Syvaza.Data.Entity.BasvuruBelgeParametresi> laboratuvarBelgeParametreleri)
+        private string EkBelgeBas(Syvaza.Data.Entity.Basvuru laboratuvar, List<Syvaza.Data.Entity.BasvuruBelgeParametresi> laboratuvarBelgeParametreleri)
         {
             object missing = System.Reflection.Missing.Value;
 
@@ -191,7 +191,7 @@ namespace Syvaza.Business.Integration.DYS
 
         }
 
-        private static string EkBelgeBasLaboratuvarBelgeParametresi(Syvaza.Data.Entity.Basvuru laboratuvar, List<Syvaza.Data.Entity.LaboratuvarBelgeParametresi> laboratuvarBelgeParametreleri)
+        private string EkBelgeBasLaboratuvarBelgeParametresi(Syvaza.Data.Entity.Basvuru laboratuvar, List<Syvaza.Data.Entity.LaboratuvarBelgeParametresi> laboratuvarBelgeParametreleri)
         {
             object missing = System.Reflection.Missing.Value;
 

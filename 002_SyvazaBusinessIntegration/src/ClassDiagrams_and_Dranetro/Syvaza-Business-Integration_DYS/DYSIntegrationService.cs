@@ -34,8 +34,8 @@ namespace Syvaza.Business.Integration.DYS
         private readonly LaboratuvarPersoneliUnvaniRepository _laboratuvarPersoneliUnvaniRepository;
         private readonly BasvuruCikarilacakBelgeParametresiRepository _basvuruCikarilacakBelgeParametresiRepository;
 
-        private static SablonRepository _sablonRepository;
-        private static MetotRepository _metotRepository;
+        private readonly SablonRepository _sablonRepository;
+        private readonly MetotRepository _metotRepository;
 
         public DYSIntegrationService(
             KullaniciRepository kullaniciRepository, 
