@@ -110,6 +110,7 @@ namespace Syvaza.Business.Integration.FBS
             {
                 _logger.Error("oturum bilgisi çekilirken hata oluştu => " + ex.Message);
                 response = null;
+                return response;
             }
             oturum oturum = res.guvenlikList;
 
@@ -152,6 +153,7 @@ namespace Syvaza.Business.Integration.FBS
                 {
                     _logger.Error("rol bilgisi çekilirken hata oluştu => " + ex.Message);
                     response = null;
+                    return response;
                 }
                 long rol = 0;
                 if (resrolBilgilerresult.guvenlikList != null)
@@ -205,9 +207,10 @@ namespace Syvaza.Business.Integration.FBS
                     {
                         _logger.Error("kullanıcı detay bilgisi çekilirken hata oluştu => " + ex.Message);
                         response = null;
+                        return response;
                     }
-                    KullaniciService.kullanici kullanici = getByIdInputresult.kullaniciList[0];
-                    if (getByIdInputresult.islemSonuc.sonucDurum.GetValueOrDefault() == true)
+                    KullaniciService.kullanici kullanici = getByIdInputresult.kullaniciList != null ? getByIdInputresult.kullaniciList.FirstOrDefault() : null;
+                    if (kullanici != null && getByIdInputresult.islemSonuc != null && getByIdInputresult.islemSonuc.sonucDurum.GetValueOrDefault() == true)
                     {
                         _logger.Info("kullanıcı bilgilerini başarılı geldi, kullanıcı bizde bulunacak");
                         string tckno = kullanici.kisiId.ToString();
@@ -312,6 +315,7 @@ namespace Syvaza.Business.Integration.FBS
                             {
                                 _logger.Error("tekilleştirme bilgisi çekilirken hata oluştu => " + ex.Message);
                                 response = null;
+                                return response;
                             }
                             if (teskillestirme.islemSonuc.sonucDurum.GetValueOrDefault() == true)
                             {
@@ -466,7 +470,7 @@ namespace Syvaza.Business.Integration.FBS
                 List<TesisService.tesis> tesises = result.tesisList.ToList();
                 TesisService.tesis tesis = tesises[0];
 
-                response.Item = TesisMapper.Map(tesis.tesisAdi, tesis.adres, "", Convert.ToDecimal(tesis.ilId.Value), "", tesis.kurulusTarihi.Value, Convert.ToDecimal(tesis.id));
+                response.Item = TesisMapper.Map(tesis.tesisAdi, tesis.adres, "", Convert.ToDecimal(tesis.ilId.Value), "", tesis.kurulusTarihi.HasValue ? tesis.kurulusTarihi.Value : DateTime.Now, Convert.ToDecimal(tesis.id));
                 response.Status = ResponseStatus.Success;
                 return response;
             }
@@ -517,8 +521,11 @@ namespace Syvaza.Business.Integration.FBS
             {
                 headerOutput = client.getAllByPaging(headerInputkullanici, getAllByPagingInput, out result);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.Error("tesis bilgisi çekilirken hata oluştu => " + ex.Message);
+                response.Status = ResponseStatus.Unknown;
+                return response;
             }
             if (result != null && result.rowCount > 0)
             {
