@@ -155,15 +155,16 @@ namespace Syvaza.Business.Integration.DYS
                                     parametre.evrakEkList = new[] { ekBelge, teknikPersonelListesi };
 
                                     var result = belgenet.taslakEvrakOlusturma(parametre);
-                                    basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
-                                    basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
                                     if (result.hatalar != null && result.hatalar.Length > 0)
                                     {
                                         Logger.Log(NLog.LogLevel.Info, "Code :" + result.hatalar[0].kodu);
                                         Logger.Log(NLog.LogLevel.Info, "Aciklama :" + result.hatalar[0].aciklama);
                                         Logger.Log(NLog.LogLevel.Info, "Exception :" + result.hatalar[0].exception);
                                         Logger.Log(NLog.LogLevel.Info, "StackTrace :" + result.hatalar[0].stackTrace);
+                                        return false;
                                     }
+                                    basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
+                                    basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
                                     basvuru.DYSTaslakId = (int)result.nesneId;
                                     _basvuruRepository.Update(basvuru, guncelleyen);
                                     _basvuruRepository.SaveChanges();
@@ -184,6 +185,7 @@ namespace Syvaza.Business.Integration.DYS
             catch (Exception ex)
             {
                 Logger.Log(NLog.LogLevel.Error, ex);
+                return false;
             }
             return true;
         }
@@ -299,15 +301,16 @@ namespace Syvaza.Business.Integration.DYS
                                     parametre.evrakEkList = new[] { ekBelge };
 
                                     var result = belgenet.taslakEvrakOlusturma(parametre);
-                                    basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
-                                    basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
                                     if (result.hatalar != null && result.hatalar.Length > 0)
                                     {
                                         Logger.Log(NLog.LogLevel.Info, "Code :" + result.hatalar[0].kodu);
                                         Logger.Log(NLog.LogLevel.Info, "Aciklama :" + result.hatalar[0].aciklama);
                                         Logger.Log(NLog.LogLevel.Info, "Exception :" + result.hatalar[0].exception);
                                         Logger.Log(NLog.LogLevel.Info, "StackTrace :" + result.hatalar[0].stackTrace);
+                                        return false;
                                     }
+                                    basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
+                                    basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
 
                                     basvuru.DYSTaslakId = (int)result.nesneId;
                                     _basvuruRepository.Update(basvuru, guncelleyen);
@@ -329,6 +332,7 @@ namespace Syvaza.Business.Integration.DYS
             catch (Exception ex)
             {
                 Logger.Log(NLog.LogLevel.Error, ex);
+                return false;
             }
             return true;
         }
