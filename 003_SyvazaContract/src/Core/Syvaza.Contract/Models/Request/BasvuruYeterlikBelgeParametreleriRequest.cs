@@ -17,7 +17,7 @@ namespace Syvaza.Contract.Models.Request
             if (StringHelper.IsNotUid(Uid) || 0 >= Guncelleyen)
                 return true;
 
-            if (!Mevzuatlar.Any())
+            if (Mevzuatlar == null || !Mevzuatlar.Any())
                 return true;
 
             for (int i = 0; i< Mevzuatlar.Count; i++)
