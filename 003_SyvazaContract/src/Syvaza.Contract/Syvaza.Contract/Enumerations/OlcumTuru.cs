@@ -10,8 +10,8 @@ namespace Syvaza.Contract.Enumerations
         public static readonly OlcumTuru Emisyon = new OlcumTuru(1, "Emisyon");
         public static readonly OlcumTuru Imisyon = new OlcumTuru(2, "Imisyon");
         public static readonly OlcumTuru CevreselGurultu = new OlcumTuru(3, "Çevresel Gürültü");
-        public static readonly OlcumTuru AkustikGurultu = new OlcumTuru(3, "Akustik Gürültü");
-        public static readonly OlcumTuru BinaTitresim = new OlcumTuru(3, "Bina Titreşim");
-        public static readonly OlcumTuru PatlamaTitresim = new OlcumTuru(3, "Patlama Titreşim");
+        public static readonly OlcumTuru AkustikGurultu = new OlcumTuru(4, "Akustik Gürültü");
+        public static readonly OlcumTuru BinaTitresim = new OlcumTuru(5, "Bina Titreşim");
+        public static readonly OlcumTuru PatlamaTitresim = new OlcumTuru(6, "Patlama Titreşim");
     }
 }
