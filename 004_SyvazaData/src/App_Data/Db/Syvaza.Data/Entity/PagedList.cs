@@ -62,7 +62,7 @@ namespace Syvaza.Data.Entity
             TotalCount = totalCount;
             TotalPageCount = (int)Math.Ceiling(totalCount / (double)pageSize);
 
-            HasPreviousPage = Number > 0;
+            HasPreviousPage = Number > 1;
             HasNextPage = Number < TotalPageCount;
         }
     }
