@@ -79,9 +79,9 @@ namespace Syvaza.Test.Helpers
         public static void AssertDenetimKomisyonUyesi(DenetimKomisyonUyesi entity, DenetimKomisyonUyesiRequest request)
         {
             Assert.IsNotNull(entity);
-            Assert.AreEqual(request.Uid, request.Uid);
-            Assert.AreEqual(request.Aktif, request.Aktif);
-            Assert.AreEqual(request.Koordinator, request.Koordinator);
+            Assert.AreEqual(request.Uid, entity.Uid);
+            Assert.AreEqual(request.Aktif, entity.Aktif);
+            Assert.AreEqual(request.Koordinator, entity.Koordinator);
         }
 
         public static void UpdateDenetimKomisyonUyesiRequest(DenetimKomisyonUyesiRequest request)
