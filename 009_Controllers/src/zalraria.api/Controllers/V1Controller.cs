@@ -664,6 +664,7 @@ namespace zalraria.api.Controllers
                 CustomObjectId = customObjectId1,
                 PublicId = prm.RecordId,
                 FieldsValues = fieldsValues,
+                TablesValues = tableValues,
                 RequestFrom = RequestFrom.ReadExcel
             };
 
