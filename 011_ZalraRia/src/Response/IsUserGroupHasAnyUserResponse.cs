@@ -6,6 +6,7 @@ namespace zalraria.business.contract.Response
     [DataContract]
     public class IsUserGroupHasAnyUserResponse : BaseResponse<IsUserGroupHasAnyUserResponseStatus>
     {
+        [DataMember]
         public bool Result { get; set; }
     }
 }
