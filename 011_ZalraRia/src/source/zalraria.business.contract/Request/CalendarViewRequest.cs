@@ -68,7 +68,7 @@ namespace zalraria.business.contract.Request
                 || string.IsNullOrWhiteSpace(StartDateFieldPublicId)
                 || string.IsNullOrWhiteSpace(Views)
                 || string.IsNullOrWhiteSpace(DefaultView)
-                || !TitleFieldPublicIds.Any();
+                || TitleFieldPublicIds == null || !TitleFieldPublicIds.Any();
         }
     }
 }
