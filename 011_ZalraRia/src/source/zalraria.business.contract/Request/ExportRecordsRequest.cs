@@ -36,6 +36,7 @@ namespace zalraria.business.contract.Request
         [DataMember]
         public string Value { get; set; }
 
+        [DataMember]
         public bool IsAdHoc { get; set; }
 
         public ExportRecordsRequest()
