@@ -39,7 +39,7 @@ namespace zalraria.business.contract.Request
             return CustomObjectId < 1 || Zalbeno.Common.Helpers.StringHelper.IsEmpty(PublicId)
                 || Zalbeno.Common.Helpers.StringHelper.IsEmpty(Name)
                 || Zalbeno.Common.Helpers.StringHelper.IsEmpty(SpatialFieldPublicId)
-                || !TitleFieldPublicIds.Any();
+                || TitleFieldPublicIds == null || !TitleFieldPublicIds.Any();
         }
     }
 }
