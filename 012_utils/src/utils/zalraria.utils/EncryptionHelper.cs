@@ -110,6 +110,7 @@ namespace zalraria.utils
                     }
                 }
             }
+            memoryStream.Position = 0;
             return memoryStream;
         }
 
