@@ -14,9 +14,22 @@ namespace zalraria.utils
         public static byte[] ReadToEnd(this Stream stream, int length = -1)
         {
             if (!stream.CanRead) return new byte[0];
+            if (length == -1 && !stream.CanSeek)
+            {
+                using (var ms = new MemoryStream())
+                {
+                    stream.CopyTo(ms);
+                    return ms.ToArray();
+                }
+            }
             var num = length == -1 ? (int)stream.Length : length;
             var buffer = new byte[num];
-            stream.Read(buffer, 0, num);
+            var total = 0;
+            int read;
+            while (total < num && (read = stream.Read(buffer, total, num - total)) > 0)
+            {
+                total += read;
+            }
             return buffer;
         }
 
