@@ -25,7 +25,7 @@ namespace zalraria.utils
 
         public static string Sanitize(this string text)
         {
-            return Regex.Replace(text, @"<(?!br/|br /|a|/a|strong|/strong|b|/b|i|/i|em|/em|ul|/ul|ol|/ol|li|/li|p|/p|>).+?>", string.Empty, RegexOptions.IgnoreCase);
+            return Regex.Replace(text, @"<(?!(?:/?(?:a|strong|b|i|em|ul|ol|li|p|br)(?:\s(?:(?!\bon\w*\s*=|javascript:)[^>])*)?\s*/?|)>)[^>]*>", string.Empty, RegexOptions.IgnoreCase);
         }
 
         public static string ToFormulaName(this string text)
