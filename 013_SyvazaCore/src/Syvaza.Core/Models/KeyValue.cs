@@ -32,7 +32,7 @@ namespace Syvaza.Core.Models
             TotalCount = totalCount;
             TotalPageCount = (int)Math.Ceiling(totalCount / (double)pageSize);
             HasPreviousPage = Number > 0;
-            HasNextPage = Number < TotalPageCount;
+            HasNextPage = Number + 1 < TotalPageCount;
         }
     }
 }
