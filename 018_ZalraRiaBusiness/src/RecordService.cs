@@ -389,8 +389,12 @@ namespace zalraria.business
             var text = value == null ? "" : value.SelectedItemPublicIds ?? Convert.ToString(value.Value, CultureInfo.InvariantCulture);
             var given = Keep(field, (criteria.Value ?? "").Trim(), CultureInfo.InvariantCulture) ?? criteria.Value ?? "";
             int comparison;
-            if (value?.Value is decimal || value?.Value is DateTime)
-                comparison = Comparer<object>.Default.Compare(value.Value, value.Value is decimal ? (object)decimal.Parse(given, CultureInfo.InvariantCulture) : DateTime.Parse(given, CultureInfo.InvariantCulture));
+            decimal givenNumber;
+            DateTime givenDate;
+            if (value?.Value is decimal && decimal.TryParse(given, NumberStyles.Float, CultureInfo.InvariantCulture, out givenNumber))
+                comparison = Comparer<object>.Default.Compare(value.Value, givenNumber);
+            else if (value?.Value is DateTime && DateTime.TryParse(given, CultureInfo.InvariantCulture, DateTimeStyles.None, out givenDate))
+                comparison = Comparer<object>.Default.Compare(value.Value, givenDate);
             else
                 comparison = string.Compare(text, given, StringComparison.CurrentCultureIgnoreCase);
 
