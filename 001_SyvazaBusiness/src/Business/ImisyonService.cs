@@ -659,6 +659,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<Imisyon>(pageNumber, 100, 0, new List<Imisyon>()));
             }
 
             IQueryable<Imisyon> entities = StringHelper.IsUid(request.Uid) ? _imisyonRepository.SelectAll(x => x.Uid == request.Uid).OrderByDescending(x => x.Id) : _imisyonRepository.SelectAll().OrderByDescending(x => x.Id);
@@ -743,6 +744,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return response;
             }
 
             IQueryable<Imisyon> entities = StringHelper.IsUid(request.Uid) ? _imisyonRepository.SelectAll(x => x.Uid == request.Uid).OrderByDescending(x => x.Id) : _imisyonRepository.SelectAll().OrderByDescending(x => x.Id);

@@ -22,6 +22,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = Core.Enumerations.ResponseStatus.InvalidRequest;
+                return response;
             }
             var basvuru = _basvuruRepository.SelectAll().OrderByDescending(x => x.BasvuruTarihi);
             if (request.TesisId != 0)

@@ -393,6 +393,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return System.Threading.Tasks.Task.FromResult(new PagedList<Syvaza.Data.Entity.Denetim>(pageNumber, 100, 0, Enumerable.Empty<Syvaza.Data.Entity.Denetim>().ToList()));
             }
 
             var entities = StringHelper.IsUid(request.LaboratuvarUid)

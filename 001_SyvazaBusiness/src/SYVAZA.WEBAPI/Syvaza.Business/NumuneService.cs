@@ -508,6 +508,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<Numune>(pageNumber, 100, 0, new List<Numune>()));
             }
 
             var entityItems = _numuneRepository.SelectAll();

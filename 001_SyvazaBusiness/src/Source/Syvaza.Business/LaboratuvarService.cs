@@ -141,6 +141,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
             var mevzuatUids = _laboratuvarBelgeParametresiRepository
                     .SelectAll(x => x.LaboratuvarUid == request.Uid).Select(x => x.MevzuatUid).Distinct().ToList();
@@ -159,6 +160,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
             var kapsamUids = _laboratuvarBelgeParametresiRepository
                         .SelectAll(x => x.LaboratuvarUid == request.Uid).Select(x => x.KapsamUid).Distinct().ToList();
@@ -178,6 +180,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
             var parametreUids = _laboratuvarBelgeParametresiRepository
                     .SelectAll(x => x.LaboratuvarUid == request.Uid).Select(x => x.ParametreUid).Distinct().ToList();
@@ -196,6 +199,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValidToManipulate())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return new List<KeyValue>();
             }
             var metotUids = _laboratuvarBelgeParametresiRepository
                         .SelectAll(x => x.LaboratuvarUid == request.Uid).Select(x => x.MetotUid).Distinct().ToList();
@@ -218,6 +222,7 @@ namespace Syvaza.Business
             if (request.IsBaseNotValid())
             {
                 response.Status = ResponseStatus.InvalidRequest;
+                return Task.FromResult(new PagedList<LaboratuvarBelgeParametresi>(pageNumber, 100, 0, new List<LaboratuvarBelgeParametresi>()));
             }
 
             var laboratuvarBelgeParametreleri =
