@@ -451,6 +451,7 @@ namespace Syvaza.Business
             var entity = ImisyonOlcumBilgisiMapper.MapRequest(request, null, imisyonOlcumYeri);
             _imisyonOlcumBilgisiRepository.Insert(entity, request.Guncelleyen);
             response.Status = _imisyonOlcumBilgisiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess) return response;
 
             //Cihaz Eşleme
             if (request.LaboratuvarCihazlari != null)
@@ -516,6 +517,7 @@ namespace Syvaza.Business
 
             _imisyonOlcumBilgisiRepository.Delete(x => x.Uid == request.Uid);
             response.Status = _imisyonOlcumBilgisiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess) return response;
 
             return GetImisyonResponse(GetImisyonRequest(request.ImisyonUid, request.Guncelleyen));
         }

@@ -321,6 +321,7 @@ namespace Syvaza.Business
 
       _analizOlcumRepository.Delete(x => x.Uid == request.Uid);
       response.Status = _analizOlcumRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+      if (!response.Status.IsSuccess) return response;
 
       _analizOlcumBelgeParametresiRepository.Delete(x => x.AnalizOlcumUid == request.Uid);
       response.Status = _analizOlcumBelgeParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;

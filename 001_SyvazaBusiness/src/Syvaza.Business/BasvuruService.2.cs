@@ -275,6 +275,7 @@ namespace Syvaza.Business
 			}
 			_basvuruIsbirligiParametresiRepository.Delete(x => x.Uid == request.Uid && x.BasvuruUid == request.BasvuruUid);
 			response.Status = _basvuruIsbirligiParametresiRepository.SaveChanges() ? Core.Enumerations.ResponseStatus.Success : Core.Enumerations.ResponseStatus.InvalidDatabase;
+			if (!response.Status.IsSuccess) return response;
 			return GetBasvuruResponse(GetBasvuruRequest(request.BasvuruUid, request.Guncelleyen));
 		}
 	}

@@ -411,6 +411,7 @@ namespace Syvaza.Business
 
             _gurultuTitresimOlcumBilgisiRepository.Delete(x => x.Uid == request.Uid);
             response.Status = _gurultuTitresimOlcumBilgisiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            if (!response.Status.IsSuccess) return response;
 
             var gurultuTitresimRequest = GetGurultuTitresimRequest(request.EmisyonUid, request.Guncelleyen);
             return GetGurultuTitresimResponse(gurultuTitresimRequest);
@@ -553,12 +554,12 @@ namespace Syvaza.Business
 
             if (request.TesisId != 0)
             {
-                entity = _gurultuTitresimRepository.SelectAll(x => x.TesisId == request.TesisId).OrderByDescending(x => x.Id);
+                entity = entity.Where(x => x.TesisId == request.TesisId);
             }
 
             if (request.IlId != 0)
             {
-                entity = _gurultuTitresimRepository.SelectAll(x => x.IlMudurluguId == request.IlId).OrderByDescending(x => x.Id);
+                entity = entity.Where(x => x.IlMudurluguId == request.IlId);
             }
 
             if (!string.IsNullOrEmpty(iParametre))
@@ -903,7 +904,7 @@ namespace Syvaza.Business
 
             _gurultuOlcumYeriParametresiRepository.Insert(entityGurultuOlcumYeriParametresi, request.Guncelleyen);
             response.Status = _gurultuOlcumYeriParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
-            response.Status = _gurultuTitresimOlcumDegeriRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _gurultuTitresimOlcumDegeriRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
             if (!response.Status.IsSuccess) return response;
 

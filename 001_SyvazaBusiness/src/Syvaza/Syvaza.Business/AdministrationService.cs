@@ -1297,7 +1297,7 @@ namespace Syvaza.Business
 
                         _labTabloParametresiRepository.Update(labTabloParametresi, request.Guncelleyen);
                     }
-                    response.Status = _labTabloParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+                    response.Status = _labTabloParametresiRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
                 }
             }
 
