@@ -261,9 +261,7 @@ namespace Syvaza.Business
             EmisyonLaboratuvarPersoneliResponse response = new EmisyonLaboratuvarPersoneliResponse();
             
             var entityList = _emisyonOlcumBilgisiRepository.SelectAll(x => x.EmisyonUid != request.EmisyonUid && (
-            x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi && x.OlcumBaslangicTarihi >= request.OlcumBaslangicTarihi && 
-            x.OlcumBaslangicTarihi <= request.OlcumBitisTarihi || x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi && 
-            x.OlcumBitisTarihi <= request.OlcumBitisTarihi)).ToList();
+            x.OlcumBaslangicTarihi <= request.OlcumBitisTarihi && x.OlcumBitisTarihi >= request.OlcumBaslangicTarihi)).ToList();
 
             
             if (entityList == null)
