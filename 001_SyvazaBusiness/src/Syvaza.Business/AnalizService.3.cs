@@ -37,7 +37,7 @@ namespace Syvaza.Business
             object path = KlasorIcindekiYol(HostingEnvironment.MapPath("/App_Data/Files/"), sablonRequest.Item.DosyaYolu);
             Application word = new Application();
 
-            Document document = new Document();
+            Document document = null;
             try
             {
                 document = word.Documents.Add(ref path, ref missing, ref missing, ref missing);
@@ -158,8 +158,8 @@ namespace Syvaza.Business
 
                 document.SaveAs(filePath);
 
-                word.Application.Quit();
                 word.Quit();
+                word = null;
 
                 var byteFile = File.ReadAllBytes(filePath);
 
@@ -167,6 +167,8 @@ namespace Syvaza.Business
             }
             finally
             {
+                if (word != null)
+                    word.Quit(WdSaveOptions.wdDoNotSaveChanges, Type.Missing, Type.Missing);
             }
         }
 

@@ -230,7 +230,7 @@ namespace Syvaza.Business
 
             object templatePathObj = System.IO.Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"),sablon.Item.DosyaYolu);
             var wordApp = new Microsoft.Office.Interop.Word.Application();
-            var wordDoc = new Microsoft.Office.Interop.Word.Document();
+            Microsoft.Office.Interop.Word.Document wordDoc = null;
             try
             {
                 wordDoc = wordApp.Documents.Add(ref templatePathObj, ref oMissing, ref oMissing, ref oMissing);
@@ -379,7 +379,7 @@ namespace Syvaza.Business
 
             object templatePathObj = System.IO.Path.Combine(HostingEnvironment.MapPath("/App_Data/Files/"),sablon.Item.DosyaYolu);
             var wordApp = new Microsoft.Office.Interop.Word.Application();
-            var wordDoc = new Microsoft.Office.Interop.Word.Document();
+            Microsoft.Office.Interop.Word.Document wordDoc = null;
             try
             {
                 wordDoc = wordApp.Documents.Add(ref templatePathObj, ref oMissing, ref oMissing,
