@@ -168,15 +168,16 @@ namespace Syvaza.Business.Integration.DYS
                                     evrakOlusturParametre.evrakEkList = new evrakServisEvrakEkModel[] { evrakBelgeEki, evrakBelge };
 
                                     islemSonuc result = belgenetEvrakClient.taslakEvrakOlusturma(evrakOlusturParametre);
-                                    basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
-                                    basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
                                     if (result.hatalar != null && result.hatalar.Length > 0)
                                     {
                                         Logger.Log(LogLevel.Info, "Code :" + result.hatalar[0].kodu);
                                         Logger.Log(LogLevel.Info, "Aciklama :" + result.hatalar[0].aciklama);
                                         Logger.Log(LogLevel.Info, "Exception :" + result.hatalar[0].exception);
                                         Logger.Log(LogLevel.Info, "StackTrace :" + result.hatalar[0].stackTrace);
+                                        return false;
                                     }
+                                    basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
+                                    basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
                                     basvuru.DYSTaslakId = (int)result.nesneId;
 
                                     _basvuruRepository.Update(basvuru, guncelleyen);
@@ -198,6 +199,7 @@ namespace Syvaza.Business.Integration.DYS
             catch (Exception ex)
             {
                 Logger.Log(LogLevel.Error, ex);
+                return false;
             }
             return true;
         }

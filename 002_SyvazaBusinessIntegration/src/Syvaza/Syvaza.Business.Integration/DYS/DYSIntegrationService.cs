@@ -160,16 +160,16 @@ namespace Syvaza.Business.Integration.DYS
                                                             parametre.evrakEkList = new[] { ek1, ek2 };
                                                             var result = servis.taslakEvrakOlusturma(parametre);
 
-                                                            basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
-                                                            basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
-
                                                             if (result.hatalar != null && result.hatalar.Length > 0)
                                                             {
                                                                 Logger.Log(LogLevel.Info, "Code :" + result.hatalar[0].kodu);
                                                                 Logger.Log(LogLevel.Info, "Aciklama :" + result.hatalar[0].aciklama);
                                                                 Logger.Log(LogLevel.Info, "Exception :" + result.hatalar[0].exception);
                                                                 Logger.Log(LogLevel.Info, "StackTrace :" + result.hatalar[0].stackTrace);
+                                                                return false;
                                                             }
+                                                            basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
+                                                            basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
 
                                                             basvuru.DYSTaslakId = (int)result.nesneId;
                                                             _basvuruRepository.Update(basvuru, guncelleyen);
@@ -193,6 +193,7 @@ namespace Syvaza.Business.Integration.DYS
                                     catch (Exception e)
                                     {
                                         Logger.Log(LogLevel.Error, e);
+                                        return false;
                                     }
 
                                     return true;

@@ -210,16 +210,16 @@ namespace Syvaza.Business.Integration.DYS
 
                                         var taslakSonuc = dysService.taslakEvrakOlusturma(taslakParam);
 
-                                        basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
-                                        basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
-
                                         if (taslakSonuc.hatalar?.Length > 0)
                                         {
                                             Logger.Log(LogLevel.Info, $"Code :{taslakSonuc.hatalar[0].kodu}");
                                             Logger.Log(LogLevel.Info, "Aciklama :" + taslakSonuc.hatalar[0].aciklama);
                                             Logger.Log(LogLevel.Info, "Exception :" + taslakSonuc.hatalar[0].exception);
                                             Logger.Log(LogLevel.Info, "StackTrace :" + taslakSonuc.hatalar[0].stackTrace);
+                                            return false;
                                         }
+                                        basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
+                                        basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
 
                                         basvuru.DYSTaslakId = (int) taslakSonuc.nesneId;
                                         _basvuruRepository.Update(basvuru, guncelleyen);
@@ -241,6 +241,7 @@ namespace Syvaza.Business.Integration.DYS
                 catch (Exception e)
                 {
                     Logger.Log(LogLevel.Error, e);
+                    return false;
                 }
             }
 
@@ -403,16 +404,16 @@ namespace Syvaza.Business.Integration.DYS
 
                                         var taslakSonuc = dysService.taslakEvrakOlusturma(taslakParam);
 
-                                        basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
-                                        basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
-
                                         if (taslakSonuc.hatalar?.Length > 0)
                                         {
                                             Logger.Log(LogLevel.Info, $"Code :{taslakSonuc.hatalar[0].kodu}");
                                             Logger.Log(LogLevel.Info, "Aciklama :" + taslakSonuc.hatalar[0].aciklama);
                                             Logger.Log(LogLevel.Info, "Exception :" + taslakSonuc.hatalar[0].exception);
                                             Logger.Log(LogLevel.Info, "StackTrace :" + taslakSonuc.hatalar[0].stackTrace);
+                                            return false;
                                         }
+                                        basvuru.Statu = BasvuruStatusu.BelgeOnaySureci.DisplayName;
+                                        basvuru.StatuId = BasvuruStatusu.BelgeOnaySureci.Value;
 
                                         basvuru.DYSTaslakId = (int) taslakSonuc.nesneId;
                                         _basvuruRepository.Update(basvuru, guncelleyen);
@@ -434,6 +435,7 @@ namespace Syvaza.Business.Integration.DYS
                 catch (Exception e)
                 {
                     Logger.Log(LogLevel.Error, e);
+                    return false;
                 }
             }
 
