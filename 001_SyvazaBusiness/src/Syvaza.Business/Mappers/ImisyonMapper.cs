@@ -76,9 +76,9 @@ namespace Syvaza.Business.Mappers
         public static Imisyon MapRequest(ImisyonRequest request, Imisyon entity = null, Laboratuvar laboratuvar = null)
         {           
             if (entity == null)
-                entity = new Imisyon { Uid = request.Uid };
+                entity = new Imisyon { Uid = request.Uid, Olusturan = request.Guncelleyen };
 
-            entity.Olusturan = request.Guncelleyen;
+            entity.Guncelleyen = request.Guncelleyen;
 			entity.KayitNumarasi= entity.KayitNumarasi;
 			entity.OlcumNedeniId= request.OlcumNedeniId;
 			entity.OlcumNedeni = Enumeration.FromValue<OlcumNedeni>(request.OlcumNedeniId).DisplayName;
@@ -114,9 +114,9 @@ namespace Syvaza.Business.Mappers
         public static Imisyon UpdateMapRequest(ImisyonRequest request, Imisyon entity = null)
         {
             if (entity == null)
-                entity = new Imisyon { Uid = request.Uid };
+                entity = new Imisyon { Uid = request.Uid, Olusturan = request.Guncelleyen };
 
-            entity.Olusturan = request.Guncelleyen;
+            entity.Guncelleyen = request.Guncelleyen;
             entity.EmisyonStatusuId = request.EmisyonStatusuId;
             entity.EmisyonStatusu = Enumeration.FromValue<EmisyonStatusu>(request.EmisyonStatusuId).DisplayName;
 

@@ -90,11 +90,12 @@ namespace Syvaza.Business.Mappers
             {
                 entity = new Emisyon
                 {
-                    Uid = request.Uid
+                    Uid = request.Uid,
+                    Olusturan = request.Guncelleyen
                 };
             }
 
-            entity.Olusturan = request.Guncelleyen;
+            entity.Guncelleyen = request.Guncelleyen;
             entity.KayitNumarasi = entity.KayitNumarasi;
             entity.SistemNumarasi = request.SistemNo??entity.SistemNumarasi;
 
@@ -149,11 +150,12 @@ namespace Syvaza.Business.Mappers
             {
                 entity = new Emisyon
                 {
-                    Uid = request.Uid
+                    Uid = request.Uid,
+                    Olusturan = request.Guncelleyen
                 };
             }
 
-            entity.Olusturan = request.Guncelleyen;
+            entity.Guncelleyen = request.Guncelleyen;
             entity.EmisyonStatusuId = request.EmisyonStatusuId;
             entity.EmisyonStatusu = Core.Enumerations.Enumeration.FromValue<EmisyonStatusu>(request.EmisyonStatusuId).DisplayName;
             return entity;
