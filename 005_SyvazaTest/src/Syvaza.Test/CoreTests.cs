@@ -51,6 +51,9 @@ namespace Syvaza.Test
             Assert.IsFalse(page.HasPreviousPage);
             Assert.IsTrue(page.HasNextPage);
             Assert.AreEqual(10, page.Items.Count);
+            // callers number pages from 1
+            Assert.IsFalse(new PagedList<Mevzuat>(1, 10, 25, items).HasPreviousPage);
+            Assert.IsFalse(new PagedList<Mevzuat>(3, 10, 25, items).HasNextPage);
         }
     }
 }

@@ -142,8 +142,11 @@ namespace Syvaza.Test.Jobs
         {
             var service = TestDatabase.Service<AnalizService>();
             var request = AnalizOlcumRequest(out _);
+            Assert.IsTrue(service.AddOrUpdateAnalizOlcum(request).Status.IsSuccess);
             request.AnalizOlcumBelgeParametreleri[0].MKPMUid = Guid.NewGuid().ToNoDashString();
             Assert.AreEqual(ResponseStatus.InvalidRelatedEntity, service.AddOrUpdateAnalizOlcum(request).Status);
+            // the saved sheet keeps its parameters
+            Assert.AreEqual(1, service.GetAnalizOlcumBelgeParametresi(new AnalizOlcumBelgeParametresiRequest { Uid = request.Uid }).Items.Count);
 
             request.LaboratuvarUid = Guid.NewGuid().ToNoDashString();
             Assert.AreEqual(ResponseStatus.NotFound, service.AddOrUpdateAnalizOlcum(request).Status);

@@ -180,6 +180,16 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(_cihaz.Uid, _service.EmisyonOlcumBilgisiCihazGun(kontrol).Item.LaboratuvarCihaziUid);
             // the booked session's 4 hours and the new one's 3 on the same day
             Assert.AreEqual(7, _service.EmisyonOlcumBilgisiPersonelGunMax11Saat(kontrol));
+            // a check inside a booked session finds it, and the day's hours count every session of the staff member
+            olcum.Uid = Guid.NewGuid().ToNoDashString();
+            olcum.OlcumBaslangicTarihi = gun.AddHours(5);
+            olcum.OlcumBitisTarihi = gun.AddHours(8);
+            Assert.IsTrue(_service.AddEmisyonOlcumBilgisi(olcum).Status.IsSuccess);
+            kontrol.OlcumBaslangicTarihi = gun.AddHours(1);
+            kontrol.OlcumBitisTarihi = gun.AddHours(3);
+            Assert.AreEqual(_personel.Uid, _service.EmisyonOlcumBilgisiPersonelGun(kontrol).Item.LaboratuvarPersoneliUid);
+            Assert.AreEqual(_cihaz.Uid, _service.EmisyonOlcumBilgisiCihazGun(kontrol).Item.LaboratuvarCihaziUid);
+            Assert.AreEqual(4 + 3 + 2, _service.EmisyonOlcumBilgisiPersonelGunMax11Saat(kontrol));
         }
 
         [Test]

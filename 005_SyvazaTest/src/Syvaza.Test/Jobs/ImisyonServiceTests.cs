@@ -154,6 +154,9 @@ namespace Syvaza.Test.Jobs
 
             var kontrol = new EmisyonGunKontrolRequest { LaboratuvarCihaziUid = _cihaz.Uid, OlcumBaslangicTarihi = gun.AddHours(12), OlcumBitisTarihi = gun.AddHours(36) };
             Assert.AreEqual(_cihaz.Uid, _service.ImisyonOlcumBilgisiCihazGun(kontrol).Item.LaboratuvarCihaziUid);
+            kontrol.OlcumBaslangicTarihi = gun.AddHours(2);
+            kontrol.OlcumBitisTarihi = gun.AddHours(4);
+            Assert.AreEqual(_cihaz.Uid, _service.ImisyonOlcumBilgisiCihazGun(kontrol).Item.LaboratuvarCihaziUid);
             kontrol.OlcumBaslangicTarihi = gun.AddDays(-400);
             kontrol.OlcumBitisTarihi = gun.AddDays(-399);
             Assert.IsNull(_service.ImisyonOlcumBilgisiCihazGun(kontrol).Item);
@@ -205,6 +208,8 @@ namespace Syvaza.Test.Jobs
             var excel = _service.GetImisyonlarFiltreliExcel(new ImisyonRequest { Guncelleyen = 1, Uid = plan.Uid }, _mkpm.ParametreUid, 0, 0, 0, null, "2032-06-30");
             Assert.AreEqual(OlcumVerisi.IlAdi, excel.Items.Single().IlMudurlugu);
             Assert.AreEqual(ResponseStatus.InvalidRequest, _service.GetImisyonlar(new ImisyonRequest { Guncelleyen = 1 }).Status);
+            Kaydet(Plan(new DateTime(2032, 6, 16)));
+            Assert.AreEqual(plan.Uid, _service.GetImisyonlarFiltreli(new ImisyonRequest { Guncelleyen = 1, Uid = plan.Uid, IlId = OlcumVerisi.IlId }, 1, null, 0, 0, 0, null, null).Result.Items.Single().Uid);
         }
 
         [Test]
