@@ -66,6 +66,8 @@ namespace ZalraRia.Api.Test
             CollectionAssert.AreEqual(new[] { "Gamma", "Beta" }, Names(Api().Records(Customer, AdHoc("2 OR 1 AND 3", over150, beta, startsG), null)));
             CollectionAssert.AreEqual(new[] { "Gamma" }, Names(Api().Records(Customer, AdHoc("(2 OR 1) AND 3", over150, beta, startsG), null)));
             CollectionAssert.AreEqual(new[] { "Acme", "Gamma" }, Names(Api().Records(Customer, AdHoc("", over150), null)));
+            var hasAmount = new Criteria { Number = 1, FieldPublicId = Amount.PublicId, OperatorPublicId = "isNotEmpty" };
+            CollectionAssert.AreEquivalent(new[] { "Acme", "Gamma", "Beta" }, Names(Api().Records(Customer, AdHoc("", hasAmount), null)));
 
             Assert.AreEqual("", AdHoc(""));
             Assert.AreEqual("", AdHoc("1; DROP", over150));
