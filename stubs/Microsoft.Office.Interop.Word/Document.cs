@@ -1,5 +1,5 @@
 // Replaces Microsoft.Office.Interop.Word's Document and its collections (Paragraphs, Sections, headers and footers,
-// fields, bookmarks) from Word's COM type library: the members the services and ExcelToBaseType/IWord.cs use,
+// fields, bookmarks) from Word's COM type library: the members the services and Syvaza.Business's Microsoft.Office.Interop.Word/IWord.cs use,
 // over a .docx package held in memory with DocumentFormat.OpenXml.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Replaces the Wd* enumerations of Microsoft.Office.Interop.Word (Word's COM type library, installed with Word on Windows):
-// the members the services and ExcelToBaseType/IWord.cs use, with Word's values.
+// the members the services and Syvaza.Business's Microsoft.Office.Interop.Word/IWord.cs use, with Word's values.
 namespace Microsoft.Office.Interop.Word
 {
     public enum WdParagraphAlignment

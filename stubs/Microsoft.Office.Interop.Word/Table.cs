@@ -1,4 +1,4 @@
-// Replaces Microsoft.Office.Interop.Word's Tables, Table, Rows, Row and the cells and borders of ExcelToBaseType/IWord.cs
+// Replaces Microsoft.Office.Interop.Word's Tables, Table, Rows, Row and the cells and borders of Syvaza.Business's Microsoft.Office.Interop.Word/IWord.cs
 // (Word's COM type library): the members the services call, building and filling w:tbl elements with DocumentFormat.OpenXml.
 using System;
 using System.Collections;
