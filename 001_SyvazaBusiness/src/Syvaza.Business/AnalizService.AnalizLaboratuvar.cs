@@ -1,6 +1,7 @@
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
+using Syvaza.Contract.Enumerations;
 using Syvaza.Core.Enumerations;
 using Syvaza.Data.Entity;
 using System.Threading.Tasks;
@@ -108,14 +109,14 @@ namespace Syvaza.Business
                         response.Status.InnerDescription = "Analiz Laboratuvar Belge Parametresi Bulunamadı (liste için) > " + dto.Uid;
                         return response;
                     }
-                    if(request.NumuneCinsiId != 6 && dto.Deger != "" && dto.LaboratuvarVarsayilanMetoduUid!= null && dto.LimitBirimiId != 0)
+                    if(request.NumuneCinsiId != NumuneCinsi.Komur.Value && dto.Deger != "" && dto.LaboratuvarVarsayilanMetoduUid!= null && dto.LimitBirimiId != 0)
                     {
                         if (belgeParametre.Deger != dto.Deger || belgeParametre.LaboratuvarVarsayilanMetoduUid != dto.LaboratuvarVarsayilanMetoduUid || belgeParametre.LimitBirimiId != dto.LimitBirimiId)
                         {
                             belgeParametre.AnalizTarihi = DateTime.Now;
                         }
                     }
-                    else if (request.NumuneCinsiId == 6 && dto.Kuru != "" && dto.HavadaKuru != "" && dto.Orjinal != "" && dto.LaboratuvarVarsayilanMetoduUid != null && dto.LimitBirimiId != 0)
+                    else if (request.NumuneCinsiId == NumuneCinsi.Komur.Value && dto.Kuru != "" && dto.HavadaKuru != "" && dto.Orjinal != "" && dto.LaboratuvarVarsayilanMetoduUid != null && dto.LimitBirimiId != 0)
                     {
                         if (belgeParametre.Kuru != dto.Kuru || belgeParametre.HavadaKuru != dto.HavadaKuru || belgeParametre.Orjinal != dto.Orjinal || belgeParametre.LaboratuvarVarsayilanMetoduUid != dto.LaboratuvarVarsayilanMetoduUid || belgeParametre.LimitBirimiId != dto.LimitBirimiId)
                         {
@@ -236,7 +237,7 @@ namespace Syvaza.Business
                 return response;
             }
 
-            var analizLaboratuvarlar = _analizLaboratuvarRepository.SelectAll(x => x.NumuneStatusuId == 3).OrderByDescending(x => x.TeslimAlmaTarihi);
+            var analizLaboratuvarlar = _analizLaboratuvarRepository.SelectAll(x => x.NumuneStatusuId == NumuneStatusu.RaporlamaYapiliyor.Value).OrderByDescending(x => x.TeslimAlmaTarihi);
             if (analizLaboratuvarlar == null)
             {
                 response.Status = ResponseStatus.NotFound;
@@ -265,7 +266,7 @@ namespace Syvaza.Business
                 return Task.FromResult(new PagedList<AnalizLaboratuvar>(pageNumber, 100, 0, Enumerable.Empty<AnalizLaboratuvar>().ToList()));
             }
 
-            var analizLaboratuvarlar = _analizLaboratuvarRepository.SelectAll(x => x.NumuneStatusuId == 2);
+            var analizLaboratuvarlar = _analizLaboratuvarRepository.SelectAll(x => x.NumuneStatusuId == NumuneStatusu.AnalizYapiliyor.Value);
 
             if (!string.IsNullOrEmpty(iTeslimAlanPersonel))
             {
@@ -313,7 +314,7 @@ namespace Syvaza.Business
                 return Task.FromResult(new PagedList<AnalizLaboratuvar>(pageNumber, 100, 0, Enumerable.Empty<AnalizLaboratuvar>().ToList()));
             }
 
-            var analizLaboratuvarlar = request.Uids.Any() ? _analizLaboratuvarRepository.SelectAll(x => request.Uids.Contains(x.Uid) && x.NumuneStatusuId == 2) : _analizLaboratuvarRepository.SelectAll(x => x.NumuneStatusuId == 2);
+            var analizLaboratuvarlar = request.Uids.Any() ? _analizLaboratuvarRepository.SelectAll(x => request.Uids.Contains(x.Uid) && x.NumuneStatusuId == NumuneStatusu.AnalizYapiliyor.Value) : _analizLaboratuvarRepository.SelectAll(x => x.NumuneStatusuId == NumuneStatusu.AnalizYapiliyor.Value);
 
             if (!string.IsNullOrEmpty(iTeslimAlanPersonel))
             {

@@ -7,6 +7,7 @@ using Syvaza.Contract;
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
+using Syvaza.Contract.Enumerations;
 using Syvaza.Data.Entity;
 using Syvaza.Data.Repository;
 using Microsoft.Office.Interop.Word;
@@ -146,49 +147,49 @@ namespace Syvaza.Business
             var analizLaboratuvarBelgeParametresi = new List<AnalizLaboratuvarBelgeParametresi>(_analizLaboratuvarBelgeParametresiRepository.SelectAll(x => x.AnalizLaboratuvarUid == analizLaboratuvar.Uid));
             byte[] byteArray = null;
             //1-HAVUZ SUYU, 2-ATIK SU, 3-KULLANMA SUYU, 4-LAĞIM SUYU, 5-DENİZ SUYU
-            if (analizLaboratuvar.NumuneCinsiId == 1 || analizLaboratuvar.NumuneCinsiId == 2 || analizLaboratuvar.NumuneCinsiId == 3 || analizLaboratuvar.NumuneCinsiId ==4 || analizLaboratuvar.NumuneCinsiId == 5)
+            if (analizLaboratuvar.NumuneCinsiId == NumuneCinsi.SuAtikSu.Value || analizLaboratuvar.NumuneCinsiId == NumuneCinsi.ArıtmaCamuru.Value || analizLaboratuvar.NumuneCinsiId == NumuneCinsi.Toprak.Value || analizLaboratuvar.NumuneCinsiId ==NumuneCinsi.KatiAtik.Value || analizLaboratuvar.NumuneCinsiId == NumuneCinsi.DenizSuyu.Value)
             {
                 byteArray = SuNumunesi(analizLaboratuvar, numune, numuneBilgisi, analizLaboratuvarBelgeParametresi);
 
             }
             //KÖMÜR
-            else if (analizLaboratuvar.NumuneCinsiId == 6)
+            else if (analizLaboratuvar.NumuneCinsiId == NumuneCinsi.Komur.Value)
             {
                 byteArray = Komur(analizLaboratuvar, numune, numuneBilgisi, analizLaboratuvarBelgeParametresi);
 
 
             }
             //SIVI YAKIT
-            else if (analizLaboratuvar.NumuneCinsiId == 7)
+            else if (analizLaboratuvar.NumuneCinsiId == NumuneCinsi.SiviYakit.Value)
             {
                 byteArray = SiviYakit(analizLaboratuvar, numune, numuneBilgisi, analizLaboratuvarBelgeParametresi);
 
 
             }
             //PRİNA(YAĞ)
-            else if (analizLaboratuvar.NumuneCinsiId == 8)
+            else if (analizLaboratuvar.NumuneCinsiId == NumuneCinsi.Prina.Value)
             {
                 byteArray = Prina(analizLaboratuvar, numune, numuneBilgisi, analizLaboratuvarBelgeParametresi);
 
 
             }
             //EMİSYON ÖLÇÜMÜ VE İMİSYON ÖLÇÜMÜ
-            else if (analizLaboratuvar.NumuneCinsiId == 9)
+            else if (analizLaboratuvar.NumuneCinsiId == NumuneCinsi.EmisyonImisyon.Value)
             {
                 byteArray = EmisyonImisyon(analizLaboratuvar, numune, numuneBilgisi, analizLaboratuvarBelgeParametresi);
             }
             //İÇ HAVA
-            else if (analizLaboratuvar.NumuneCinsiId == 10)
+            else if (analizLaboratuvar.NumuneCinsiId == NumuneCinsi.IcHava.Value)
             {
                 byteArray = IcHava(analizLaboratuvar, numune, numuneBilgisi, analizLaboratuvarBelgeParametresi);
             }
             //DIŞ HAVA
-            else if (analizLaboratuvar.NumuneCinsiId == 11)
+            else if (analizLaboratuvar.NumuneCinsiId == NumuneCinsi.DisHava.Value)
             {
                 byteArray = DisHava(analizLaboratuvar, numune, numuneBilgisi, analizLaboratuvarBelgeParametresi);
             }
             //YAĞMUR SUYU
-            else if (analizLaboratuvar.NumuneCinsiId == 12)
+            else if (analizLaboratuvar.NumuneCinsiId == NumuneCinsi.YagmurSuyu.Value)
             {
                 byteArray = YagmurSuyu(analizLaboratuvar, numune, numuneBilgisi, analizLaboratuvarBelgeParametresi);
             }

@@ -7,6 +7,7 @@ using Syvaza.Data.Entity;
 using Syvaza.Data.Repository;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
+using Syvaza.Contract.Enumerations;
 using Syvaza.Business.Mappers;
 using System.Linq;
 using System.Threading.Tasks;
@@ -225,7 +226,7 @@ namespace Syvaza.Business
 			}
 
 			BasvuruIsbirligiParametresi basvuruIsbirligiParametresi;
-			if (request.IsbirligiTipiId == 1)
+			if (request.IsbirligiTipiId == IsbirligiTipi.Yurtici.Value)
 			{
 				if (request.LaboratuvarMKPMleri != null)
 				{

@@ -303,7 +303,7 @@ namespace Syvaza.Business
         {
             var response = new BasvuruResponse();
 
-            var entitys = _basvuruRepository.SelectAll(x => x.Aktif && x.StatuId == 7, false);
+            var entitys = _basvuruRepository.SelectAll(x => x.Aktif && x.StatuId == BasvuruStatusu.BelgeOnaySureci.Value, false);
 
             foreach (var entity in entitys)
             {

@@ -316,7 +316,7 @@ namespace Syvaza.Business
 
 			response.Status = _olcumKaydiIptalBasvurusuRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
-			if (entity.OlcumTuruId == 1)
+			if (entity.OlcumTuruId == OlcumTuru.Emisyon.Value)
 			{
 				var emisyon = _emisyonRepository.SelectFirst(x => x.Uid == entity.KayitNumarasiUid);
 				var r = new EmisyonRequest
@@ -329,7 +329,7 @@ namespace Syvaza.Business
 				_emisyonRepository.Update(newEmisyon, request.Guncelleyen);
 				_emisyonRepository.SaveChanges();
 			}
-			else if (entity.OlcumTuruId == 2)
+			else if (entity.OlcumTuruId == OlcumTuru.Imisyon.Value)
 			{
 				var imisyon = _imisyonRepository.SelectFirst(x => x.Uid == entity.KayitNumarasiUid);
 				var r = new ImisyonRequest

@@ -152,31 +152,31 @@ namespace Syvaza.Business
                     //İlk Bakılan Parametrenin Bacaçapı İse Birim M Olsun
                     if (parametre1.Uid == "07C56549C9AD423C9359763783DD2CF7")
                     {
-                        _eOlcumDegeri.BirimId = 26;
+                        _eOlcumDegeri.BirimId = LimitBirimi.c.Value;
                         _eOlcumDegeri.Birim = Enumeration.FromValue<LimitBirimi>(_eOlcumDegeri.BirimId).DisplayName;
                     }
                     //Gaz Hızı için birim m/sn olarak gözükmeli
                     if (parametre1.Uid == "5520383207A44C32AC22AAC3C39786BE")
                     {
-                        _eOlcumDegeri.BirimId = 27;
+                        _eOlcumDegeri.BirimId = LimitBirimi.msn.Value;
                         _eOlcumDegeri.Birim = Enumeration.FromValue<LimitBirimi>(_eOlcumDegeri.BirimId).DisplayName;
                     }
                     //Degeroran için Birim Oranı İçin Birim % olarak gözükmeli
                     if (parametre1.Uid == "0CE7E70C5934461A8C8CC9E62F84EA3B")
                     {
-                        _eOlcumDegeri.BirimId = 15;
+                        _eOlcumDegeri.BirimId = LimitBirimi.Yuzde.Value;
                         _eOlcumDegeri.Birim = Enumeration.FromValue<LimitBirimi>(_eOlcumDegeri.BirimId).DisplayName;
                     }
                     //Debi (Actual)
                     if (parametre1.Uid == "8FD7B0FD24534F9394E3B08A20F8714B")
                     {
-                        _eOlcumDegeri.BirimId = 28;
+                        _eOlcumDegeri.BirimId = LimitBirimi.pa.Value;
                         _eOlcumDegeri.Birim = Enumeration.FromValue<LimitBirimi>(_eOlcumDegeri.BirimId).DisplayName;
                     }
                     //DEBİ (NOMİNAL )
                     if (parametre1.Uid == "FC21B6C4C622402BA4B6F955ED55EE82")
                     {
-                        _eOlcumDegeri.BirimId = 28;
+                        _eOlcumDegeri.BirimId = LimitBirimi.pa.Value;
                         _eOlcumDegeri.Birim = Enumeration.FromValue<LimitBirimi>(_eOlcumDegeri.BirimId).DisplayName;
                     }
                     _emisyonOlcumDegeriRepository.Insert(_eOlcumDegeri, request.Guncelleyen);

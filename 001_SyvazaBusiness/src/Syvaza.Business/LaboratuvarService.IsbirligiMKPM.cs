@@ -3,6 +3,7 @@ using Syvaza.Contract;
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
+using Syvaza.Contract.Enumerations;
 using Syvaza.Core.Helpers;
 using Syvaza.Data.Repository;
 
@@ -105,7 +106,7 @@ namespace Syvaza.Business
 
 
             var entities = _laboratuvarIsbirligiParametresiRepository.SelectAll
-                (x => x.LaboratuvarUid == request.Uid && x.IsbirligiTipiId == 1, false);
+                (x => x.LaboratuvarUid == request.Uid && x.IsbirligiTipiId == IsbirligiTipi.Yurtici.Value, false);
 
             if (entities == null)
             {
@@ -144,7 +145,7 @@ namespace Syvaza.Business
 
 
             var entities = _laboratuvarIsbirligiParametresiRepository.SelectAll
-                (x => x.LaboratuvarUid == request.Uid && x.IsbirligiTipiId == 1 && x.Kapsam == "Emisyon", false);
+                (x => x.LaboratuvarUid == request.Uid && x.IsbirligiTipiId == IsbirligiTipi.Yurtici.Value && x.Kapsam == "Emisyon", false);
 
             if (entities == null)
             {
@@ -183,7 +184,7 @@ namespace Syvaza.Business
 
 
             var entities = _laboratuvarIsbirligiParametresiRepository.SelectAll
-                (x => x.LaboratuvarUid == request.Uid && x.IsbirligiTipiId == 1 && (x.Kapsam == "Gürültü" || x.Kapsam == "Titresim"), false);
+                (x => x.LaboratuvarUid == request.Uid && x.IsbirligiTipiId == IsbirligiTipi.Yurtici.Value && (x.Kapsam == "Gürültü" || x.Kapsam == "Titresim"), false);
 
             if (entities == null)
             {
@@ -222,7 +223,7 @@ namespace Syvaza.Business
 
 
             var entities = _laboratuvarIsbirligiParametresiRepository.SelectAll
-                (x => x.LaboratuvarUid == request.Uid && x.IsbirligiTipiId == 1 && x.Kapsam == "İmisyon", false);
+                (x => x.LaboratuvarUid == request.Uid && x.IsbirligiTipiId == IsbirligiTipi.Yurtici.Value && x.Kapsam == "İmisyon", false);
 
             if (entities == null)
             {

@@ -5,6 +5,7 @@ using Syvaza.Contract;
 using Syvaza.Contract.Models.Dto;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
+using Syvaza.Contract.Enumerations;
 using Syvaza.Core.Enumerations;
 using Syvaza.Core.Helpers;
 using Syvaza.Data.Entity;
@@ -25,7 +26,7 @@ namespace Syvaza.Business
                 sonuc = "Laboratuvar Bulunamadı";
             }
 
-            if (request.IsbirligiTipiId == 1) //işbirliği
+            if (request.IsbirligiTipiId == IsbirligiTipi.Yurtici.Value) //işbirliği
             {
                 if (request.LaboratuvarMKPMleri != null)
                 {
@@ -70,12 +71,12 @@ namespace Syvaza.Business
             }
 
             /*5 den fazla aktif işbirliği eklenemez*/
-            if (request.IsbirligiTipiId == 1) //işbirliği
+            if (request.IsbirligiTipiId == IsbirligiTipi.Yurtici.Value) //işbirliği
             {
                 if (request.LaboratuvarMKPMleri != null)
                 {
                     var labIsbirligiIsbirligiLaboratuvarSayisi = _laboratuvarIsbirligiParametresiRepository
-                                    .SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.IsbirligiTipiId == 1 && x.Aktif == true)
+                                    .SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.IsbirligiTipiId == IsbirligiTipi.Yurtici.Value && x.Aktif == true)
                                     .Select(x => x.IsBirligiLaboratuvarUid).Distinct().Count();
                     if ( labIsbirligiIsbirligiLaboratuvarSayisi >= 5)
                     {
@@ -109,7 +110,7 @@ namespace Syvaza.Business
            LaboratuvarIsbirligiParametresi labIsbirligiParametresi = null;
 
 
-            if (request.IsbirligiTipiId == 1)
+            if (request.IsbirligiTipiId == IsbirligiTipi.Yurtici.Value)
             {
                 if (request.LaboratuvarMKPMleri != null)
                 {
@@ -204,7 +205,7 @@ namespace Syvaza.Business
                 return response;
             }
 
-            if (request.IsbirligiTipiId == 1) //işbirliği
+            if (request.IsbirligiTipiId == IsbirligiTipi.Yurtici.Value) //işbirliği
             {
                 var isbirligilaboratuvar =
                     _laboratuvarRepository.SelectFirst(x => x.Uid == request.IsbirligiLaboratuvarUid);

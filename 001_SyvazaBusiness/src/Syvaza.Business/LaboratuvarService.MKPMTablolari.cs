@@ -5,6 +5,7 @@ using Syvaza.Business.Mappers;
 using Syvaza.Contract;
 using Syvaza.Contract.Models.Request;
 using Syvaza.Contract.Models.Response;
+using Syvaza.Contract.Enumerations;
 using Syvaza.Core.Enumerations;
 using Syvaza.Data.Repository;
 
@@ -297,7 +298,7 @@ namespace Syvaza.Business
                     response.Items.Add(item.MapEmisyonBelgeParam());
                 }
             }
-            var laboratuvarIsbirligiParametresis = _laboratuvarIsbirligiParametresiRepository.SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.IsbirligiTipiId==1);
+            var laboratuvarIsbirligiParametresis = _laboratuvarIsbirligiParametresiRepository.SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.IsbirligiTipiId==IsbirligiTipi.Yurtici.Value);
             if (laboratuvarIsbirligiParametresis != null)
             {
                 foreach (var item in laboratuvarIsbirligiParametresis)

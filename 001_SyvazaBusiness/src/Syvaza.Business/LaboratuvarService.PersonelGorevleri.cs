@@ -75,7 +75,7 @@ namespace Syvaza.Business
                 response.Status = ResponseStatus.InvalidRequest;
                 return response;
             }
-            var result = _laboratuvarPersoneliGoreviRepository.SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.GorevId == 8);
+            var result = _laboratuvarPersoneliGoreviRepository.SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.GorevId == Gorev.EmisyonOlcumSorumlusu.Value);
 
             if (result == null)
             {
@@ -99,7 +99,7 @@ namespace Syvaza.Business
                 response.Status = ResponseStatus.InvalidRequest;
                 return response;
             }
-            var result = _laboratuvarPersoneliGoreviRepository.SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.GorevId == 9);
+            var result = _laboratuvarPersoneliGoreviRepository.SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.GorevId == Gorev.ImisyonOlcumSorumlusu.Value);
 
             if (result == null)
             {
@@ -123,7 +123,7 @@ namespace Syvaza.Business
                 response.Status = ResponseStatus.InvalidRequest;
                 return response;
             }
-            var result = _laboratuvarPersoneliGoreviRepository.SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.GorevId == 10);
+            var result = _laboratuvarPersoneliGoreviRepository.SelectAll(x => x.LaboratuvarUid == request.LaboratuvarUid && x.GorevId == Gorev.GurultuOlcumSorumlusu.Value);
 
             if (result == null)
             {

@@ -174,7 +174,7 @@ namespace Syvaza.Business.Mappers
             entity.Olusturan = request.Guncelleyen;
             /// SABİT değerler için Brim mutlak sabittir.
             entity.BirimId = 0;
-            entity.DegerTuruId = 3;
+            entity.DegerTuruId = DegerTuru.SabitDeger.Value;
             entity.DegerTuru = ((DegerTuru)(DegerTuru.FromValue<DegerTuru>(request.DegerTuruId))).DisplayName;
             entity.Deger1 = "0";
             entity.Deger2 = "0";
