@@ -21,9 +21,7 @@ namespace Syvaza.Business
             if (request.OlcumBaslangicTarihi.Day == request.OlcumBitisTarihi.Day)
             {
 
-                var gunBaslangic = request.OlcumBaslangicTarihi.Date;
-                var gunBitis = gunBaslangic.AddDays(1);
-                var entityTarihs = _emisyonOlcumBilgisiRepository.SelectAll(x => (x.OlcumBaslangicTarihi >= gunBaslangic && x.OlcumBaslangicTarihi < gunBitis) || (x.OlcumBitisTarihi >= gunBaslangic && x.OlcumBitisTarihi < gunBitis));
+                var entityTarihs = GundekiOlcumBilgileri(request.OlcumBaslangicTarihi);
                 if (entityTarihs == null)
                     return 0;
                 foreach (var entityTarih in entityTarihs)
@@ -56,9 +54,7 @@ namespace Syvaza.Business
             }
             else
             {
-                var gunBaslangic = request.OlcumBaslangicTarihi.Date;
-                var gunBitis = gunBaslangic.AddDays(1);
-                var entityTarihs1 = _emisyonOlcumBilgisiRepository.SelectAll(x => (x.OlcumBaslangicTarihi >= gunBaslangic && x.OlcumBaslangicTarihi < gunBitis) || (x.OlcumBitisTarihi >= gunBaslangic && x.OlcumBitisTarihi < gunBitis));
+                var entityTarihs1 = GundekiOlcumBilgileri(request.OlcumBaslangicTarihi);
                 if (entityTarihs1 == null)
                     return 0;
                 foreach (var entityTarih in entityTarihs1)
@@ -90,9 +86,7 @@ namespace Syvaza.Business
                 };
                 if (toplamSure == 0)
                 {
-                    var sonGunBaslangic = request.OlcumBitisTarihi.Date;
-                    var sonGunBitis = sonGunBaslangic.AddDays(1);
-                    var entityTarihs2 = _emisyonOlcumBilgisiRepository.SelectAll(x => (x.OlcumBaslangicTarihi >= sonGunBaslangic && x.OlcumBaslangicTarihi < sonGunBitis) || (x.OlcumBitisTarihi >= sonGunBaslangic && x.OlcumBitisTarihi < sonGunBitis));
+                    var entityTarihs2 = GundekiOlcumBilgileri(request.OlcumBitisTarihi);
                     if (entityTarihs2 == null)
                         return 0;
                     foreach (var entityTarih in entityTarihs2)
@@ -123,6 +117,14 @@ namespace Syvaza.Business
                 
             }
                 return  toplamSure;
+        }
+
+        // the sessions that begin or end on the day of the given time
+        private IQueryable<EmisyonOlcumBilgisi> GundekiOlcumBilgileri(DateTime zaman)
+        {
+            var gunBaslangic = zaman.Date;
+            var gunBitis = gunBaslangic.AddDays(1);
+            return _emisyonOlcumBilgisiRepository.SelectAll(x => (x.OlcumBaslangicTarihi >= gunBaslangic && x.OlcumBaslangicTarihi < gunBitis) || (x.OlcumBitisTarihi >= gunBaslangic && x.OlcumBitisTarihi < gunBitis));
         }
 
         public EmisyonLaboratuvarCihaziResponse EmisyonOlcumBilgisiCihazGun(EmisyonGunKontrolRequest request)
