@@ -213,9 +213,12 @@ namespace Syvaza.Test.Jobs
             Assert.AreEqual(OlcumVerisi.IlAdi, _service.IptalBasvurusuIlMudurlugu(plan).Item.IlMudurlugu);
             Assert.IsTrue(emisyon.OlcumKaydiIptalBasvurusuOnay(request).Status.IsSuccess);
             Assert.AreEqual(EmisyonStatusu.IptalEdildi.Value, _service.GetGurultuTitresim(plan).Item.EmisyonStatusuId);
-            var kayit = new Syvaza.Data.SyvazaDbContext().Set<GurultuTitresim>().Single(x => x.Uid == plan.Uid);
-            Assert.AreEqual("Akustik Gürültü", kayit.OlcumTuru);
-            Assert.AreEqual(plan.Guncelleyen, kayit.Olusturan);
+            using (var context = new Syvaza.Data.SyvazaDbContext())
+            {
+                var kayit = context.Set<GurultuTitresim>().Single(x => x.Uid == plan.Uid);
+                Assert.AreEqual("Akustik Gürültü", kayit.OlcumTuru);
+                Assert.AreEqual(plan.Guncelleyen, kayit.Olusturan);
+            }
             Assert.AreEqual(ResponseStatus.InvalidRequest, _service.IptalBasvurusuIlMudurlugu(new GurultuTitresimRequest { Guncelleyen = 1 }).Status);
         }
     }
