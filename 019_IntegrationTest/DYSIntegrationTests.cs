@@ -47,6 +47,7 @@ namespace Syvaza.Test.Integration
             var service = TestDatabase.Service<DYSService>();
 
             Assert.IsTrue(service.AddDYSUpdateBasvuru(request).Status.IsSuccess);
+            Assert.IsFalse((bool)WebSite.Current.Dys("TaslakGonder", basvuru.Uid, 1, "bilinmeyen", "YB-2024-001", Baslangic, Bitis, ""));
             Assert.IsTrue((bool)Dys("TaslakGonder", basvuru, "YB-2024-001"));
 
             var gonderilen = Basvurular.Oku(basvuru.Uid);
@@ -114,6 +115,7 @@ namespace Syvaza.Test.Integration
             var tip = (BasvuruTipi)typeof(BasvuruTipi).GetField(tipAdi).GetValue(null);
             var basvuru = Basvurular.Yeni(tip);
 
+            Assert.IsFalse((bool)WebSite.Current.Dys("TaslakGonderStrategy", basvuru.Uid, 1, "bilinmeyen", "YB-2024-" + tip.Value, Baslangic, Bitis, ""));
             Assert.IsTrue((bool)Dys("TaslakGonderStrategy", basvuru, "YB-2024-" + tip.Value));
 
             var kayit = Basvurular.Oku(basvuru.Uid);
@@ -125,6 +127,27 @@ namespace Syvaza.Test.Integration
                 StringAssert.Contains("Çevresel gürültü", Basvurular.Metin(ek.dosya));
             var belge = taslak.Parametre.evrakEkList.Single(e => e.aciklama == "Belge");
             StringAssert.Contains(tip == BasvuruTipi.UnvanDegisikligi ? basvuru.Unvan : basvuru.LaboratuvarAdi, Basvurular.Metin(belge.dosya));
+        }
+
+        [Test]
+        public void F1_ScopeChangeApproved_ArchivesTheOldLaboratoryWithItsParameters()
+        {
+            var basvuru = Basvurular.Yeni(BasvuruTipi.KapsamGenisletmeDaraltma);
+            Assert.IsTrue((bool)Dys("TaslakGonderStrategy", basvuru, "YB-2024-005"));
+            var taslakId = Basvurular.Oku(basvuru.Uid).DYSTaslakId.Value;
+            Imzala(taslakId);
+            Assert.IsTrue((bool)WebSite.Current.Dys("SonucGetir", basvuru.Uid, taslakId, 1));
+
+            using (var context = new SyvazaDbContext())
+            {
+                var mevcut = context.Set<Laboratuvar>().Single(x => x.Uid == basvuru.LaboratuvarUid);
+                var arsiv = context.Set<Laboratuvar>().Single(x => x.RefLabUid == basvuru.LaboratuvarUid);
+                Assert.IsTrue(mevcut.Aktif);
+                Assert.IsFalse(arsiv.Aktif);
+                CollectionAssert.AreEquivalent(new[] { "Çevresel gürültü", "Toz", "Karbon monoksit" },
+                    context.Set<LaboratuvarBelgeParametresi>().Where(x => x.LaboratuvarUid == mevcut.Uid).Select(x => x.Parametre).ToList());
+                Assert.AreEqual("Çevresel gürültü", context.Set<LaboratuvarBelgeParametresi>().Single(x => x.LaboratuvarUid == arsiv.Uid).Parametre);
+            }
         }
     }
 }

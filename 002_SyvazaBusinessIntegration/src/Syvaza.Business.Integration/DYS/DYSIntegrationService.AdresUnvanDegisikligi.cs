@@ -168,6 +168,7 @@ namespace Syvaza.Business.Integration.DYS
                                     basvuru.DYSTaslakId = (int)result.nesneId;
                                     _basvuruRepository.Update(basvuru, guncelleyen);
                                     _basvuruRepository.SaveChanges();
+                                    return true;
                                 }
                             }
                             else
@@ -187,7 +188,7 @@ namespace Syvaza.Business.Integration.DYS
                 Logger.Log(NLog.LogLevel.Error, ex);
                 return false;
             }
-            return true;
+            return false;
         }
 
         public bool TaslakGonderUnvanDegisikligi(string id, int guncelleyen, string kullaniciAdi, string belgeNo, DateTime baslangic, DateTime bitis, string yenilemeNo)
@@ -315,6 +316,7 @@ namespace Syvaza.Business.Integration.DYS
                                     basvuru.DYSTaslakId = (int)result.nesneId;
                                     _basvuruRepository.Update(basvuru, guncelleyen);
                                     _basvuruRepository.SaveChanges();
+                                    return true;
                                 }
                             }
                             else
@@ -334,7 +336,7 @@ namespace Syvaza.Business.Integration.DYS
                 Logger.Log(NLog.LogLevel.Error, ex);
                 return false;
             }
-            return true;
+            return false;
         }
     }
 }

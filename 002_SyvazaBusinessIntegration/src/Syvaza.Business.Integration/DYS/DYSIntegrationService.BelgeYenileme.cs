@@ -224,6 +224,7 @@ namespace Syvaza.Business.Integration.DYS
                                         basvuru.DYSTaslakId = (int) taslakSonuc.nesneId;
                                         _basvuruRepository.Update(basvuru, guncelleyen);
                                         _basvuruRepository.SaveChanges();
+                                        return true;
                                     }
                                 }
                                 else
@@ -418,6 +419,7 @@ namespace Syvaza.Business.Integration.DYS
                                         basvuru.DYSTaslakId = (int) taslakSonuc.nesneId;
                                         _basvuruRepository.Update(basvuru, guncelleyen);
                                         _basvuruRepository.SaveChanges();
+                                        return true;
                                     }
                                 }
                                 else
@@ -440,7 +442,7 @@ namespace Syvaza.Business.Integration.DYS
             }
 
 
-            return true;
+            return false;
         }
 
         #region Model Type

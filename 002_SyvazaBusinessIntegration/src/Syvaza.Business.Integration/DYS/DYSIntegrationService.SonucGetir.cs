@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Entity;
 using System.Linq;
 using Syvaza.Business.Integration.EvrakServis;
 using Syvaza.Business.Mappers;
@@ -350,7 +351,7 @@ namespace Syvaza.Business.Integration.DYS
 							if (eskiDosyalar == null)
 								return false;
 
-							var yeniDosyalar = eskiDosyalar;
+							var yeniDosyalar = eskiDosyalar.AsNoTracking().ToList();
 
 							var eskiBelgeParametreleri = _laboratuvarBelgeParametresiRepository
 								.SelectAll(x => x.LaboratuvarUid == eskiLabUid && x.Aktif);
@@ -358,7 +359,7 @@ namespace Syvaza.Business.Integration.DYS
 							if (eskiBelgeParametreleri == null)
 								return false;
 
-							var yeniBelgeParametreleri = eskiBelgeParametreleri;
+							var yeniBelgeParametreleri = eskiBelgeParametreleri.AsNoTracking().ToList();
 
 							var eskiCihazlar = _laboratuvarParametreCihaziRepository
 								.SelectAll(x => x.LaboratuvarUid == eskiLabUid && x.Aktif);
@@ -366,7 +367,7 @@ namespace Syvaza.Business.Integration.DYS
 							if (eskiCihazlar == null)
 								return false;
 
-							var yeniCihazlar = eskiCihazlar;
+							var yeniCihazlar = eskiCihazlar.AsNoTracking().ToList();
 
 							var eskiPersoneller = _laboratuvarPersoneliRepository
 								.SelectAll(x => x.LaboratuvarUid == eskiLabUid && x.Aktif);
@@ -374,7 +375,7 @@ namespace Syvaza.Business.Integration.DYS
 							if (eskiPersoneller == null)
 								return false;
 
-							var yeniPersoneller = eskiPersoneller;
+							var yeniPersoneller = eskiPersoneller.AsNoTracking().ToList();
 
 							var eskiCihazlar2 = _laboratuvarCihaziRepository
 								.SelectAll(x => x.LaboratuvarUid == eskiLabUid && x.Aktif);
@@ -382,7 +383,7 @@ namespace Syvaza.Business.Integration.DYS
 							if (eskiCihazlar2 == null)
 								return false;
 
-							var yeniCihazlar2 = eskiCihazlar2;
+							var yeniCihazlar2 = eskiCihazlar2.AsNoTracking().ToList();
 
 
 							// Hide existing.
@@ -395,44 +396,49 @@ namespace Syvaza.Business.Integration.DYS
 							// Set to new uid.
 							_laboratuvarRepository.Update(eskiLab, guncelleyen);
 
-							// Yeni dosyalar eski yeterlik id sine yollandi.
-							foreach (var dosya in yeniDosyalar)
+							// Eski dosyalar eski yeterlik id sine yollandi.
+							foreach (var dosya in eskiDosyalar)
 							{
 								dosya.LaboratuvarUid = eskiLab.Uid;
+								dosya.Uid = StringHelper.ToNoDashString(Guid.NewGuid());
 								_laboratuvarDosyasiRepository.Update(dosya, guncelleyen);
 							}
 
-							// Yeni belge parametreleri eski yeterlik id sine yollandi.
-							foreach (var param in yeniBelgeParametreleri)
+							// Eski belge parametreleri eski yeterlik id sine yollandi.
+							foreach (var param in eskiBelgeParametreleri)
 							{
 								param.LaboratuvarUid = eskiLab.Uid;
+								param.Uid = StringHelper.ToNoDashString(Guid.NewGuid());
 								_laboratuvarBelgeParametresiRepository.Update(param, guncelleyen);
 							}
 
-							// Yeni cihazlar eski yeterlik id sine yollandi.
-							foreach (var param in yeniCihazlar)
+							// Eski cihazlar eski yeterlik id sine yollandi.
+							foreach (var param in eskiCihazlar)
 							{
 								param.LaboratuvarUid = eskiLab.Uid;
+								param.Uid = StringHelper.ToNoDashString(Guid.NewGuid());
 								_laboratuvarParametreCihaziRepository.Update(param, guncelleyen);
 							}
 
-							// Yeni personeller eski yeterlik id sine yollandi.
-							foreach (var param in yeniPersoneller)
+							// Eski personeller eski yeterlik id sine yollandi.
+							foreach (var param in eskiPersoneller)
 							{
 								param.LaboratuvarUid = eskiLab.Uid;
+								param.Uid = StringHelper.ToNoDashString(Guid.NewGuid());
 								_laboratuvarPersoneliRepository.Update(param, guncelleyen);
 							}
 
-							// Yeni cihazlar eski yeterlik id sine yollandi.
-							foreach (var param in yeniCihazlar2)
+							// Eski cihazlar eski yeterlik id sine yollandi.
+							foreach (var param in eskiCihazlar2)
 							{
 								param.LaboratuvarUid = eskiLab.Uid;
+								param.Uid = StringHelper.ToNoDashString(Guid.NewGuid());
 								_laboratuvarCihaziRepository.Update(param, guncelleyen);
 							}
 
 							// Mevcut laboratuvar.
 							var mevcutLab = _laboratuvarRepository
-								.SelectFirst(x => x.Uid == basvuru.LaboratuvarUid);
+								.SelectFirst(x => x.Uid == basvuru.LaboratuvarUid, true);
 							mevcutLab.Uid = eskiLabUid;
 
 							// Yeni laboratuvar eski yeterliğin Id'sini aldı.

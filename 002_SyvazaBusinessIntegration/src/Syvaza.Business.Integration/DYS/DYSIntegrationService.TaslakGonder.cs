@@ -174,6 +174,7 @@ namespace Syvaza.Business.Integration.DYS
                                                             basvuru.DYSTaslakId = (int)result.nesneId;
                                                             _basvuruRepository.Update(basvuru, guncelleyen);
                                                             _basvuruRepository.SaveChanges();
+                                                            return true;
                                                         }
                                                     }
 
@@ -196,7 +197,7 @@ namespace Syvaza.Business.Integration.DYS
                                         return false;
                                     }
 
-                                    return true;
+                                    return false;
                                 }
                             }
                         }

@@ -182,6 +182,7 @@ namespace Syvaza.Business.Integration.DYS
 
                                     _basvuruRepository.Update(basvuru, guncelleyen);
                                     _basvuruRepository.SaveChanges();
+                                    return true;
                                 }
                             }
                             else
@@ -201,7 +202,7 @@ namespace Syvaza.Business.Integration.DYS
                 Logger.Log(LogLevel.Error, ex);
                 return false;
             }
-            return true;
+            return false;
         }
     }
 }
