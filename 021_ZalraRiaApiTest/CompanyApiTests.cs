@@ -122,10 +122,11 @@ namespace ZalraRia.Api.Test
         }
 
         [Test]
-        public void J19_CheckPermission_runs_as_the_admin_who_may_do_everything()
+        public void J19_CheckPermission_answers_for_the_given_user_and_the_admin_may_do_everything()
         {
             var id = CreateUser("yetki@firma.com");
-            Assert.IsTrue(Data<bool>(Api().CheckPermissionForAction(id, "Users")));
+            Assert.IsFalse(Data<bool>(Api().CheckPermissionForAction(id, "Users")));
+            Assert.IsTrue(Data<bool>(Api().CheckPermissionForAction(Data<GetUserByEmailResponse>(Api().UserByEmail(AdminEmail)).User.PublicId, "Users")));
             Assert.AreEqual(400, StatusOf(Api().CheckPermissionForAction("12")));
         }
 
@@ -140,6 +141,13 @@ namespace ZalraRia.Api.Test
                 context.Permissions.Add(new Permission { CompanyId = 1, PermissionGroupId = group.Id, ActionName = "Export", IsAllowed = true });
                 context.Permissions.Add(new Permission { CompanyId = 1, PermissionGroupId = group.Id, CustomObjectId = 7, IsReadAllowed = true });
                 context.SaveChanges();
+
+                var customObject = context.CustomObjects.Add(new CustomObject { CompanyId = 1, PublicId = NewId(), Name = "Sipariş", FormulaName = "SIPARIS", IsActive = true });
+                context.SaveChanges();
+                context.Permissions.Add(new Permission { CompanyId = 1, PermissionGroupId = group.Id, CustomObjectId = customObject.Id, IsReadAllowed = true });
+                context.SaveChanges();
+                Assert.IsTrue(Data<bool>(Api().CheckPermissionForCustomObject(id, customObject.PublicId)));
+                Assert.IsFalse(Data<bool>(Api().CheckPermissionForCustomObject(id, customObject.PublicId, "Delete")));
 
                 var service = new MembershipService(context);
                 Assert.IsTrue(service.CheckPermission(new CheckPermissionRequest { CurrentUserId = user.Id, TypeActionName = PermissionTypeAction.Export }));

@@ -1171,7 +1171,7 @@ namespace zalraria.api.Controllers
 
             var request = new CheckPermissionRequest()
             {
-                CurrentUserId = CurrentCompany.AdminUserId,
+                CurrentUserId = _companyService.GetUser(new ItemActionRequest { CurrentCompanyId = CurrentCompany.Id, PublicId = userId }).User?.Id ?? 0,
                 CurrentCulture = CurrentCompany.Culture,
                 CurrentCompanyId = CurrentCompany.Id,
                 IsCustomObjectPermissionCheck = false,
@@ -1194,7 +1194,7 @@ namespace zalraria.api.Controllers
 
             var request = new CheckPermissionRequest()
             {
-                CurrentUserId = CurrentCompany.AdminUserId,
+                CurrentUserId = _companyService.GetUser(new ItemActionRequest { CurrentCompanyId = CurrentCompany.Id, PublicId = userId }).User?.Id ?? 0,
                 CurrentCulture = CurrentCompany.Culture,
                 CurrentCompanyId = CurrentCompany.Id,
                 CustomObjectId = objectId,
