@@ -30,7 +30,7 @@ namespace Syvaza.Business
                 return response;
             }
 
-            var emem = DYSMapper.MapRequest(request, null, null);
+            var emem = DYSMapper.MapRequest(request, null, _kullaniciRepository.SelectFirst(x => x.Uid == request.DosyaSorumlusuUid));
             _dysRepository.Insert(emem, request.Guncelleyen);
 
             response.Status = _dysRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;

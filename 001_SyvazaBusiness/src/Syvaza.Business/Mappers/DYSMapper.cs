@@ -76,6 +76,12 @@ namespace Syvaza.Business.Mappers
             entity.OnayTipi = Enumeration.FromValue<OnayTipi>(request.OnayTipiId).DisplayName;
             entity.OnaylanacakUid = request.OnaylanacakUid;
             entity.DosyaSorumlusuUid = request.DosyaSorumlusuUid;
+            if (dosyaSorumlusu != null)
+            {
+                entity.DosyaSorumlusuId = dosyaSorumlusu.Id;
+                entity.DosyaSorumlusuUid = dosyaSorumlusu.Uid;
+                entity.DosyaSorumlusu = dosyaSorumlusu.Ad;
+            }
             return entity;
         }
     }

@@ -427,6 +427,7 @@ namespace Syvaza.Test.Jobs
             var response = service.AddDYSUpdateBasvuru(request);
             Ok(response.Status);
             DYSHelper.AssertDYSOnayi(TestDatabase.Context.DYSOnayi.Single(x => x.Uid == request.Uid), request);
+            Assert.AreEqual("Ayşe", TestDatabase.Context.DYSOnayi.Single(x => x.Uid == request.Uid).DosyaSorumlusu);
             Assert.AreEqual(BasvuruStatusu.BelgeOnaySureci.Value, basvuruService.GetBasvuru(new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 }).Item.StatuId);
 
             var dys = service.GetDYS(request);
