@@ -205,7 +205,8 @@ namespace Syvaza.Business
 
         private void KayitNumarasiOlustur(Emisyon entity)
         {
-            entity.KayitNumarasi = $"E-{DateTime.Today.Year}{DateTime.Today.Month}{DateTime.Today.Day}{DateTime.Now.Minute}-{entity.LaboratuvarId}";
+            var onEk = $"E-{DateTime.Today:yyyyMMdd}{DateTime.Now.Minute:00}-{entity.LaboratuvarId}-";
+            entity.KayitNumarasi = onEk + (_emisyonRepository.Count(x => x.KayitNumarasi.StartsWith(onEk)) + 1);
         }
 
         private void SistemNumarasiOlustur(Emisyon entity)

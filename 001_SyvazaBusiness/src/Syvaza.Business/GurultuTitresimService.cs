@@ -1157,7 +1157,11 @@ namespace Syvaza.Business
             return response;
         }
 
-        private void KayitNumarasiOlustur(GurultuTitresim entity) => entity.KayitNumarasi = string.Format("G-{0}{1}{2}-{3}", DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, entity.LaboratuvarId);
+        private void KayitNumarasiOlustur(GurultuTitresim entity)
+        {
+            var onEk = string.Format("G-{0:yyyyMMdd}-{1}-", DateTime.Today, entity.LaboratuvarId);
+            entity.KayitNumarasi = onEk + (_gurultuTitresimRepository.Count(x => x.KayitNumarasi.StartsWith(onEk)) + 1);
+        }
         #endregion
     }
 }

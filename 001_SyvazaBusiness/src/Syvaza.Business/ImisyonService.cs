@@ -1137,7 +1137,8 @@ namespace Syvaza.Business
 
         private void KayitNumarasiOlustur(Imisyon entity)
         {
-            entity.KayitNumarasi = $"I-{DateTime.Today.Year}{DateTime.Today.Month}{DateTime.Today.Day}-{entity.LaboratuvarId}";
+            var onEk = $"I-{DateTime.Today:yyyyMMdd}-{entity.LaboratuvarId}-";
+            entity.KayitNumarasi = onEk + (_imisyonRepository.Count(x => x.KayitNumarasi.StartsWith(onEk)) + 1);
         }
 
         private ImisyonResponse GetImisyonResponse(ImisyonRequest request)

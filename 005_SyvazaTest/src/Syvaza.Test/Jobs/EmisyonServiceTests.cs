@@ -130,6 +130,7 @@ namespace Syvaza.Test.Jobs
             var gun = DateTime.Today.AddDays(30);
             var ilk = Kaydet(Plan(gun, 3));
             var ikinci = Kaydet(Plan(gun.AddDays(2)));
+            Assert.AreNotEqual(_service.GetEmisyon(ilk).Item.KayitNumarasi, _service.GetEmisyon(ikinci).Item.KayitNumarasi);
             var kontrol = new EmisyonGunKontrolRequest { EmisyonUid = ikinci.Uid, LaboratuvarUid = _laboratuvar.Uid, LaboratuvarPersoneliUid = _personel.Uid, LaboratuvarCihaziUid = _cihaz.Uid, Tarih = gun.AddDays(2).AddHours(9) };
 
             Assert.AreEqual(_personel.Uid, _service.EmisyonPersonelGun(kontrol).Item.LaboratuvarPersoneliUid);

@@ -71,8 +71,9 @@ namespace Syvaza.Test.Jobs
         public void G1_RecordNoise_PlanSourcePlaceParametersSessionValuesStatusDelete()
         {
             var plan = Kaydet(Plan(DateTime.Today.AddDays(10)));
-            plan.KayitNumarasi = "G-" + DateTime.Today.Year + DateTime.Today.Month + DateTime.Today.Day + "-" + _laboratuvar.Id;
+            plan.KayitNumarasi = $"G-{DateTime.Today:yyyyMMdd}-{_laboratuvar.Id}-1";
             GurultuTitresimGenelBilgilerHelper.AssertGurultuTitresimDto(_service.GurultuTitresimAdim1Detay(plan), plan);
+            Assert.AreEqual($"G-{DateTime.Today:yyyyMMdd}-{_laboratuvar.Id}-2", _service.GetGurultuTitresim(Kaydet(Plan(DateTime.Today.AddDays(60)))).Item.KayitNumarasi);
             Assert.AreEqual(OlcumVerisi.IlAdi, _service.GetGurultuTitresim(plan).Item.IlMudurlugu);
 
             var kaynak = Kaynak(plan);

@@ -85,6 +85,9 @@ namespace Syvaza.Test.Jobs
             var plan = Kaydet(Plan(DateTime.Today.AddDays(10)));
             ImisyonGenelBilgilerHelper.AssertImisyonDto(_service.GetImisyonAdim1Detay(plan), plan);
             Assert.AreEqual(OlcumVerisi.IlAdi, _service.GetImisyon(plan).Item.IlMudurlugu);
+            // registration numbers: the day in full, then the laboratory's count of that day
+            Assert.AreEqual($"I-{DateTime.Today:yyyyMMdd}-{_laboratuvar.Id}-1", _service.GetImisyon(plan).Item.KayitNumarasi);
+            Assert.AreEqual($"I-{DateTime.Today:yyyyMMdd}-{_laboratuvar.Id}-2", _service.GetImisyon(Kaydet(Plan(DateTime.Today.AddDays(60)))).Item.KayitNumarasi);
 
             var yer = OlcumYeri(plan);
             Assert.AreEqual("OY-1", _service.GetImisyonOlcumYeri(new ImisyonOlcumYeriRequest { Guncelleyen = 1, ImisyonUid = plan.Uid }).Items.Single().OlcumYeriNumarasi);
