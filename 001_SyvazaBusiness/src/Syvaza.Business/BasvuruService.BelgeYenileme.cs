@@ -187,11 +187,11 @@ namespace Syvaza.Business
 
             response.Status = _basvuruRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
-            response.Status = _basvuruLaboratuvarDosyasiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
-            response.Status = _basvuruBelgeParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
-            response.Status = _basvuruIsbirligiParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
-            response.Status = _basvuruLaboratuvarPersoneliRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
-            response.Status = _basvuruLaboratuvarCihaziRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _basvuruLaboratuvarDosyasiRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _basvuruBelgeParametresiRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _basvuruIsbirligiParametresiRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _basvuruLaboratuvarPersoneliRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _basvuruLaboratuvarCihaziRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
 
             if (response.Status.IsSuccess)
             {

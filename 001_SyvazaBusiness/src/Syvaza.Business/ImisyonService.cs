@@ -927,7 +927,7 @@ namespace Syvaza.Business
             _imisyonOlcumDegeriRepository.Insert(imisyonOlcumDeger, request.Guncelleyen);
             _imisyonOlcumYeriParametresiRepository.Insert(entity, request.Guncelleyen);
             response.Status = _imisyonOlcumYeriParametresiRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
-            response.Status = _imisyonOlcumDegeriRepository.SaveChanges() ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
+            response.Status = _imisyonOlcumDegeriRepository.SaveChanges() && response.Status.IsSuccess ? ResponseStatus.Success : ResponseStatus.InvalidDatabase;
             if (!response.Status.IsSuccess)
                 return response;
 
