@@ -65,15 +65,16 @@ namespace Syvaza.Test.Helpers
         public static void AssertDenetimBulgusu(DenetimResponse response, DenetimBulgusuRequest request, bool isAssertRelatedEntities = true)
         {
             Assert.IsNotNull(response.Item);
-            Assert.IsInstanceOf<DenetimBulgusuDto>(response.Item);
-            Assert.AreEqual(request.Uid, response.Item.Uid);
-            Assert.AreEqual(request.Aktif, response.Item.Aktif);
-            Assert.AreEqual(request.Ad, response.Item.Ad);
-            Assert.AreEqual(request.Aciklama, response.Item.Aciklama);
+            var bulgu = response.Item.DenetimBulgulari.Find(x => x.Uid == request.Uid);
+            Assert.IsInstanceOf<DenetimBulgusuDto>(bulgu);
+            Assert.AreEqual(request.Uid, bulgu.Uid);
+            Assert.AreEqual(request.Aktif, bulgu.Aktif);
+            Assert.AreEqual(request.Ad, bulgu.Ad);
+            Assert.AreEqual(request.Aciklama, bulgu.Aciklama);
 
             if (isAssertRelatedEntities)
             {
-                Assert.AreEqual(request.DenetimUid, response.Item.DenetimUid);
+                Assert.AreEqual(request.DenetimUid, bulgu.DenetimUid);
             }
         }
 

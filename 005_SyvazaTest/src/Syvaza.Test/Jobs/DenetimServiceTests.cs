@@ -95,7 +95,9 @@ namespace Syvaza.Test.Jobs
             var konu = Kayit(new CezaKonusu { Ad = "Yetkisiz ölçüm" });
             yaptirim.CezaKonusuUid = konu.Uid;
             yaptirim.CezaTuruUid = Kayit(new CezaTuru { Ad = "Uyarı", CezaKonusuUid = konu.Uid }).Uid;
-            Assert.AreEqual(2, service.AddDenetimBulgusu(yaptirim).Item.DenetimBulgulari.Count);
+            var eklenen = service.AddDenetimBulgusu(yaptirim);
+            Assert.AreEqual(2, eklenen.Item.DenetimBulgulari.Count);
+            DenetimBulgusuHelper.AssertDenetimBulgusu(eklenen, yaptirim);
             Assert.AreEqual("Yetkisiz ölçüm", service.GetDenetimBulgusu(yaptirim).Item.CezaKonusu);
 
             DenetimBulgusuHelper.UpdateDenetimBulgusuRequest(eksiklik);
