@@ -8,6 +8,11 @@ namespace zalraria.business.contract.Request
     [DataContract]
     public class ImportCompanyRequest: BaseRequest, ISecureCustomAction
     {
+        public ImportCompanyRequest()
+        {
+            ActionName = PermissionTypeAction.ImportUsers;
+        }
+
         [DataMember]
         public byte[] Data { get; set; }
 
