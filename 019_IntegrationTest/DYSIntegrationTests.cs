@@ -24,9 +24,9 @@ namespace Syvaza.Test.Integration
             Basvurular.Sablon();
         }
 
-        private static object Dys(string method, Basvuru basvuru, string belgeNo)
+        private static object Dys(string method, Basvuru basvuru, string belgeNo, string kullanici = DysKullanicisi)
         {
-            return WebSite.Current.Dys(method, basvuru.Uid, 1, DysKullanicisi, belgeNo, Baslangic, Bitis, "");
+            return WebSite.Current.Dys(method, basvuru.Uid, 1, kullanici, belgeNo, Baslangic, Bitis, "");
         }
 
         // the signer's act at DYS
@@ -47,7 +47,7 @@ namespace Syvaza.Test.Integration
             var service = TestDatabase.Service<DYSService>();
 
             Assert.IsTrue(service.AddDYSUpdateBasvuru(request).Status.IsSuccess);
-            Assert.IsFalse((bool)WebSite.Current.Dys("TaslakGonder", basvuru.Uid, 1, "bilinmeyen", "YB-2024-001", Baslangic, Bitis, ""));
+            Assert.IsFalse((bool)Dys("TaslakGonder", basvuru, "YB-2024-001", "bilinmeyen"));
             Assert.IsTrue((bool)Dys("TaslakGonder", basvuru, "YB-2024-001"));
 
             var gonderilen = Basvurular.Oku(basvuru.Uid);
@@ -115,7 +115,7 @@ namespace Syvaza.Test.Integration
             var tip = (BasvuruTipi)typeof(BasvuruTipi).GetField(tipAdi).GetValue(null);
             var basvuru = Basvurular.Yeni(tip);
 
-            Assert.IsFalse((bool)WebSite.Current.Dys("TaslakGonderStrategy", basvuru.Uid, 1, "bilinmeyen", "YB-2024-" + tip.Value, Baslangic, Bitis, ""));
+            Assert.IsFalse((bool)Dys("TaslakGonderStrategy", basvuru, "YB-2024-" + tip.Value, "bilinmeyen"));
             Assert.IsTrue((bool)Dys("TaslakGonderStrategy", basvuru, "YB-2024-" + tip.Value));
 
             var kayit = Basvurular.Oku(basvuru.Uid);

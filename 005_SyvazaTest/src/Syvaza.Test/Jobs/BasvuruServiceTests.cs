@@ -426,8 +426,9 @@ namespace Syvaza.Test.Jobs
             request.BasvuruUid = taslak.Uid;
             var response = service.AddDYSUpdateBasvuru(request);
             Ok(response.Status);
-            DYSHelper.AssertDYSOnayi(TestDatabase.Context.DYSOnayi.Single(x => x.Uid == request.Uid), request);
-            Assert.AreEqual("Ayşe", TestDatabase.Context.DYSOnayi.Single(x => x.Uid == request.Uid).DosyaSorumlusu);
+            var onay = TestDatabase.Context.DYSOnayi.Single(x => x.Uid == request.Uid);
+            DYSHelper.AssertDYSOnayi(onay, request);
+            Assert.AreEqual("Ayşe", onay.DosyaSorumlusu);
             Assert.AreEqual(BasvuruStatusu.BelgeOnaySureci.Value, basvuruService.GetBasvuru(new BasvuruRequest { Uid = taslak.Uid, Guncelleyen = 1 }).Item.StatuId);
 
             var dys = service.GetDYS(request);
